@@ -1,0 +1,8 @@
+namespace DevExpress.ExpressApp.Win.Localization {
+    public enum LargeStringEditFindFormId {
+        FindLabelText,
+        FindMenuItemText,
+        FindNextButtonText,
+        FormText
+    }
+}

@@ -1,0 +1,5 @@
+namespace DevExpress.ExpressApp.Win.SystemModule {
+    public interface IHtmlFormattingSupport {
+        void SetHtmlFormattingEnabled(bool htmlFormattingEnabled);
+    }
+}

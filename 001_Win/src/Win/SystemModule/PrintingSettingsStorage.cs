@@ -1,0 +1,6 @@
+namespace DevExpress.ExpressApp.Win.SystemModule {
+    public enum PrintingSettingsStorage {
+        Application,
+        View
+    }
+}

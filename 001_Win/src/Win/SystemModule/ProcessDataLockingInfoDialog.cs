@@ -1,0 +1,10 @@
+namespace DevExpress.ExpressApp.Win.SystemModule
+{
+    public enum ProcessDataLockingInfoDialogResult
+    {
+        None,
+        Merge,
+        Refresh,
+        Cancel
+    }
+}

@@ -1,0 +1,8 @@
+namespace DevExpress.ExpressApp.Win.SystemModule
+{
+    public enum VersionsCompatibilitySeverity
+    {
+        None,
+        ShowWarning
+    }
+}

@@ -1,0 +1,10 @@
+namespace DevExpress.ExpressApp.Win.Templates.ActionContainers
+{
+    public interface IClassicToRibbonTransformerHolder
+    {
+        ClassicToRibbonTransformer RibbonTransformer
+        {
+            get;
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace DevExpress.ExpressApp.Win.Templates.Controls
+{
+    public enum TargetRibbonElement
+    {
+        Page,
+        PageGroup
+    }
+}

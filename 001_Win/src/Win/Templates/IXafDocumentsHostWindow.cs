@@ -1,0 +1,7 @@
+using DevExpress.XtraBars.Docking2010;
+
+namespace DevExpress.ExpressApp.Win.Templates {
+    public interface IXafDocumentsHostWindow : IDocumentsHostWindow {
+        UIType UIType { get; set; }
+    }
+}

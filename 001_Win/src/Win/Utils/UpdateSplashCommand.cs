@@ -1,0 +1,4 @@
+namespace DevExpress.ExpressApp.Win.Utils
+{
+    public enum UpdateSplashCommand { Caption, Description, AdditionalParams }
+}

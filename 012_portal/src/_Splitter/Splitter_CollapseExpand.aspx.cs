@@ -1,0 +1,3 @@
+public class Splitter_CollapseExpand : System.Web.UI.Page
+{    
+}

@@ -1,0 +1,23 @@
+public partial class ReturnCard
+{
+    protected System.Web.UI.WebControls.Label lblAccountType;
+    protected System.Web.UI.WebControls.TextBox txtLName;
+    protected System.Web.UI.WebControls.RequiredFieldValidator rqLName;
+    protected System.Web.UI.WebControls.TextBox txtAddress1;
+    protected System.Web.UI.WebControls.RequiredFieldValidator rqAddress;
+    protected System.Web.UI.WebControls.Panel MainPanel;
+    protected System.Web.UI.WebControls.Panel GridPanel;
+    protected System.Web.UI.WebControls.Image ImageTitle;
+    protected System.Web.UI.WebControls.Label Label1;
+    protected System.Web.UI.UpdatePanel UpdatePanel1;
+    protected DevExpress.Web.ASPxLabel ASPxLabelCard;
+    protected DevExpress.Web.ASPxTextBox ASPxTextBoxCard;
+    protected DevExpress.Web.ASPxButton ASPxButtonConsult;
+    protected DevExpress.Web.ASPxCheckBox ASPxCheckBoxInactivateVisitors;
+    protected DevExpress.Web.ASPxCheckBox ASPxCheckBoxRemoveFromDevices;
+    protected DevExpress.Web.ASPxCheckBox ASPxCheckBoxDisassociateVisitor;
+    protected DevExpress.Web.ASPxButton ButtonReturn;
+    protected DevExpress.Web.ASPxGridView ASPxGridView1;
+    protected System.Web.UI.WebControls.ImageButton ImageButtonXLS;
+    protected Export btnExport;
+}
