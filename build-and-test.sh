@@ -1,0 +1,20 @@
+#!/bin/bash
+# Builds every project of the solution and runs all tests under Mono; prints "N passed, N failed".
+set -e
+cd "$(dirname "$0")"
+dotnet build AccessControl.sln -v q -nologo
+PACKAGES=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
+RUNNER="$PACKAGES/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
+set +e
+MONO_IOMAP=all mono "$RUNNER" tests/bin/Debug/net48/Tests.dll -parallel none -noshadow -xml tests/bin/results.xml "$@"
+status=$?
+set -e
+python3 - <<'PY'
+import xml.etree.ElementTree as ET
+r = ET.parse("tests/bin/results.xml").getroot()
+total = sum(int(a.get("total")) for a in r.iter("assembly"))
+failed = sum(int(a.get("failed")) + int(a.get("errors", 0)) for a in r.iter("assembly"))
+skipped = sum(int(a.get("skipped")) for a in r.iter("assembly"))
+print(f"{total - failed - skipped} passed, {failed} failed")
+PY
+exit $status
