@@ -2,6 +2,12 @@
 # Builds every project of the solution and runs all tests under Mono; prints "N passed, N failed".
 set -e
 cd "$(dirname "$0")"
+# Windows Forms tests need a display: without one, run under Xvfb.
+if [ -z "$DISPLAY" ] && command -v xvfb-run >/dev/null; then exec xvfb-run -a bash "$0" "$@"; fi
+mkdir -p tests/bin
+# One build-and-test at a time in this tree.
+exec 9>tests/bin/.lock
+flock 9
 dotnet build AccessControl.sln -v q -nologo
 PACKAGES=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 RUNNER="$PACKAGES/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
