@@ -98,7 +98,7 @@ namespace Bravero
                         m_oSerial.Handshake = Handshake.None;
                         m_oSerial.DtrEnable = false;
                         m_oSerial.RtsEnable = false;
-                        m_oSerial.Encoding = Encoding.Default;
+                        m_oSerial.Encoding = Encoding.GetEncoding(28591);
                         m_oSerial.ReadTimeout = 500;
                         m_oSerial.WriteTimeout = 500;
                         m_oSerial.Open();

@@ -30,6 +30,10 @@ namespace ElriTec
             _startHour = new DateTime(1, 1, 1, startHour.Hour, startHour.Minute, 0);
             _stopHour = new DateTime(1, 1, 1, stopHour.Hour, stopHour.Minute, 0);
         }
+        // weekDay as 009 counts it: 0 Sunday .. 6 Saturday (DayOfWeek), 7 holidays
+        public DayScheduleBlock(string idAccessSchedules, string code, string name, int weekDay, DateTime dtStart, DateTime dtEnd)
+            : this((DayOfWeek)weekDay, dtStart, dtEnd){
+        }
 
         /// <summary>
         ///     Get the string formatted for Terminal ZK.

@@ -1501,7 +1501,7 @@ namespace Bravero
 					int num5 = num3;
 					while (num5 <= num4)
 					{
-						DataHL += KLib.b2h(checked((byte)Strings.Asc(Strings.Mid(StreamLL, 16 + num5, 1))));
+						DataHL += KLib.b2h(checked((byte)Strings.Asc(Strings.Mid(StreamLL, 12 + num5, 1))));
 						num5 = checked(num5 + 1);
 					}
 					break;

@@ -385,6 +385,11 @@ namespace Bravero
             return Byt2StrHex;
         }
 
+        public static string b2h(byte b)
+        {
+            return Byt2StrHex(b);
+        }
+
         public static bool ChkUserId(string sUserId)
         {
             bool ChkUserId = true;

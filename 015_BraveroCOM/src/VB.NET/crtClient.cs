@@ -170,7 +170,7 @@ namespace Bravero
                 var ipep = new IPEndPoint(IPAddress.Parse(sRemHost), iRemPort);
 
                 // Convert string into byte array
-                var iDatos = System.Text.Encoding.Default.GetBytes(Datos);
+                var iDatos = System.Text.Encoding.GetEncoding(28591).GetBytes(Datos);
 
                 // Send datagram
                 if (!(m_oSocket == null))
@@ -224,7 +224,7 @@ namespace Bravero
                         DataReceivedEvent = this.DataReceivedEvent;
                         if (DataReceivedEvent != null)
                         {
-                            DataReceivedEvent(System.Text.Encoding.Default.GetString(iDatos, 0, iRcvCount));
+                            DataReceivedEvent(System.Text.Encoding.GetEncoding(28591).GetString(iDatos, 0, iRcvCount));
                         }
                     }
                 }

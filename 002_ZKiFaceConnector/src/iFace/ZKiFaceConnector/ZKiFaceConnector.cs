@@ -5,6 +5,7 @@ using System.Data;
 using System.Threading;
 using Axzkemkeeper;
 using DeviceConnections;
+using ElriTec;
 using zkemkeeper;
 
 namespace ZKiFaceConnector
@@ -389,6 +390,8 @@ namespace ZKiFaceConnector
         {
             try
             {
+                if (byPeriod)
+                    return _axCZKEM1.DeleteAttlogBetweenTheDate(_machineNumber, startDate.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture), endDate.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture));
                 return _axCZKEM1.ClearGLog(_machineNumber);
             }
             catch

@@ -329,7 +329,7 @@ namespace Bravero
 			return result;
 		}
 
-		public byte SetUpNode(byte uiAppId, byte uiNodeId, string sIPAddress = "")
+		public byte SetUpNode(byte uiAppId, byte uiNodeId, string sIPAddress = "", int iPort = 0)
 		{
 			if (!this.m_oUDPSocket.IsOpen() & !this.m_oTCPServer.IsReady())
 			{
@@ -361,6 +361,7 @@ namespace Bravero
 			}
 
 			this.m_cListNodeNB[iNodeActual].sIPAddress = sIPAddress;
+			this.m_cListNodeNB[iNodeActual].iPort = iPort;
 			this.m_cListNodeNB[iNodeActual].uiAppId = uiAppId;
 			this.m_cListNodeNB[iNodeActual].uiNodeId = uiNodeId;
 			this.m_cListNodeNB[iNodeActual].bOcupat = true;

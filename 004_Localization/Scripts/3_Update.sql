@@ -1,0 +1,2 @@
+-- Changes that bring a database of an older version to this one (UtilsDatabase.RunScripts 3, after the tables
+-- script has added any missing table). Statements must be safe to run more than once (IF EXISTS / IF NOT EXISTS).

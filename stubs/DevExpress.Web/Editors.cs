@@ -1,0 +1,261 @@
+// Stand-in for the DevExpress ASP.NET editors (DevExpress.Web: ASPxLabel, ASPxTextBox, ASPxButton, ASPxImage,
+// ASPxComboBox and their item types), built on ASP.NET's own controls: they render plain HTML, post back and keep
+// their state in the view state.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Data;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+
+namespace DevExpress.Web
+{
+    public class ASPxLabel : System.Web.UI.WebControls.Label
+    {
+    }
+
+    public class ASPxImage : System.Web.UI.WebControls.Image
+    {
+    }
+
+    public class ASPxButton : System.Web.UI.WebControls.Button
+    {
+    }
+
+    public class ASPxTextBox : System.Web.UI.WebControls.TextBox
+    {
+        public string NullText
+        {
+            get { return (string)ViewState["NullText"] ?? ""; }
+            set { ViewState["NullText"] = value; }
+        }
+
+        public bool Password
+        {
+            get { return TextMode == TextBoxMode.Password; }
+            set { TextMode = value ? TextBoxMode.Password : TextBoxMode.SingleLine; }
+        }
+
+        public object Value
+        {
+            get { return Text == "" ? null : Text; }
+            set { Text = value == null ? "" : value.ToString(); }
+        }
+
+        protected override void AddAttributesToRender(HtmlTextWriter writer)
+        {
+            if (NullText != "") writer.AddAttribute("placeholder", NullText);
+            base.AddAttributesToRender(writer);
+        }
+    }
+
+    public class ListEditItem
+    {
+        public ListEditItem() { }
+        public ListEditItem(string text) : this(text, text) { }
+        public ListEditItem(string text, object value) { Text = text; Value = value; }
+
+        public string Text { get; set; }
+        public object Value { get; set; }
+        public bool Selected { get; set; }
+        public int Index { get; internal set; }
+    }
+
+    public class ListEditItemCollection : List<ListEditItem>
+    {
+        public ListEditItem Add(string text, object value)
+        {
+            var item = new ListEditItem(text, value);
+            Add(item);
+            return item;
+        }
+
+        public ListEditItem Add(string text)
+        {
+            return Add(text, text);
+        }
+
+        public ListEditItem FindByValue(object value)
+        {
+            foreach (var item in this)
+                if (Equals(item.Value, value) || (item.Value != null && value != null && item.Value.ToString() == value.ToString()))
+                    return item;
+            return null;
+        }
+
+        public ListEditItem FindByText(string text)
+        {
+            return Find(i => i.Text == text);
+        }
+
+        public int IndexOfValue(object value)
+        {
+            var item = FindByValue(value);
+            return item == null ? -1 : IndexOf(item);
+        }
+    }
+
+    /// <summary>Common part of the list editors: items, data binding, selection kept in the view state.</summary>
+    public abstract class ASPxListEdit : WebControl, IPostBackDataHandler
+    {
+        private readonly ListEditItemCollection items = new ListEditItemCollection();
+
+        protected ASPxListEdit(HtmlTextWriterTag tag) : base(tag) { }
+
+        public ListEditItemCollection Items { get { return items; } }
+        public object DataSource { get; set; }
+        public string ValueField { get; set; }
+        public string TextField { get; set; }
+        public Type ValueType { get; set; }
+        public bool AutoPostBack { get; set; }
+        public string NullText
+        {
+            get { return (string)ViewState["NullText"] ?? ""; }
+            set { ViewState["NullText"] = value; }
+        }
+
+        public event EventHandler ValueChanged;
+        public event EventHandler SelectedIndexChanged;
+
+        public virtual int SelectedIndex
+        {
+            get { return items.FindIndex(i => i.Selected); }
+            set
+            {
+                for (int i = 0; i < items.Count; i++) items[i].Selected = i == value;
+            }
+        }
+
+        public ListEditItem SelectedItem
+        {
+            get { int i = SelectedIndex; return i < 0 ? null : items[i]; }
+            set { SelectedIndex = value == null ? -1 : items.IndexOf(value); }
+        }
+
+        public object Value
+        {
+            get { var item = SelectedItem; return item == null ? null : item.Value; }
+            set { SelectedIndex = value == null ? -1 : items.IndexOfValue(value); }
+        }
+
+        public string Text
+        {
+            get { var item = SelectedItem; return item == null ? "" : item.Text; }
+            set { SelectedIndex = items.FindIndex(i => i.Text == value); }
+        }
+
+        public override void DataBind()
+        {
+            base.OnDataBinding(EventArgs.Empty);
+            if (DataSource == null) return;
+            items.Clear();
+            IEnumerable rows = DataSource is DataTable ? ((DataTable)DataSource).DefaultView : DataSource as IEnumerable;
+            foreach (object row in rows)
+            {
+                object value = Field(row, ValueField);
+                object text = Field(row, TextField) ?? value;
+                items.Add(text == null ? "" : text.ToString(), value);
+            }
+        }
+
+        private static object Field(object row, string field)
+        {
+            if (string.IsNullOrEmpty(field)) return row;
+            object v = DataBinder.Eval(row, field);
+            return v is DBNull ? null : v;
+        }
+
+        protected override object SaveViewState()
+        {
+            var state = new ArrayList();
+            foreach (var item in items) state.Add(new object[] { item.Text, item.Value, item.Selected });
+            return new Pair(base.SaveViewState(), state);
+        }
+
+        protected override void LoadViewState(object savedState)
+        {
+            var pair = (Pair)savedState;
+            base.LoadViewState(pair.First);
+            items.Clear();
+            foreach (object[] i in (ArrayList)pair.Second)
+                items.Add(new ListEditItem((string)i[0], i[1]) { Selected = (bool)i[2] });
+        }
+
+        protected override void OnInit(EventArgs e)
+        {
+            base.OnInit(e);
+        }
+
+        protected override void OnPreRender(EventArgs e)
+        {
+            base.OnPreRender(e);
+            Page.RegisterRequiresPostBack(this);
+        }
+
+        /// <summary>Indexes of the items chosen in the posted form.</summary>
+        protected abstract IList<int> PostedIndexes(NameValueCollection form);
+
+        public virtual bool LoadPostData(string postDataKey, NameValueCollection postCollection)
+        {
+            var chosen = PostedIndexes(postCollection);
+            bool changed = false;
+            for (int i = 0; i < items.Count; i++)
+            {
+                bool selected = chosen.Contains(i);
+                if (items[i].Selected != selected) changed = true;
+                items[i].Selected = selected;
+            }
+            return changed;
+        }
+
+        public virtual void RaisePostDataChangedEvent()
+        {
+            if (SelectedIndexChanged != null) SelectedIndexChanged(this, EventArgs.Empty);
+            if (ValueChanged != null) ValueChanged(this, EventArgs.Empty);
+        }
+
+        protected string PostBackScript()
+        {
+            return AutoPostBack ? Page.ClientScript.GetPostBackEventReference(this, "") : null;
+        }
+    }
+
+    /// <summary>Single choice list editor, rendered as a select element.</summary>
+    public class ASPxComboBox : ASPxListEdit
+    {
+        public ASPxComboBox() : base(HtmlTextWriterTag.Select) { }
+
+        protected override void AddAttributesToRender(HtmlTextWriter writer)
+        {
+            writer.AddAttribute(HtmlTextWriterAttribute.Name, UniqueID);
+            string script = PostBackScript();
+            if (script != null) writer.AddAttribute("onchange", script);
+            if (!Enabled) writer.AddAttribute(HtmlTextWriterAttribute.Disabled, "disabled");
+            base.AddAttributesToRender(writer);
+        }
+
+        protected override void RenderContents(HtmlTextWriter writer)
+        {
+            writer.AddAttribute(HtmlTextWriterAttribute.Value, "-1");
+            writer.RenderBeginTag(HtmlTextWriterTag.Option);
+            writer.WriteEncodedText(NullText);
+            writer.RenderEndTag();
+            for (int i = 0; i < Items.Count; i++)
+            {
+                writer.AddAttribute(HtmlTextWriterAttribute.Value, i.ToString());
+                if (Items[i].Selected) writer.AddAttribute(HtmlTextWriterAttribute.Selected, "selected");
+                writer.RenderBeginTag(HtmlTextWriterTag.Option);
+                writer.WriteEncodedText(Items[i].Text ?? "");
+                writer.RenderEndTag();
+            }
+        }
+
+        protected override IList<int> PostedIndexes(NameValueCollection form)
+        {
+            int index;
+            if (!Enabled || !int.TryParse(form[UniqueID], out index)) return new[] { SelectedIndex };
+            return new[] { index };
+        }
+    }
+}

@@ -1,0 +1,39 @@
+// Stand-in for the web server (IIS / XSP) that hosts the 012 portal: serves a web root on 127.0.0.1 through
+// System.Web.Hosting.ApplicationHost and HttpListener (GET and POST, cookies and headers pass through).
+// Start: mono WebServer.exe <web root> <port>
+using System;
+using System.IO;
+using System.Threading;
+using System.Web.Hosting;
+
+namespace WebServer
+{
+    public static class Program
+    {
+        public static int Main(string[] args)
+        {
+            if (args.Length < 2)
+            {
+                Console.Error.WriteLine("usage: WebServer.exe <web root> <port>");
+                return 1;
+            }
+            string root = Path.GetFullPath(args[0]);
+            int port = int.Parse(args[1]);
+
+            // ApplicationHost loads the host class from the web root's bin/.
+            string self = typeof(Program).Assembly.Location;
+            string copy = Path.Combine(root, "bin", Path.GetFileName(self));
+            if (!File.Exists(copy) || File.GetLastWriteTimeUtc(copy) < File.GetLastWriteTimeUtc(self))
+                File.Copy(self, copy, true);
+
+            while (true)
+            {
+                var host = (Host)ApplicationHost.CreateApplicationHost(typeof(Host), "/", root);
+                host.Start(port);
+                Console.WriteLine("Serving " + root + " on http://127.0.0.1:" + port + "/");
+                // The application domain unloads when its files change; start a new one then.
+                while (host.IsAlive()) Thread.Sleep(500);
+            }
+        }
+    }
+}
