@@ -108,3 +108,337 @@ CREATE TABLE IF NOT EXISTS CloudClients (
     accessCloud BOOLEAN NOT NULL DEFAULT 0
 );
 -- ===== end Core =====
+
+-- ===== Portal (012: login session, menu, About) =====
+CREATE TABLE IF NOT EXISTS Employees (
+    idEmployees CHAR(36) NOT NULL PRIMARY KEY,
+    number INT NOT NULL DEFAULT 0,
+    name VARCHAR(200) NOT NULL,
+    idDepartment CHAR(36) NULL,
+    enable BOOLEAN NOT NULL DEFAULT 1
+);
+
+CREATE TABLE IF NOT EXISTS UsersDepartments (
+    idUsers CHAR(36) NOT NULL,
+    idDepartment CHAR(36) NOT NULL,
+    PRIMARY KEY (idUsers, idDepartment)
+);
+
+CREATE TABLE IF NOT EXISTS AlertsSended (
+    idAlertsSended CHAR(36) NOT NULL PRIMARY KEY,
+    isSMS BOOLEAN NOT NULL DEFAULT 0,
+    destination VARCHAR(200) NULL,
+    message TEXT NULL,
+    date DATETIME NOT NULL
+);
+-- ===== end Portal =====
+
+-- ===== Push server (009: ZKTeco PUSH devices; the portal shares Devices, CommandsDevices and Moviments) =====
+ALTER TABLE Devices
+    ADD COLUMN IF NOT EXISTS isAdms BOOLEAN NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS updatedAt DATETIME NULL,
+    ADD COLUMN IF NOT EXISTS deleteMovimentsAfterImport BOOLEAN NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS useGroups BOOLEAN NOT NULL DEFAULT 1,
+    ADD COLUMN IF NOT EXISTS defaultTimeZones CHAR(36) NULL,
+    ADD COLUMN IF NOT EXISTS isTimeDevice BOOLEAN NOT NULL DEFAULT 1,
+    ADD COLUMN IF NOT EXISTS isAccessDevice BOOLEAN NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS exclusiveTaskDevice BOOLEAN NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS idMovimentsDirection CHAR(36) NULL,
+    ADD COLUMN IF NOT EXISTS isIntegrated BOOLEAN NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS integrationDevice CHAR(36) NULL,
+    ADD COLUMN IF NOT EXISTS secondsToIgnoreMovementsFromIntegrationDevice INT NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS fleetActive BOOLEAN NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS fleetURL VARCHAR(200) NULL,
+    ADD COLUMN IF NOT EXISTS fleetUsername VARCHAR(200) NULL,
+    ADD COLUMN IF NOT EXISTS fleetPassword VARCHAR(200) NULL,
+    ADD COLUMN IF NOT EXISTS fleetImei VARCHAR(50) NULL;
+
+ALTER TABLE Employees
+    ADD COLUMN IF NOT EXISTS deviceName VARCHAR(200) NULL,
+    ADD COLUMN IF NOT EXISTS deviceNumber VARCHAR(50) NULL,
+    ADD COLUMN IF NOT EXISTS password VARCHAR(100) NULL,
+    ADD COLUMN IF NOT EXISTS privilege INT NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS photo VARCHAR(200) NULL,
+    ADD COLUMN IF NOT EXISTS notes TEXT NULL;
+
+CREATE TABLE IF NOT EXISTS CommandsDevicesType (
+    idCommandsDevicesType CHAR(36) NOT NULL PRIMARY KEY,
+    nameCommandsDevicesType VARCHAR(100) NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS CommandsDevices (
+    idCommandsDevices CHAR(36) NOT NULL PRIMARY KEY,
+    idDevices CHAR(36) NOT NULL,
+    idCommandsDevicesType CHAR(36) NOT NULL,
+    parameters TEXT NULL,
+    idUsers CHAR(36) NULL,
+    description VARCHAR(500) NULL,
+    requestDate DATETIME NOT NULL,
+    done BOOLEAN NOT NULL DEFAULT 0,
+    conclusionDate DATETIME NULL,
+    result VARCHAR(500) NULL,
+    deviceAnswer TEXT NULL,
+    lastSendDate DATETIME NULL,
+    KEY ixCommandsDevicesDevice (idDevices, done)
+);
+
+CREATE TABLE IF NOT EXISTS CommandsGRPS (
+    idCommandsGRPS CHAR(36) NOT NULL PRIMARY KEY,
+    serialNumber VARCHAR(100) NOT NULL,
+    command TEXT NOT NULL,
+    executed BOOLEAN NOT NULL DEFAULT 0,
+    createdAt DATETIME NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS DevicesSynchronization (
+    idDevicesSynchronization CHAR(36) NOT NULL PRIMARY KEY,
+    idDevices CHAR(36) NOT NULL,
+    idDevicesToSync CHAR(36) NOT NULL,
+    idCommandsTypes CHAR(36) NULL,
+    blockChangesAfterSyncConfigured BOOLEAN NOT NULL DEFAULT 0
+);
+
+CREATE TABLE IF NOT EXISTS AuthenticationPathDevices (
+    idAuthenticationPathDevices CHAR(36) NOT NULL PRIMARY KEY,
+    idAuthenticationPath CHAR(36) NOT NULL,
+    idDevices CHAR(36) NOT NULL,
+    orderPath INT NOT NULL DEFAULT 0
+);
+
+CREATE TABLE IF NOT EXISTS DevicesEc16FloorConfigurations (
+    idDevices CHAR(36) NOT NULL,
+    floorNumber INT NOT NULL,
+    doorDriverTime INT NOT NULL DEFAULT 5,
+    doorKeepOpenTimeZone INT NOT NULL DEFAULT 0,
+    idTimeZones CHAR(36) NULL,
+    PRIMARY KEY (idDevices, floorNumber)
+);
+
+CREATE TABLE IF NOT EXISTS Visitors (
+    idVisitors CHAR(36) NOT NULL PRIMARY KEY,
+    number INT NOT NULL DEFAULT 0,
+    name VARCHAR(200) NOT NULL,
+    password VARCHAR(100) NULL,
+    idVisitorCardRequisition CHAR(36) NULL
+);
+
+CREATE TABLE IF NOT EXISTS VisitorCardRequisition (
+    idVisitorCardRequisition CHAR(36) NOT NULL PRIMARY KEY,
+    cardNumber VARCHAR(50) NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS TaskManagement (
+    idTaskManagement CHAR(36) NOT NULL PRIMARY KEY,
+    code VARCHAR(50) NOT NULL,
+    name VARCHAR(200) NOT NULL,
+    card VARCHAR(50) NULL
+);
+
+CREATE TABLE IF NOT EXISTS `Groups` (
+    idGroups CHAR(36) NOT NULL PRIMARY KEY,
+    code VARCHAR(50) NULL,
+    name VARCHAR(200) NOT NULL,
+    enable BOOLEAN NOT NULL DEFAULT 1
+);
+
+CREATE TABLE IF NOT EXISTS GroupsEmployees (
+    idGroups CHAR(36) NOT NULL,
+    idEmployees CHAR(36) NOT NULL,
+    PRIMARY KEY (idGroups, idEmployees)
+);
+
+CREATE TABLE IF NOT EXISTS GroupsVisitors (
+    idGroups CHAR(36) NOT NULL,
+    idVisitors CHAR(36) NOT NULL,
+    PRIMARY KEY (idGroups, idVisitors)
+);
+
+CREATE TABLE IF NOT EXISTS RfidCards (
+    idRfidCards CHAR(36) NOT NULL PRIMARY KEY,
+    idEmployees CHAR(36) NOT NULL,
+    employeeNumber INT NULL,
+    number VARCHAR(50) NOT NULL,
+    active BOOLEAN NOT NULL DEFAULT 1,
+    idRfidCardsType CHAR(36) NULL
+);
+
+CREATE TABLE IF NOT EXISTS FingerPrint (
+    idFingerPrint CHAR(36) NOT NULL PRIMARY KEY,
+    idEmployees CHAR(36) NOT NULL,
+    `index` INT NOT NULL,
+    template MEDIUMTEXT NOT NULL,
+    enable BOOLEAN NOT NULL DEFAULT 1,
+    idFingerPrintType CHAR(36) NULL
+);
+
+CREATE TABLE IF NOT EXISTS Face (
+    idFace CHAR(36) NOT NULL PRIMARY KEY,
+    idEmployees CHAR(36) NOT NULL,
+    `index` INT NOT NULL,
+    template MEDIUMTEXT NOT NULL,
+    enable BOOLEAN NOT NULL DEFAULT 1
+);
+
+CREATE TABLE IF NOT EXISTS FaceVisibleLight (
+    idFaceVisibleLight CHAR(36) NOT NULL PRIMARY KEY,
+    idEmployees CHAR(36) NOT NULL,
+    `index` INT NOT NULL,
+    template MEDIUMTEXT NOT NULL,
+    enable BOOLEAN NOT NULL DEFAULT 1,
+    majorVer INT NOT NULL DEFAULT 0,
+    minorVer INT NOT NULL DEFAULT 0
+);
+
+CREATE TABLE IF NOT EXISTS Palm (
+    idPalm CHAR(36) NOT NULL PRIMARY KEY,
+    idEmployees CHAR(36) NOT NULL,
+    `index` INT NOT NULL,
+    template MEDIUMTEXT NOT NULL,
+    enable BOOLEAN NOT NULL DEFAULT 1
+);
+
+CREATE TABLE IF NOT EXISTS BioPhoto (
+    idBioPhoto CHAR(36) NOT NULL PRIMARY KEY,
+    idEmployees CHAR(36) NOT NULL,
+    type INT NOT NULL DEFAULT 0,
+    size INT NOT NULL DEFAULT 0,
+    filename VARCHAR(200) NULL,
+    content MEDIUMTEXT NULL
+);
+
+CREATE TABLE IF NOT EXISTS UsersInDevice (
+    idDevices CHAR(36) NOT NULL,
+    idEmployees CHAR(36) NOT NULL,
+    number INT NOT NULL DEFAULT 0,
+    doors INT NOT NULL DEFAULT 15,
+    privilege INT NOT NULL DEFAULT 0,
+    hasPassword INT NOT NULL DEFAULT 0,
+    hasCard INT NOT NULL DEFAULT 0,
+    hasFingerPrint INT NOT NULL DEFAULT 0,
+    hasFace INT NOT NULL DEFAULT 0,
+    hasPalm INT NOT NULL DEFAULT 0,
+    hasFaceVisibleLight INT NOT NULL DEFAULT 0,
+    hasBioPhoto INT NOT NULL DEFAULT 0,
+    enable INT NOT NULL DEFAULT 1,
+    PRIMARY KEY (idDevices, idEmployees)
+);
+
+CREATE TABLE IF NOT EXISTS VisitorsInDevice (
+    idVisitors CHAR(36) NOT NULL,
+    idDevices CHAR(36) NOT NULL,
+    number INT NOT NULL DEFAULT 0,
+    doors INT NOT NULL DEFAULT 15,
+    privilege INT NOT NULL DEFAULT 0,
+    hasPassword INT NOT NULL DEFAULT 0,
+    hasCard INT NOT NULL DEFAULT 0,
+    hasFingerPrint INT NOT NULL DEFAULT 0,
+    hasFace INT NOT NULL DEFAULT 0,
+    hasPalm INT NOT NULL DEFAULT 0,
+    enable INT NOT NULL DEFAULT 1,
+    PRIMARY KEY (idVisitors, idDevices)
+);
+
+CREATE TABLE IF NOT EXISTS TimeZones (
+    idTimeZones CHAR(36) NOT NULL PRIMARY KEY,
+    number INT NOT NULL,
+    name VARCHAR(200) NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS TimeZoneSchedules (
+    idTimeZones CHAR(36) NOT NULL,
+    mon CHAR(36) NULL, tue CHAR(36) NULL, wed CHAR(36) NULL, thu CHAR(36) NULL,
+    fri CHAR(36) NULL, sat CHAR(36) NULL, sun CHAR(36) NULL, hol CHAR(36) NULL
+);
+
+CREATE TABLE IF NOT EXISTS AccessSchedules (
+    idAccessSchedules CHAR(36) NOT NULL PRIMARY KEY,
+    code VARCHAR(50) NULL,
+    name VARCHAR(200) NOT NULL,
+    description VARCHAR(255) NULL,
+    enable BOOLEAN NOT NULL DEFAULT 1,
+    start DATETIME NOT NULL,
+    stop DATETIME NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS EmployeesTimeZones (
+    idEmployees CHAR(36) NOT NULL,
+    idDevices CHAR(36) NOT NULL,
+    idTimeZones CHAR(36) NOT NULL,
+    doorsInBio INT NOT NULL DEFAULT 15,
+    floorsInEc16 INT NULL,
+    startDate DATETIME NOT NULL,
+    endDate DATETIME NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS GroupsTimeZones (
+    idGroups CHAR(36) NOT NULL,
+    idDevices CHAR(36) NOT NULL,
+    idTimeZones CHAR(36) NOT NULL,
+    doorsInBio INT NOT NULL DEFAULT 15,
+    floorsInEc16 INT NULL,
+    startDate DATETIME NOT NULL,
+    endDate DATETIME NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS VisitorsTimeZones (
+    idVisitors CHAR(36) NOT NULL,
+    idDevices CHAR(36) NOT NULL,
+    idTimeZones CHAR(36) NOT NULL,
+    doorsInBio INT NOT NULL DEFAULT 15,
+    floorsInEc16 INT NULL,
+    startDate DATETIME NOT NULL,
+    endDate DATETIME NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS Moviments (
+    idMoviments CHAR(36) NOT NULL PRIMARY KEY,
+    idEmployees CHAR(36) NOT NULL,
+    date DATETIME NOT NULL,
+    movimentType CHAR(36) NULL,
+    idDevices CHAR(36) NULL,
+    idUser CHAR(36) NULL,
+    doorID INT NOT NULL DEFAULT -1,
+    workCode VARCHAR(20) NULL,
+    status INT NOT NULL DEFAULT 0,
+    idMovimentsDirection CHAR(36) NULL,
+    isTime BOOLEAN NOT NULL DEFAULT 1,
+    isAccess BOOLEAN NOT NULL DEFAULT 0,
+    latitude VARCHAR(30) NULL,
+    longitude VARCHAR(30) NULL,
+    deviceEvent VARCHAR(20) NULL,
+    KEY ixMovimentsEmployeeDate (idEmployees, date)
+);
+
+CREATE TABLE IF NOT EXISTS VisitorsMoviments (
+    idVisitorsMoviments CHAR(36) NOT NULL PRIMARY KEY,
+    idVisitors CHAR(36) NOT NULL,
+    date DATETIME NOT NULL,
+    movimentType CHAR(36) NULL,
+    device CHAR(36) NULL,
+    doorID INT NOT NULL DEFAULT -1,
+    idMovimentsDirection CHAR(36) NULL
+);
+
+CREATE TABLE IF NOT EXISTS MovimentsFromDevice (
+    idMovimentsFromDevice CHAR(36) NOT NULL PRIMARY KEY,
+    idDevices CHAR(36) NOT NULL,
+    pin VARCHAR(50) NOT NULL,
+    verify VARCHAR(20) NULL,
+    status VARCHAR(20) NULL,
+    workCode VARCHAR(20) NULL,
+    date DATETIME NOT NULL,
+    doorId VARCHAR(20) NULL,
+    imported INT NOT NULL DEFAULT 0,
+    createdAt DATETIME NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS TemperatureRecord (
+    idTemperatureRecord CHAR(36) NOT NULL PRIMARY KEY,
+    idEmployees CHAR(36) NOT NULL,
+    idDevices CHAR(36) NOT NULL,
+    date DATETIME NOT NULL,
+    pin VARCHAR(50) NULL,
+    mask VARCHAR(10) NULL,
+    temperature VARCHAR(10) NULL
+);
+-- ===== end Push server =====

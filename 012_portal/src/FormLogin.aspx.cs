@@ -74,7 +74,7 @@ public partial class FormLogin : System.Web.UI.Page
 
     private void Page_Init(object sender, System.EventArgs e)
     {
-        InitializeComponent();
+        // InitializeComponent(); already ran in OnInit: a second run made Page_Load run twice (the FormDatabase redirect was overridden).
     }
 
     protected override void OnInit(EventArgs e)

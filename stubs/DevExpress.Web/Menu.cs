@@ -25,9 +25,11 @@ namespace DevExpress.Web
 
         protected override void Render(HtmlTextWriter writer) { }
 
-        private class FileSiteMapProvider : StaticSiteMapProvider
+        private class FileSiteMapProvider : SiteMapProvider
         {
             public readonly SiteMapNode Root;
+            private readonly Dictionary<SiteMapNode, SiteMapNodeCollection> children = new Dictionary<SiteMapNode, SiteMapNodeCollection>();
+            private readonly Dictionary<SiteMapNode, SiteMapNode> parents = new Dictionary<SiteMapNode, SiteMapNode>();
 
             public FileSiteMapProvider(string file)
             {
@@ -46,13 +48,31 @@ namespace DevExpress.Web
                 if (url.StartsWith("~")) url = VirtualPathUtility.ToAbsolute(url);
                 var node = new SiteMapNode(this, Guid.NewGuid().ToString(), url, e.GetAttribute("title"), e.GetAttribute("description"),
                     roles, null, null, e.GetAttribute("resourceKey"));
-                AddNode(node, parent);
+                children[node] = new SiteMapNodeCollection();
+                if (parent != null) { children[parent].Add(node); parents[node] = parent; }
                 foreach (XmlNode child in e.ChildNodes)
                     if (child is XmlElement) Read((XmlElement)child, node);
                 return node;
             }
 
-            public override SiteMapNode BuildSiteMap() { return Root; }
+            public override SiteMapNode FindSiteMapNode(string rawUrl)
+            {
+                foreach (var node in children.Keys) if (string.Equals(node.Url, rawUrl, StringComparison.OrdinalIgnoreCase)) return node;
+                return null;
+            }
+
+            public override SiteMapNodeCollection GetChildNodes(SiteMapNode node)
+            {
+                SiteMapNodeCollection list;
+                return children.TryGetValue(node, out list) ? list : new SiteMapNodeCollection();
+            }
+
+            public override SiteMapNode GetParentNode(SiteMapNode node)
+            {
+                SiteMapNode parent;
+                return parents.TryGetValue(node, out parent) ? parent : null;
+            }
+
             protected override SiteMapNode GetRootNodeCore() { return Root; }
         }
     }

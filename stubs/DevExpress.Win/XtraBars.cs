@@ -134,8 +134,8 @@ namespace DevExpress.XtraBars.Ribbon
                 var row = new FlowLayoutPanel { Dock = DockStyle.Fill };
                 foreach (var group in page.Groups)
                 {
-                    var box = new GroupBox { Text = group.Text, Name = group.Name, AutoSize = true };
-                    var buttons = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoSize = true };
+                    var box = new GroupBox { Text = group.Text, Name = group.Name, Size = new Size(group.ItemLinks.Count * 116 + 14, 120) };
+                    var buttons = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = false };
                     foreach (var item in group.ItemLinks)
                         buttons.Controls.Add(item.CreateLink(LargeImages as ImageCollection));
                     box.Controls.Add(buttons);

@@ -34,6 +34,9 @@ namespace WebServer
         public override string GetHttpVersion() { return "HTTP/" + context.Request.ProtocolVersion; }
         public override string GetRawUrl() { return context.Request.RawUrl; }
         public override string GetUriPath() { return context.Request.Url.AbsolutePath; }
+        public override string GetFilePath() { return context.Request.Url.AbsolutePath; }
+        public override string GetPathInfo() { return ""; }
+        public override string GetFilePathTranslated() { return MapPath(GetFilePath()); }
         public override string GetQueryString() { return context.Request.Url.Query.TrimStart('?'); }
         public override string GetRemoteAddress() { return context.Request.RemoteEndPoint.Address.ToString(); }
         public override int GetRemotePort() { return context.Request.RemoteEndPoint.Port; }

@@ -10,6 +10,12 @@ namespace WebServer
 {
     public static class Program
     {
+        private static bool Alive(Host host)
+        {
+            try { return host.IsAlive(); }
+            catch (AppDomainUnloadedException) { return false; }
+        }
+
         public static int Main(string[] args)
         {
             if (args.Length < 2)
@@ -32,7 +38,7 @@ namespace WebServer
                 host.Start(port);
                 Console.WriteLine("Serving " + root + " on http://127.0.0.1:" + port + "/");
                 // The application domain unloads when its files change; start a new one then.
-                while (host.IsAlive()) Thread.Sleep(500);
+                while (Alive(host)) Thread.Sleep(500);
             }
         }
     }

@@ -55,18 +55,7 @@ namespace PushServer
                     }
 
                     //Update usersInDeviceFlags
-                    UpsertUsersInDeviceFlags(serialNumber, idEmployee, pin, 
-                        -1, //cardflag
-                        -1, //passwordflag
-                        1, //fingerprintflag
-                        -1, //facialflag
-                        -1, //photoflag
-                        -1, //leftIris
-                        -1, //rightIris
-                        -1, //veinFlag
-                        -1, //faceMaskFlag
-                        1 //faceMaskDetectionFlag
-                        );
+                    UpsertUsersInDeviceFlags(serialNumber, idEmployee, pin, hasFingerPrint: 1, enable: 1);
                     if(!isQuery) CheckSendToOthersDevice(serialNumber, pin, 0); //5.1.8
                 }
             }
@@ -549,7 +538,7 @@ namespace PushServer
                             sBuffer += FormatToCommand(_commandCount, GetAttLogCommand(pushVersionEqualOrGreaterTo3));
 
                             _commandCount++;
-                            sBuffer = FormatToCommand(_commandCount, GetDeleteLogCommand(pushVersionEqualOrGreaterTo3));
+                            sBuffer += FormatToCommand(_commandCount, GetDeleteLogCommand(pushVersionEqualOrGreaterTo3));
 
                             dictionaryDeviceDeleteLogs.Remove(serialNumber);
                         }

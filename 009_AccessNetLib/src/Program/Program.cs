@@ -17,6 +17,8 @@ namespace PushServer
             int port = Convert.ToInt32(args.Length > 0 ? args[0] : ConfigurationManager.AppSettings["port"] ?? "8081");
             string connectionString = args.Length > 1 ? args[1] : ConfigurationManager.AppSettings["connectionString"];
             if (string.IsNullOrEmpty(connectionString))
+                connectionString = new DataLayerAccess("", true).SqlConnectionString; // AppDatabase.txt, as the other programs
+            if (string.IsNullOrEmpty(connectionString))
             {
                 Console.Error.WriteLine("usage: PushServer.exe <port> <connection string>");
                 return 2;

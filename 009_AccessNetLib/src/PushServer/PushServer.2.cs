@@ -926,7 +926,7 @@ namespace PushServer
                 int outNumber = 0;
                 Hashtable scheduleColletion = ConvertSchedulesCollection(serialNumber, commandSchedule, out outNumber);
 
-                AccessUtils.DayScheduleBlock tzObj = new AccessUtils.DayScheduleBlock();
+                ElriTec.DayScheduleBlock tzObj = new ElriTec.DayScheduleBlock();
 
                 string ret = tzObj.GetTZStringZKInBio(scheduleColletion); 
                 StringBuilder strTimezoneData = new StringBuilder();

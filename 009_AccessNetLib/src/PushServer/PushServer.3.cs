@@ -18,6 +18,7 @@ using System.Diagnostics;
 using static System.Net.Mime.MediaTypeNames;
 using static AccessUtils.DevicesCollection;
 using static AccessUtils.AccessUtils;
+using ElriTec;
 using System.Runtime.CompilerServices;
 
 namespace PushServer
@@ -441,7 +442,6 @@ namespace PushServer
             string result = "";
             try
             {
-                CommandCount++;
                 if (Command.Length > 0)
                 {
                     result = String.Format("C:{0}:{1}\n", CommandCount, Command);

@@ -59,9 +59,12 @@ namespace PushServer
         private string URL_CloudFleet = "";
         private string cloudFleetToken = "";
 
-        /// <summary>Users the licence allows (read from the AccessTrack's licence state).</summary>
-        private int NumberUsers => acTrack.NumberUsers;
-        private int NumberUsersCloud => acTrack.NumberUsersCloud;
+        /// <summary>
+        /// Users that may be created from the devices: none without a licence in force (the AccessTrack's licence state);
+        /// the licence sets no other limit.
+        /// </summary>
+        private int NumberUsers => acTrack.NeedToRegister() ? 0 : int.MaxValue;
+        private int NumberUsersCloud => NumberUsers;
 
         public int Port { get; private set; }
 
@@ -304,9 +307,11 @@ namespace PushServer
             SendText("RegistryCode=" + Math.Abs(serialNumber.GetHashCode() % 100000000).ToString("D8"), serialNumber, sHttpVersion, sMimeType1, dateNow, ref remoteSocket);
         }
 
+        /// <summary>Enabled employees in all the databases of the devices served.</summary>
         private int GetNumberOfUsersCloud()
         {
-            return acTrack.DataLayer.GetNumberOfUsersCloud();
+            return dictionaryDeviceDatabase.Values.Select(d => d.SqlConnectionString).Distinct()
+                .Sum(c => new DataLayerAccess(c).GetCountAllEnableEmployees());
         }
     }
 

@@ -7,6 +7,7 @@ using System.Globalization;
 using AccessLogic.Resources;
 using Resources;
 using AccessLogic;
+using Localization = AccessLogic.Resources.Localization;
 
 
 public partial class MasterPage : System.Web.UI.MasterPage

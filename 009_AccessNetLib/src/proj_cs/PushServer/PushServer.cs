@@ -67,8 +67,8 @@ namespace PushServer
                         string transFlag = "100111111101";
                         string realtime = "1";
                         string encrypt = "0";
-                        string sn = strReceive.ToLower().Substring(strReceive.IndexOfEx("sn=", 0, StringComparison.OrdinalIgnoreCase) + "sn=".Length);
-                        getnumber(sn, ref deviceNumber);
+                        string sn = strReceive.Substring(strReceive.IndexOfEx("sn=", 0, StringComparison.OrdinalIgnoreCase) + "sn=".Length);
+                        getnumberWithChars(sn, ref deviceNumber);
                         string stimeout = "60";
                         cmdString = "GET OPTION FROM:" + deviceNumber + "\r\nErrorDelay=" + errorDelay + "\r\nDelay=" + delay + "\r\nTransTimes=" + transTimes + "\r\nTransInterval=" + transInterval + "\r\nTransFlag=" + transFlag + "\r\nRealtime=" + realtime + "\r\nEncrypt=" + encrypt + "\r\nTimeZone=" + timezone + "\r\nTimeout=" + stimeout + "\r\nSyncTime=" + syncTime.ToString() + "\r\n";
                     }
@@ -672,7 +672,7 @@ namespace PushServer
             string encodedPassword = HttpUtility.UrlEncode(pPassword);
 
             string email = pEmail;
-            AccessUtils.AccessUtils.Log.Debug((object)("fleet.track integration Email: " + email));
+            AccessUtils.AccessUtils.Log.Debug("fleet.track integration Email: " + email);
             string URL_Login = String.Format(URL_CloudFleet + "api/login?email={0}&password={1}", email, encodedPassword);
             var content = new StringContent(JsonConvert.SerializeObject(new { email, password = encodedPassword }));
             HttpResponseMessage response = await client.PostAsync(URL_Login, content).ConfigureAwait(false);

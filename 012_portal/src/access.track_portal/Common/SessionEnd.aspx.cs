@@ -14,7 +14,7 @@ public partial class SessionEnd : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         acTrack = (AccessLogic.AccessTrack)Session["AcTrack"];
-        if (Session["languageSession"] == null) Session.Add("languageSession", acTrack.GetStringLanguage(acTrack.Language));
+        if (Session["languageSession"] == null) Session.Add("languageSession", acTrack == null ? "PT" : acTrack.GetStringLanguage(acTrack.Language));
         languageSession = Session["languageSession"].ToString();
 
 

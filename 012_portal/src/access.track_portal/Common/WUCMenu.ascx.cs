@@ -8,6 +8,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using DevExpress.Web;
 using AccessLogic.Resources;
+using Localization = AccessLogic.Resources.Localization;
 
 public partial class Common_WUCMenu : System.Web.UI.UserControl
 {
