@@ -146,10 +146,10 @@ public class Configurator : MarshalByRefObject
         control is CheckEdit check ? check.Checked.ToString() : control is SpinEdit spin ? spin.Value.ToString()
         : control is LookUpEdit lookUp ? Convert.ToString(lookUp.EditValue) : control.Text).ToArray());
 
-    /// <summary>Clicks a button; returns the text of the message box it shows, and closes the box.</summary>
+    /// <summary>Clicks a button; returns the text of the message box it shows once the box is closed and the click is over.</summary>
     public string Click(string button)
     {
-        form.BeginInvoke((Action)(() => ((Button)Find(button)).PerformClick()));
+        IAsyncResult click = form.BeginInvoke((Action)(() => ((Button)Find(button)).PerformClick()));
         for (int i = 0; i < 600; i++)
         {
             Thread.Sleep(100);
@@ -159,7 +159,7 @@ public class Configurator : MarshalByRefObject
                 box?.Close();
                 return box == null ? null : string.Join(" ", box.Controls.OfType<Label>().Select(l => l.Text));
             });
-            if (text != null) return text;
+            if (text != null && click.AsyncWaitHandle.WaitOne(10000)) return text;
         }
         throw new TimeoutException("No message box after " + button);
     }
@@ -168,6 +168,6 @@ public class Configurator : MarshalByRefObject
     public bool CloseAndWait()
     {
         form.BeginInvoke((Action)(() => ((Button)Find("simpleButtonClose")).PerformClick()));
-        bool ended = main.Join(10000); Console.WriteLine("DEBUG ended " + ended + " " + failure); return ended && failure == null;
+        return main.Join(10000) && failure == null;
     }
 }
