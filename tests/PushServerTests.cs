@@ -14,6 +14,7 @@ public class PushServerFixture : IDisposable
 {
     public readonly CoreDatabase Db = new CoreDatabase();
     public readonly DataLayerAccess Data;
+    public readonly AccessTrack AcTrack;
     public readonly PushServer.PushServer Server;
     public readonly ConcurrentQueue<PushServer.PushEventArgs> Events = new ConcurrentQueue<PushServer.PushEventArgs>();
 
@@ -25,8 +26,8 @@ public class PushServerFixture : IDisposable
             + " ('d0000000-0000-0000-0000-000000000002', 'Hall', 'ABC0002', 'ef7d0dac-8a14-409a-9ea6-55cbafc80aa2', 1, NOW()),"
             + " ('d0000000-0000-0000-0000-000000000003', 'Door', 'ABC0003', '57da021f-b2a9-4104-93c2-f4a38d73524b', 1, NOW());"
             + " INSERT INTO Employees (idEmployees, number, name) VALUES ('e0000000-0000-0000-0000-000000000001', 1, 'Ana')");
-        var acTrack = new AccessTrack(Data) { AppVersionType = AccessTrack.VersionType.STANDARD, ExpirationDate = DateTime.Now.AddDays(30) };
-        Server = new PushServer.PushServer(0, Db.Connection, acTrack);
+        AcTrack = new AccessTrack(Data) { AppVersionType = AccessTrack.VersionType.STANDARD, ExpirationDate = DateTime.Now.AddDays(30) };
+        Server = new PushServer.PushServer(0, Db.Connection, AcTrack);
         Server.OnPushEvent += (sender, e) => Events.Enqueue(e);
         Server.Start();
     }
@@ -113,6 +114,22 @@ public class PushServerTests : IClassFixture<PushServerFixture>
             "user uid=7\tcardno=123\tpin=7\tpassword=\tgroup=1\tstarttime=0\tendtime=0\tname=Rui\tprivilege=0\n"));
         Assert.Equal(1, Count("SELECT e.idEmployees FROM Employees e JOIN RfidCards c ON c.idEmployees = e.idEmployees"
             + " JOIN UsersInDevice u ON u.idEmployees = e.idEmployees AND u.hasCard = 1 WHERE e.number = 7 AND e.name = 'Rui' AND c.number = '123'"));
+    }
+
+    [Fact]
+    public void WithoutALicenceADeviceUserIsNotCreated()
+    {
+        f.AcTrack.AppVersionType = AccessTrack.VersionType.BLOCK;
+        try
+        {
+            f.Send("GET /iclock/cdata?SN=ABC0003&options=all&pushver=3.1.2");
+            Assert.Equal("OK", f.Send("POST /iclock/cdata?SN=ABC0003&table=tabledata&tablename=user&count=1", "user uid=8\tcardno=0\tpin=8\tname=Eva\tprivilege=0\n"));
+            Assert.Equal(0, Count("SELECT idEmployees FROM Employees WHERE number = 8"));
+        }
+        finally
+        {
+            f.AcTrack.AppVersionType = AccessTrack.VersionType.STANDARD;
+        }
     }
 
     [Fact]

@@ -442,3 +442,247 @@ CREATE TABLE IF NOT EXISTS TemperatureRecord (
     temperature VARCHAR(10) NULL
 );
 -- ===== end Push server =====
+
+-- ===== Portal pages (012: devices, zones, holidays, schedules, sport classes, services, warnings) =====
+ALTER TABLE Devices
+    ADD COLUMN IF NOT EXISTS commKey VARCHAR(20) NULL,
+    ADD COLUMN IF NOT EXISTS communicationLogin VARCHAR(100) NULL,
+    ADD COLUMN IF NOT EXISTS communicationPassword VARCHAR(100) NULL,
+    ADD COLUMN IF NOT EXISTS anvizMode INT NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS supremaMode INT NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS importFingerPrints BOOLEAN NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS importFaces BOOLEAN NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS isCamDevice BOOLEAN NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS deviceTimeZone INT NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS valueAddInSummerTime INT NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS timeAndAccessMovementDefinedInDevice BOOLEAN NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS idDevicesTypeBrand CHAR(36) NULL,
+    ADD COLUMN IF NOT EXISTS idDevicesTypeModel CHAR(36) NULL;
+
+ALTER TABLE Employees
+    ADD COLUMN IF NOT EXISTS initials VARCHAR(20) NULL,
+    ADD COLUMN IF NOT EXISTS companyPhone VARCHAR(50) NULL,
+    ADD COLUMN IF NOT EXISTS companyMobilePhone VARCHAR(50) NULL,
+    ADD COLUMN IF NOT EXISTS companyEmail VARCHAR(200) NULL,
+    ADD COLUMN IF NOT EXISTS dateBirth VARCHAR(200) NULL,
+    ADD COLUMN IF NOT EXISTS auxiliar VARCHAR(10) NOT NULL DEFAULT '-1';
+
+CREATE TABLE IF NOT EXISTS EmployeesPictures (
+    idEmployees CHAR(36) NOT NULL PRIMARY KEY,
+    imageBytes MEDIUMBLOB NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS UsersDevices (
+    idUsers CHAR(36) NOT NULL,
+    idDevices CHAR(36) NOT NULL,
+    PRIMARY KEY (idUsers, idDevices)
+);
+
+CREATE TABLE IF NOT EXISTS DevicesTypeBrand (
+    idDevicesTypeBrand CHAR(36) NOT NULL PRIMARY KEY,
+    name VARCHAR(100) NOT NULL,
+    position INT NOT NULL DEFAULT 0
+);
+
+CREATE TABLE IF NOT EXISTS DevicesTypeModel (
+    idDevicesTypeModel CHAR(36) NOT NULL PRIMARY KEY,
+    idDevicesTypeBrand CHAR(36) NOT NULL,
+    reference VARCHAR(100) NULL,
+    name VARCHAR(100) NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS DevicesInbioConfigurations (
+    idDevices CHAR(36) NOT NULL,
+    doorNumber INT NOT NULL,
+    doorName VARCHAR(100) NOT NULL,
+    PRIMARY KEY (idDevices, doorNumber)
+);
+
+CREATE TABLE IF NOT EXISTS MovimentsDirection (
+    idMovimentsDirection CHAR(36) NOT NULL PRIMARY KEY,
+    nameMovimentsDirection VARCHAR(100) NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS MovimentsType (
+    idMovimentsType CHAR(36) NOT NULL PRIMARY KEY,
+    name VARCHAR(100) NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS AccessZones (
+    idAccessZones CHAR(36) NOT NULL PRIMARY KEY,
+    name VARCHAR(200) NOT NULL,
+    enable BOOLEAN NOT NULL DEFAULT 1,
+    maxCapacity INT NOT NULL DEFAULT 0
+);
+
+CREATE TABLE IF NOT EXISTS AccessZonesDevices (
+    idAccessZones CHAR(36) NOT NULL,
+    idDevices CHAR(36) NOT NULL,
+    PRIMARY KEY (idAccessZones, idDevices)
+);
+
+CREATE TABLE IF NOT EXISTS AccessZonesCapacityLog (
+    idAccessZonesCapacityLog CHAR(36) NOT NULL PRIMARY KEY,
+    idAccessZones CHAR(36) NOT NULL,
+    date DATETIME NOT NULL,
+    maxCapacity INT NOT NULL DEFAULT 0,
+    peopleInside INT NOT NULL DEFAULT 0,
+    entries INT NOT NULL DEFAULT 0,
+    exits INT NOT NULL DEFAULT 0,
+    KEY ixAccessZonesCapacityLogDate (idAccessZones, date)
+);
+
+CREATE TABLE IF NOT EXISTS CountPeople (
+    idCountPeople CHAR(36) NOT NULL PRIMARY KEY,
+    idDevices CHAR(36) NOT NULL,
+    registerDate DATETIME NOT NULL,
+    entryValue INT NOT NULL DEFAULT 0,
+    exitValue INT NOT NULL DEFAULT 0,
+    manual BOOLEAN NOT NULL DEFAULT 0,
+    KEY ixCountPeopleDevice (idDevices, registerDate)
+);
+
+CREATE TABLE IF NOT EXISTS AuthenticationPath (
+    idAuthenticationPath CHAR(36) NOT NULL PRIMARY KEY,
+    name VARCHAR(200) NOT NULL,
+    type INT NOT NULL DEFAULT 1,
+    validateEnable BOOLEAN NOT NULL DEFAULT 0,
+    validateIdentityTicketDate BOOLEAN NOT NULL DEFAULT 0,
+    validateAptitudeExams BOOLEAN NOT NULL DEFAULT 0,
+    validateA1 BOOLEAN NOT NULL DEFAULT 0
+);
+
+ALTER TABLE AuthenticationPathDevices
+    ADD COLUMN IF NOT EXISTS deviceType INT NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS idDevicesGranted CHAR(36) NULL,
+    ADD COLUMN IF NOT EXISTS relayGranted INT NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS relayGrantedExit INT NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS idDevicesDenied CHAR(36) NULL,
+    ADD COLUMN IF NOT EXISTS relayDenied INT NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS idDevicesPair TEXT NULL,
+    ADD COLUMN IF NOT EXISTS idDevicesExit TEXT NULL;
+
+CREATE TABLE IF NOT EXISTS Holidays (
+    idHolidays CHAR(36) NOT NULL PRIMARY KEY,
+    day INT NOT NULL,
+    month INT NOT NULL,
+    year INT NOT NULL DEFAULT 0,
+    fixed BOOLEAN NOT NULL DEFAULT 0,
+    name VARCHAR(200) NOT NULL,
+    description VARCHAR(500) NULL
+);
+
+CREATE TABLE IF NOT EXISTS AptitudeExams (
+    idAptitudeExams CHAR(36) NOT NULL PRIMARY KEY,
+    name VARCHAR(200) NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS SportClasses (
+    idSportClasses CHAR(36) NOT NULL PRIMARY KEY,
+    code VARCHAR(50) NULL,
+    name VARCHAR(200) NOT NULL,
+    description VARCHAR(500) NULL,
+    enable BOOLEAN NOT NULL DEFAULT 1,
+    start DATETIME NOT NULL,
+    stop DATETIME NOT NULL,
+    daysWeek VARCHAR(20) NULL,
+    maxUsers INT NOT NULL DEFAULT 0,
+    idAccessZones CHAR(36) NULL,
+    idEmployees CHAR(36) NULL
+);
+
+CREATE TABLE IF NOT EXISTS Schedules (
+    idSchedules CHAR(36) NOT NULL PRIMARY KEY,
+    name VARCHAR(200) NOT NULL,
+    minWorkHours DATETIME NULL,
+    entryHour DATETIME NULL,
+    exitHour DATETIME NULL
+);
+
+CREATE TABLE IF NOT EXISTS SchedulesBreaks (
+    idSchedulesBreaks CHAR(36) NOT NULL PRIMARY KEY,
+    idSchedules CHAR(36) NOT NULL,
+    duration DATETIME NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS EmployeesSchedules (
+    idEmployees CHAR(36) NOT NULL,
+    idSchedules CHAR(36) NOT NULL,
+    startDate DATE NOT NULL,
+    PRIMARY KEY (idEmployees, startDate)
+);
+
+CREATE TABLE IF NOT EXISTS SchedulesChanges (
+    idEmployees CHAR(36) NOT NULL,
+    date DATE NOT NULL,
+    idScheduleBefore CHAR(36) NULL,
+    idScheduleAfter CHAR(36) NOT NULL,
+    PRIMARY KEY (idEmployees, date)
+);
+
+CREATE TABLE IF NOT EXISTS CloudServiceType (
+    idCloudServiceType CHAR(36) NOT NULL PRIMARY KEY,
+    description VARCHAR(200) NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS CloudService (
+    idCloudService CHAR(36) NOT NULL PRIMARY KEY,
+    idCloudServiceType CHAR(36) NULL,
+    name VARCHAR(200) NOT NULL,
+    time VARCHAR(20) NULL,
+    date DATETIME NULL,
+    active INT NOT NULL DEFAULT 1,
+    `repeat` INT NOT NULL DEFAULT 0,
+    daysToRepeat VARCHAR(20) NULL,
+    numberDaysBack INT NOT NULL DEFAULT 0,
+    repeatTime BOOLEAN NOT NULL DEFAULT 0,
+    timeToRepeat VARCHAR(20) NULL,
+    repeatDuration VARCHAR(20) NULL,
+    proccessEmployeeData BOOLEAN NOT NULL DEFAULT 0
+);
+
+CREATE TABLE IF NOT EXISTS Warnings (
+    idWarnings CHAR(36) NOT NULL PRIMARY KEY,
+    title VARCHAR(200) NOT NULL,
+    description TEXT NULL,
+    publishDate DATETIME NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS WarningsEmployees (
+    idWarnings CHAR(36) NOT NULL,
+    idEmployees CHAR(36) NOT NULL,
+    PRIMARY KEY (idWarnings, idEmployees)
+);
+
+CREATE TABLE IF NOT EXISTS WarningsDepartments (
+    idWarnings CHAR(36) NOT NULL,
+    idDepartment CHAR(36) NOT NULL,
+    PRIMARY KEY (idWarnings, idDepartment)
+);
+
+CREATE TABLE IF NOT EXISTS WarningsDocuments (
+    idWarningsDocuments CHAR(36) NOT NULL PRIMARY KEY,
+    idWarnings CHAR(36) NOT NULL,
+    documentName VARCHAR(200) NOT NULL,
+    documentBytes MEDIUMBLOB NULL
+);
+ALTER TABLE Departments
+    ADD COLUMN IF NOT EXISTS css VARCHAR(100) NULL;
+
+ALTER TABLE `Groups`
+    ADD COLUMN IF NOT EXISTS description VARCHAR(500) NULL,
+    ADD COLUMN IF NOT EXISTS daillyEntries INT NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS weekEntries INT NOT NULL DEFAULT 0;
+ALTER TABLE Moviments
+    ADD COLUMN IF NOT EXISTS ignored BOOLEAN NOT NULL DEFAULT 0;
+
+ALTER TABLE VisitorsMoviments
+    ADD COLUMN IF NOT EXISTS infoString VARCHAR(500) NULL;
+
+ALTER TABLE Visitors
+    ADD COLUMN IF NOT EXISTS enable BOOLEAN NOT NULL DEFAULT 1,
+    ADD COLUMN IF NOT EXISTS company VARCHAR(500) NULL,
+    ADD COLUMN IF NOT EXISTS privilege INT NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS allowAcess BOOLEAN NOT NULL DEFAULT 1,
+    ADD COLUMN IF NOT EXISTS idCardProfile CHAR(36) NULL;
+-- ===== end Portal pages =====

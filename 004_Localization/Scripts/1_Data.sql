@@ -94,3 +94,31 @@ INSERT INTO CommandsDevicesType (idCommandsDevicesType, nameCommandsDevicesType)
 ('de90a658-eff5-4202-8e63-53bea3e7a8f7', 'SEND_EMD_CARD'),
 ('de90a658-eff5-4202-8e63-53bea3e7a8f8', 'DELETE_EMD_CARD');
 -- ===== end Push server =====
+
+-- ===== Portal pages (012) =====
+-- Directions of a clocking (the add-device page folds 5b50af2f, f7d54d48 and 0f123128 onto the first three).
+INSERT INTO MovimentsDirection (idMovimentsDirection, nameMovimentsDirection) VALUES
+('6140760b-0c4b-46d3-9cf9-4b00e8ffb793', 'Entry/Exit'),
+('9e2bd17b-a423-48be-b412-8d1b898cd3df', 'Entry'),
+('d4a7affe-5bb3-421f-a164-9165291a737f', 'Exit');
+
+-- Brands in the order the add-device page shows their images.
+INSERT INTO DevicesTypeBrand (idDevicesTypeBrand, name, position) VALUES
+('7c0e1a10-5d1e-4c8e-9a51-000000000001', 'ZKTeco', 1),
+('7c0e1a10-5d1e-4c8e-9a51-000000000002', 'Anviz', 2),
+('7c0e1a10-5d1e-4c8e-9a51-000000000003', 'Suprema', 3),
+('7c0e1a10-5d1e-4c8e-9a51-000000000004', 'Virdi', 4),
+('7c0e1a10-5d1e-4c8e-9a51-000000000005', 'Bravero', 5),
+('7c0e1a10-5d1e-4c8e-9a51-000000000006', 'Hikvision', 6),
+('7c0e1a10-5d1e-4c8e-9a51-000000000007', 'Others', 7);
+
+-- Parameters of the configuration page (Configurations_Configuration).
+INSERT INTO Parameters (idParameters, name, value) VALUES
+(UUID(), 'companyLogo', ''), (UUID(), 'companyName', ''), (UUID(), 'companyZipCode', ''), (UUID(), 'companyEmail', ''),
+(UUID(), 'companyNIF', ''), (UUID(), 'companyCity', ''), (UUID(), 'companyPhone', ''), (UUID(), 'companyAddress', ''),
+(UUID(), 'companyCountry', ''), (UUID(), 'companyFax', ''), (UUID(), 'portalPasswordRegex', '^.{4,}$'), (UUID(), 'ipServer', '127.0.0.1'),
+(UUID(), 'serverPort', '0'), (UUID(), 'minIntervalVisitors', '0'), (UUID(), 'maxIntervalVisitors', '0'), (UUID(), 'smtpServer', ''),
+(UUID(), 'smtpPort', '25'), (UUID(), 'smtpRelay', 'False'), (UUID(), 'sendEmailsInHtml', 'False'), (UUID(), 'smtpSsl', 'False'),
+(UUID(), 'smtpUseCredentials', 'False'), (UUID(), 'smtpLogin', ''), (UUID(), 'smtpPassword', ''), (UUID(), 'smtpTimeout', '100'),
+(UUID(), 'smtpEmail', ''), (UUID(), 'smtpName', '');
+-- ===== end Portal pages =====

@@ -102,8 +102,10 @@ namespace DevExpress.Web
             var lines = new List<string>();
             if (!string.IsNullOrEmpty(PageHeader.Center)) lines.Add(PageHeader.Center);
             foreach (var line in Cells()) lines.Add(string.Join(" | ", line));
+            int pages = (lines.Count + 3) / 50 + 1;
             foreach (var s in new[] { PageFooter.Left, PageFooter.Center, PageFooter.Right })
-                if (!string.IsNullOrEmpty(s)) lines.Add(s);
+                if (!string.IsNullOrEmpty(s))
+                    lines.Add(s.Replace("[Date Printed]", DateTime.Now.ToShortDateString()).Replace("[Page # of Pages #]", pages + "/" + pages));
             Send(Pdf(lines), "application/pdf", fileName + ".pdf");
         }
 

@@ -47,6 +47,7 @@ namespace DevExpress.Web
     {
         private readonly GridViewColumnCollection columns = new GridViewColumnCollection();
         private List<Hashtable> rows = new List<Hashtable>();
+        private List<string> autoColumns = new List<string>();
 
         public ASPxGridView() : base(HtmlTextWriterTag.Table) { }
 
@@ -80,8 +81,7 @@ namespace DevExpress.Web
             var table = DataSource as DataTable ?? (DataSource is DataView ? ((DataView)DataSource).ToTable() : null);
             if (table == null) return;
             if (columns.Count == 0)
-                foreach (DataColumn c in table.Columns)
-                    columns.Add(new GridViewDataTextColumn { FieldName = c.ColumnName, Caption = c.ColumnName, Name = c.ColumnName });
+                foreach (DataColumn c in table.Columns) AddAutoColumn(c.ColumnName);
             foreach (DataRow r in table.Rows)
             {
                 var values = new Hashtable(StringComparer.OrdinalIgnoreCase);
@@ -90,17 +90,24 @@ namespace DevExpress.Web
             }
         }
 
+        private void AddAutoColumn(string field)
+        {
+            columns.Add(new GridViewDataTextColumn { FieldName = field, Caption = field, Name = field });
+            autoColumns.Add(field);
+        }
+
         protected override object SaveViewState()
         {
-            return new Pair(base.SaveViewState(), rows.ConvertAll(h => (object)h).ToArray());
+            return new Triplet(base.SaveViewState(), rows.ConvertAll(h => (object)h).ToArray(), autoColumns.ToArray());
         }
 
         protected override void LoadViewState(object savedState)
         {
-            var p = (Pair)savedState;
-            base.LoadViewState(p.First);
+            var t = (Triplet)savedState;
+            base.LoadViewState(t.First);
             rows = new List<Hashtable>();
-            foreach (Hashtable h in (object[])p.Second) rows.Add(h);
+            foreach (Hashtable h in (object[])t.Second) rows.Add(h);
+            if (columns.Count == 0) foreach (string field in (string[])t.Third) AddAutoColumn(field);
         }
 
         protected override void RenderContents(HtmlTextWriter writer)

@@ -31,7 +31,8 @@ namespace WebServer
         }
 
         public override string GetHttpVerbName() { return context.Request.HttpMethod; }
-        public override string GetHttpVersion() { return "HTTP/" + context.Request.ProtocolVersion; }
+        // HTTP/1.0 keeps ASP.NET from chunking the body itself; HttpListener frames the answer.
+        public override string GetHttpVersion() { return "HTTP/1.0"; }
         public override string GetRawUrl() { return context.Request.RawUrl; }
         public override string GetUriPath() { return context.Request.Url.AbsolutePath; }
         public override string GetFilePath() { return context.Request.Url.AbsolutePath; }

@@ -264,7 +264,7 @@ namespace PushServer
             return true;
         }
 
-        /// <summary>v3 ("security push") from pushver= in the request, the version kept for the device, or the v3-only paths.</summary>
+        /// <summary>v3 ("security push") from pushver= in the request, the version kept for the device, the v3-only paths or an InBio-family device.</summary>
         private bool IsPushVersion3(string requestLine, string serialNumber, string path)
         {
             string version = "";
@@ -274,7 +274,7 @@ namespace PushServer
             else if (dictionaryDeviceVersion.ContainsKey(serialNumber))
                 version = dictionaryDeviceVersion[serialNumber];
             else
-                return path.EndsWith("/registry") || path.EndsWith("/querydata");
+                return path.EndsWith("/registry") || path.EndsWith("/querydata") || IsZkInBioFamily(dictionaryDeviceInformation[serialNumber].Rows[0]["type"].ToString());
             int major;
             return int.TryParse(version.Split('.')[0].Replace("EU", ""), out major) && major >= 3;
         }

@@ -44,13 +44,13 @@ namespace AccessLogic
         }
 
         /// <summary>Queues a command for a device (table CommandsDevices, read by the device services); -1 on error.</summary>
-        public int CreateCommand(string idDevices, string idCommandsDevicesType, string command, string idUser, string description)
+        public int CreateCommand(string idDevices, string idCommandsDevicesType, string parameters, string idUser, string description)
         {
             try
             {
                 return this.acTrack.DataLayer.ExecuteNonQuery(
-                    "INSERT INTO CommandsDevices (idCommandsDevices, idDevices, idCommandsDevicesType, command, idUsers, description, createdAt, done) " +
-                    "VALUES (UUID(), @p0, @p1, @p2, @p3, @p4, NOW(), 0)", idDevices, idCommandsDevicesType, command, idUser, description);
+                    "INSERT INTO CommandsDevices (idCommandsDevices, idDevices, idCommandsDevicesType, parameters, idUsers, description, requestDate, done) " +
+                    "VALUES (UUID(), @p0, @p1, @p2, @p3, @p4, NOW(), 0)", idDevices, idCommandsDevicesType, parameters, idUser, description);
             }
             catch (System.Exception ex)
             {

@@ -201,7 +201,7 @@ public class BasePage : System.Web.UI.Page
     {
         if (Request.QueryString["Login"] != null)
         {
-            this.MasterPageFile = "../common/MasterPage3.Master";
+            this.MasterPageFile = "../Common/MasterPage3.Master";
         }
     }
 
@@ -538,6 +538,12 @@ public class BasePage : System.Web.UI.Page
             AccessUtils.AccessUtils.Log.Error("", ex);
             return dt;
         }
+    }
+
+    // Several pages call loadLanguageResources() without a text of their own: then only the culture is set.
+    protected virtual void loadLanguageResources()
+    {
+        setLanguageFromSelect();
     }
 
     public void SendUsersCommand(string idDevice, int enrollNumber, bool hasPassword, bool hasCard, bool hasFingerPrint, bool hasFace, bool hasAccess, int privilege, int doorsInBio, bool hasPalm, bool sendPassword, bool sendCard, bool sendFingerPrint, bool sendFace, bool sendPalm, bool sendVisibleLight, bool sendBioPhoto)

@@ -1,0 +1,107 @@
+using System;
+using System.Data;
+
+namespace AccessLogic
+{
+    /// <summary>Visitors and sport members; here the sport classes (table SportClasses).</summary>
+    public partial class Visitors
+    {
+        private readonly AccessTrack acTrack;
+
+        public Visitors(AccessTrack acTrack)
+        {
+            this.acTrack = acTrack;
+        }
+
+        /// <summary>[idSportClasses, code, name, description, enable, start, stop, maxUsers, idAccessZones, idEmployees, daysWeek].</summary>
+        public DataTable GetAllSportClasses()
+        {
+            return this.acTrack.DataLayer.ExecuteQuery("SELECT * FROM SportClasses ORDER BY name");
+        }
+
+        /// <summary>One class, with its instructor's name: the columns of GetAllSportClasses and employeeName.</summary>
+        public DataTable GetSportClassesById(string idSportClasses)
+        {
+            return this.acTrack.DataLayer.ExecuteQuery(
+                "SELECT s.*, IFNULL(e.name, '') AS employeeName FROM SportClasses s LEFT JOIN Employees e ON e.idEmployees = s.idEmployees WHERE s.idSportClasses = @p0",
+                idSportClasses);
+        }
+
+        /// <summary>days: the weekdays, ';'-separated. The new id; "-1" on error.</summary>
+        public string AddSportClasses(string code, string name, string description, bool enable, DateTime start, DateTime stop, string days, int maxUsers,
+            string idAccessZones, string idEmployees)
+        {
+            try
+            {
+                string id = Guid.NewGuid().ToString();
+                this.acTrack.DataLayer.ExecuteNonQuery(
+                    "INSERT INTO SportClasses (idSportClasses, code, name, description, enable, start, stop, daysWeek, maxUsers, idAccessZones, idEmployees) " +
+                    "VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, @p10)",
+                    id, code, name, description, enable, start, stop, days, maxUsers, idAccessZones, idEmployees);
+                return id;
+            }
+            catch (Exception ex)
+            {
+                AccessUtils.AccessUtils.Log.Error("AddSportClasses: ", ex);
+                return "-1";
+            }
+        }
+
+        /// <returns>The rows changed; -1 on error.</returns>
+        public int UpdateSportClasses(string idSportClasses, string code, string name, string description, bool enable, DateTime start, DateTime stop, string days,
+            int maxUsers, string idAccessZones, string idEmployees)
+        {
+            try
+            {
+                return this.acTrack.DataLayer.ExecuteNonQuery(
+                    "UPDATE SportClasses SET code = @p1, name = @p2, description = @p3, enable = @p4, start = @p5, stop = @p6, daysWeek = @p7, maxUsers = @p8, " +
+                    "idAccessZones = @p9, idEmployees = @p10 WHERE idSportClasses = @p0",
+                    idSportClasses, code, name, description, enable, start, stop, days, maxUsers, idAccessZones, idEmployees);
+            }
+            catch (Exception ex)
+            {
+                AccessUtils.AccessUtils.Log.Error("UpdateSportClasses: ", ex);
+                return -1;
+            }
+        }
+    
+        /// <summary>
+        /// The visitors, enabled ones or (inactive) the disabled ones: [idVisitors, number, name, company, enable]. Filters:
+        /// a card profile and a group ("-3" = any), only those holding a card; by number (orderByNumber) or by name.
+        /// </summary>
+        public DataTable GetVisitors(string idCardProfile, bool inactive, string idGroups, bool onlyWithCard, bool orderByNumber)
+        {
+            return this.acTrack.DataLayer.ExecuteQuery(
+                "SELECT v.idVisitors, v.number, v.name, v.company, v.enable FROM Visitors v WHERE v.enable = @p0 " +
+                "AND (@p1 = '-3' OR v.idCardProfile = @p1) AND (@p2 = '-3' OR EXISTS (SELECT 1 FROM GroupsVisitors g WHERE g.idVisitors = v.idVisitors AND g.idGroups = @p2)) " +
+                "AND (@p3 = 0 OR v.idVisitorCardRequisition IS NOT NULL) ORDER BY " + (orderByNumber ? "v.number" : "v.name"),
+                !inactive, idCardProfile ?? "-3", idGroups ?? "-3", onlyWithCard);
+        }
+
+        /// <summary>Enables or disables a visitor; the rows changed, -1 on error.</summary>
+        public int ActiveInactiveVisitor(string idVisitors, bool active)
+        {
+            try
+            {
+                return this.acTrack.DataLayer.ExecuteNonQuery("UPDATE Visitors SET enable = @p1 WHERE idVisitors = @p0", idVisitors, active);
+            }
+            catch (Exception ex)
+            {
+                AccessUtils.AccessUtils.Log.Error("ActiveInactiveVisitor: ", ex);
+                return -1;
+            }
+        }
+
+        /// <summary>
+        /// The enabled visitors with their credentials: [idVisitors, number, name, privilege, hasPassword, password, card, fingerPrint,
+        /// faces, faceVisibleLight, bioPhoto, palm, allowAcess]. Visitors carry a PIN and a card only; the biometric flags are false.
+        /// </summary>
+        public DataTable GetVisitorsDetailAccess()
+        {
+            return this.acTrack.DataLayer.ExecuteQuery(
+                "SELECT v.idVisitors, v.number, v.name, v.privilege, IFNULL(v.password, '') <> '' AS hasPassword, IFNULL(v.password, '') AS password, " +
+                "v.idVisitorCardRequisition IS NOT NULL AS card, FALSE AS fingerPrint, FALSE AS faces, FALSE AS faceVisibleLight, FALSE AS bioPhoto, FALSE AS palm, " +
+                "v.allowAcess FROM Visitors v WHERE v.enable = 1 ORDER BY v.number");
+        }
+    }
+}

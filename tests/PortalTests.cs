@@ -1,0 +1,229 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Http;
+using System.Net.Sockets;
+using System.Text.RegularExpressions;
+using System.Threading;
+using DataLayer;
+using MySqlConnector;
+using Xunit;
+
+// The portal (012_portal/web) served by the web-server stand-in from a temporary copy of the web root. The copy's
+// Web.config adds a test-only HTTP module (App_Code): a request for the login page with the header X-Test-Licence
+// puts an AccessTrack with that licence state into a session that has none. Setup goes through Common/FormDatabase into a new MariaDB
+// database, dropped after the tests.
+public class PortalSite : IDisposable
+{
+    const string Module = @"using System;
+public class TestLicenceModule : System.Web.IHttpModule
+{
+    public void Init(System.Web.HttpApplication app)
+    {
+        app.PostAcquireRequestState += (s, e) =>
+        {
+            var context = System.Web.HttpContext.Current;
+            string state = context.Request.Headers[""X-Test-Licence""];
+            if (state == null || context.Session == null || context.Session[""AcTrack""] != null || !context.Request.Path.EndsWith(""FormLogin.aspx"")) return;
+            var dataLayer = new DataLayer.DataLayerAccess("""", false);
+            var acTrack = new AccessLogic.AccessTrack(dataLayer);
+            acTrack.LoadParameters(false);
+            acTrack.AppVersionType = (AccessLogic.AccessTrack.VersionType)Enum.Parse(typeof(AccessLogic.AccessTrack.VersionType), state);
+            acTrack.ModulePortal = true;
+            acTrack.ExpirationDate = DateTime.Today.AddYears(1);
+            context.Session[""DataLayer""] = dataLayer;
+            context.Session[""AcTrack""] = acTrack;
+        };
+    }
+    public void Dispose() { }
+}";
+
+    public readonly MySqlConnectionStringBuilder Admin = new MySqlConnectionStringBuilder(
+        Environment.GetEnvironmentVariable("ACCESS_TEST_DB") ?? "Server=127.0.0.1;User ID=access_ci;Password=access_ci");
+    public readonly string Database = "portal_" + Guid.NewGuid().ToString("N").Substring(0, 12);
+    public readonly string Root = Path.Combine(Path.GetTempPath(), "portal_" + Guid.NewGuid().ToString("N"));
+    public readonly string Url;
+    public readonly HttpResponseMessage SetupAnswer;
+    readonly Process server;
+
+    public PortalSite()
+    {
+        string dir = AppDomain.CurrentDomain.BaseDirectory;
+        while (!Directory.Exists(Path.Combine(dir, "012_portal", "web"))) dir = Path.GetDirectoryName(dir);
+        Copy(Path.Combine(dir, "012_portal", "web"), Root);
+        Directory.CreateDirectory(Path.Combine(Root, "App_Code"));
+        File.WriteAllText(Path.Combine(Root, "App_Code", "TestLicenceModule.cs"), Module);
+        string config = Path.Combine(Root, "Web.config");
+        File.WriteAllText(config, File.ReadAllText(config).Replace("<system.web>",
+            "<system.web><httpModules><add name=\"TestLicence\" type=\"TestLicenceModule\" /></httpModules>"));
+
+        var probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        Url = "http://127.0.0.1:" + port + "/";
+        var start = new ProcessStartInfo("mono", "\"" + Path.Combine(dir, "stubs", "WebServer", "bin", "Debug", "net48", "WebServer.exe") + "\" \"" + Root + "\" " + port)
+        { UseShellExecute = false, RedirectStandardOutput = true };
+        start.EnvironmentVariables["MONO_IOMAP"] = "all";
+        server = Process.Start(start);
+        server.StandardOutput.ReadLine();
+
+        // First run: the login page sends to the setup page; its button asks once, the second press creates.
+        var setup = new PortalClient(this, null);
+        Assert.EndsWith("/Common/FormDatabase.aspx", setup.Get("Common/FormLogin.aspx").Headers.Location.ToString());
+        var fields = new Dictionary<string, string> { { "ASPxComboBoxDatabase", "0" }, { "ASPxTextBoxServer", Admin.Server },
+            { "ASPxTextBoxLogin", Admin.UserID }, { "ASPxTextBoxPassword", Admin.Password }, { "ASPxTextBoxDatabase", Database }, { "ButtonOk", "" } };
+        setup.Get("Common/FormDatabase.aspx");
+        Assert.Contains("AlertInfo(", setup.Post("Common/FormDatabase.aspx", fields).Content.ReadAsStringAsync().Result);
+        SetupAnswer = setup.Post("Common/FormDatabase.aspx", fields);
+    }
+
+    static void Copy(string from, string to)
+    {
+        Directory.CreateDirectory(to);
+        foreach (string f in Directory.GetFiles(from)) File.Copy(f, Path.Combine(to, Path.GetFileName(f)));
+        foreach (string d in Directory.GetDirectories(from)) Copy(d, Path.Combine(to, Path.GetFileName(d)));
+    }
+
+    public void Sql(string sql)
+    {
+        new DataLayerAccess("", false) { SqlConnectionString = Admin.ConnectionString + ";Database=" + Database }.ExecuteNonQuery(sql);
+    }
+
+    public void Dispose()
+    {
+        try { server.Kill(); } catch { }
+        new DataLayerAccess("", false) { SqlConnectionString = Admin.ConnectionString }.ExecuteNonQuery("DROP DATABASE IF EXISTS `" + Database + "`");
+        try { Directory.Delete(Root, true); } catch { }
+    }
+}
+
+// One browser: its own cookies (so its own session), posting back the page it got last.
+public class PortalClient
+{
+    readonly HttpClient http;
+    readonly PortalSite site;
+    string lastPage = "";
+
+    public PortalClient(PortalSite site, string licence)
+    {
+        this.site = site;
+        http = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer(), AllowAutoRedirect = false }) { Timeout = TimeSpan.FromMinutes(3) };
+        if (licence != null) http.DefaultRequestHeaders.Add("X-Test-Licence", licence);
+    }
+
+    public HttpResponseMessage Get(string path)
+    {
+        return Keep(http.GetAsync(site.Url + path).Result);
+    }
+
+    public HttpResponseMessage Post(string path, Dictionary<string, string> fields)
+    {
+        var form = new Dictionary<string, string>(fields);
+        foreach (Match m in Regex.Matches(lastPage, "<input type=\"hidden\" name=\"(__\\w+)\" id=\"\\w+\" value=\"([^\"]*)\""))
+            form[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value);
+        return Keep(http.PostAsync(site.Url + path, new FormUrlEncodedContent(form)).Result);
+    }
+
+    public string Text(HttpResponseMessage answer)
+    {
+        return answer.Content.ReadAsStringAsync().Result;
+    }
+
+    HttpResponseMessage Keep(HttpResponseMessage answer)
+    {
+        lastPage = answer.Content.ReadAsStringAsync().Result;
+        return answer;
+    }
+
+    public HttpResponseMessage LogIn(string login, string password)
+    {
+        Get("Common/FormLogin.aspx");
+        return Post("Common/FormLogin.aspx", new Dictionary<string, string> { { "txtBoxLogin1", login }, { "txtBoxPassword1", password }, { "ButtonOk", "" } });
+    }
+}
+
+public class PortalTests : IClassFixture<PortalSite>
+{
+    readonly PortalSite site;
+
+    public PortalTests(PortalSite site)
+    {
+        this.site = site;
+    }
+
+    [Fact]
+    public void FormDatabaseCreatesTheDatabaseAndTheLoginPageFollows()
+    {
+        Assert.EndsWith("/Common/FormLogin.aspx", site.SetupAnswer.Headers.Location.ToString());
+        Assert.True(File.Exists(Path.Combine(site.Root, "AppDatabase.txt")));
+    }
+
+    [Fact]
+    public void WithoutLicenceTheLoginPageSendsTheUserAway()
+    {
+        var answer = new PortalClient(site, null).Get("Common/FormLogin.aspx");
+        Assert.Equal(HttpStatusCode.Redirect, answer.StatusCode);
+        Assert.Equal("www.google.com", answer.Headers.Location.Host);
+    }
+
+    [Fact]
+    public void AdminLogsInBehindTheLicenceAndSeesTheMenu()
+    {
+        var browser = new PortalClient(site, "PROFESSIONAL");
+        var refused = browser.LogIn("admin", "wrong");
+        Assert.Equal(HttpStatusCode.OK, refused.StatusCode);
+        Assert.Contains("AlertWarning(", browser.Text(refused));
+
+        // The seeded admin must change the password at the first login.
+        var answer = browser.LogIn("admin", "admin");
+        Assert.EndsWith("/Common/EditAcount.aspx", answer.Headers.Location.ToString());
+        string home = browser.Text(browser.Get("Common/Dashboard.aspx"));
+        Assert.Contains("Administrator", home);
+        Assert.Contains("/Employees/ListEmployees.aspx", home);
+        Assert.Contains("/Profiles/ListProfile.aspx", home);
+    }
+
+    [Fact]
+    public void MenuShowsOnlyTheFunctionsOfTheUsersRole()
+    {
+        site.Sql("INSERT INTO Roles (idRoles, name) VALUES ('0b7c6e52-1111-4c1e-9f00-000000000001', 'Desk');" +
+                 "INSERT INTO RolesFunctions VALUES ('0b7c6e52-1111-4c1e-9f00-000000000001', '6ed1555a-481d-41e7-aee1-a5eea3c4b760');" +
+                 "INSERT INTO Users (idUsers, username, password, name) VALUES ('0b7c6e52-1111-4c1e-9f00-000000000002', 'desk', SHA2('desk1', 256), 'Desk');" +
+                 "INSERT INTO UsersRoles VALUES ('0b7c6e52-1111-4c1e-9f00-000000000002', '0b7c6e52-1111-4c1e-9f00-000000000001');");
+        var browser = new PortalClient(site, "PROFESSIONAL");
+        Assert.EndsWith("/Common/Dashboard.aspx", browser.LogIn("desk", "desk1").Headers.Location.ToString());
+        string home = browser.Text(browser.Get("Common/Dashboard.aspx"));
+        Assert.Contains("/Visitors/VisitorsList.aspx", home);
+        Assert.DoesNotContain("/Employees/ListEmployees.aspx", home);
+    }
+
+    [Fact]
+    public void UserChangesThePasswordAndLogsOut()
+    {
+        site.Sql("INSERT INTO Users (idUsers, username, password, name) VALUES ('5d0f2a10-2222-4c1e-9f00-000000000003', 'clerk', SHA2('old1', 256), 'Clerk');" +
+                 "INSERT INTO UsersRoles VALUES ('5d0f2a10-2222-4c1e-9f00-000000000003', 'd6368de2-7c4b-4ca1-a3a1-9f4d8b74ca2d');");
+        var browser = new PortalClient(site, "PROFESSIONAL");
+        browser.LogIn("clerk", "old1");
+        browser.Get("Common/EditAcount.aspx");
+        var changed = browser.Post("Common/EditAcount.aspx", new Dictionary<string, string> {
+            { "ctl00$ContentPlaceHolder1$txtOldPass", "old1" }, { "ctl00$ContentPlaceHolder1$txtNewPassword1", "new2pass" },
+            { "ctl00$ContentPlaceHolder1$txtNewPassword2", "new2pass" }, { "ctl00$ContentPlaceHolder1$ASPxButtonSave", "" } });
+        Assert.Contains("AlertSuccess(", browser.Text(changed));
+
+        Assert.Contains("FormLogin.aspx", browser.Get("Common/LogOut.aspx").Headers.Location.ToString());
+        Assert.Contains("FormLogin.aspx", browser.Get("Common/EditAcount.aspx").Headers.Location.ToString());
+        Assert.Contains("AlertWarning(", browser.Text(new PortalClient(site, "PROFESSIONAL").LogIn("clerk", "old1")));
+        Assert.EndsWith("/Common/Dashboard.aspx", new PortalClient(site, "PROFESSIONAL").LogIn("clerk", "new2pass").Headers.Location.ToString());
+    }
+
+    [Fact]
+    public void PageWithoutSessionGoesToTheLogin()
+    {
+        var answer = new PortalClient(site, null).Get("Common/EditAcount.aspx");
+        Assert.Equal(HttpStatusCode.Redirect, answer.StatusCode);
+        Assert.Equal("/Common/FormLogin.aspx", answer.Headers.Location.OriginalString.Split('?')[0]);
+    }
+}
