@@ -9,7 +9,6 @@ using System.IO;
 using System.Linq;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using Resources = AccessLogic.Resources;
 
 public partial class Configurations_Configuration : BasePage
 {

@@ -1,9 +1,10 @@
-// Stand-in for the DevExpress ASP.NET editors (DevExpress.Web: ASPxLabel, ASPxTextBox, ASPxButton, ASPxImage,
-// ASPxComboBox and their item types), built on ASP.NET's own controls: they render plain HTML, post back and keep
-// their state in the view state.
+// Stand-in for the DevExpress ASP.NET editors (DevExpress.Web: ASPxLabel, ASPxTextBox, ASPxMemo, ASPxButton,
+// ASPxCheckBox, ASPxImage, ASPxComboBox and their item types), built on ASP.NET's own controls: they render plain
+// HTML, post back and keep their state in the view state.
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using System.Data;
 using System.Web.UI;
@@ -21,6 +22,16 @@ namespace DevExpress.Web
 
     public class ASPxButton : System.Web.UI.WebControls.Button
     {
+    }
+
+    public class ASPxCheckBox : System.Web.UI.WebControls.CheckBox
+    {
+    }
+
+    /// <summary>Multi-line text editor: a textarea.</summary>
+    public class ASPxMemo : System.Web.UI.WebControls.TextBox
+    {
+        public ASPxMemo() { TextMode = TextBoxMode.MultiLine; }
     }
 
     public class ASPxTextBox : System.Web.UI.WebControls.TextBox
@@ -52,6 +63,8 @@ namespace DevExpress.Web
 
     public class ListEditItem
     {
+        internal ListEditItemCollection Owner;
+
         public ListEditItem() { }
         public ListEditItem(string text) : this(text, text) { }
         public ListEditItem(string text, object value) { Text = text; Value = value; }
@@ -59,11 +72,18 @@ namespace DevExpress.Web
         public string Text { get; set; }
         public object Value { get; set; }
         public bool Selected { get; set; }
-        public int Index { get; internal set; }
+        public string ImageUrl { get; set; }
+        public int Index { get { return Owner == null ? -1 : Owner.IndexOf(this); } }
     }
 
-    public class ListEditItemCollection : List<ListEditItem>
+    public class ListEditItemCollection : Collection<ListEditItem>
     {
+        protected override void InsertItem(int index, ListEditItem item)
+        {
+            item.Owner = this;
+            base.InsertItem(index, item);
+        }
+
         public ListEditItem Add(string text, object value)
         {
             var item = new ListEditItem(text, value);
@@ -76,6 +96,13 @@ namespace DevExpress.Web
             return Add(text, text);
         }
 
+        /// <summary>Adds items, or values shown as their text.</summary>
+        public void AddRange(ICollection values)
+        {
+            foreach (object v in values)
+                if (v is ListEditItem) Add((ListEditItem)v); else Add(Convert.ToString(v), v);
+        }
+
         public ListEditItem FindByValue(object value)
         {
             foreach (var item in this)
@@ -86,7 +113,8 @@ namespace DevExpress.Web
 
         public ListEditItem FindByText(string text)
         {
-            return Find(i => i.Text == text);
+            foreach (var item in this) if (item.Text == text) return item;
+            return null;
         }
 
         public int IndexOfValue(object value)
@@ -94,19 +122,35 @@ namespace DevExpress.Web
             var item = FindByValue(value);
             return item == null ? -1 : IndexOf(item);
         }
+
+        internal int FindIndex(Predicate<ListEditItem> match)
+        {
+            for (int i = 0; i < Count; i++) if (match(this[i])) return i;
+            return -1;
+        }
+    }
+
+    /// <summary>Base of the data-bound controls: the data source they bind on DataBind.</summary>
+    public abstract class ASPxDataWebControl : WebControl
+    {
+        protected ASPxDataWebControl(HtmlTextWriterTag tag) : base(tag) { }
+
+        public object DataSource { get; set; }
     }
 
     /// <summary>Common part of the list editors: items, data binding, selection kept in the view state.</summary>
-    public abstract class ASPxListEdit : WebControl, IPostBackDataHandler
+    [ParseChildren(true), PersistChildren(false)]
+    public abstract class ASPxListEdit : ASPxDataWebControl, IPostBackDataHandler
     {
         private readonly ListEditItemCollection items = new ListEditItemCollection();
 
         protected ASPxListEdit(HtmlTextWriterTag tag) : base(tag) { }
 
+        [PersistenceMode(PersistenceMode.InnerProperty)]
         public ListEditItemCollection Items { get { return items; } }
-        public object DataSource { get; set; }
         public string ValueField { get; set; }
         public string TextField { get; set; }
+        public string ImageUrlField { get; set; }
         public Type ValueType { get; set; }
         public bool AutoPostBack { get; set; }
         public string NullText
@@ -154,12 +198,19 @@ namespace DevExpress.Web
             foreach (object row in rows)
             {
                 object value = Field(row, ValueField);
-                object text = Field(row, TextField) ?? value;
-                items.Add(text == null ? "" : text.ToString(), value);
+                var item = items.Add(ItemText(row) ?? Convert.ToString(value), value);
+                if (!string.IsNullOrEmpty(ImageUrlField)) item.ImageUrl = Convert.ToString(Field(row, ImageUrlField));
             }
         }
 
-        private static object Field(object row, string field)
+        /// <summary>The text an item shows for a data row.</summary>
+        protected virtual string ItemText(object row)
+        {
+            object text = Field(row, TextField);
+            return text == null ? null : text.ToString();
+        }
+
+        protected static object Field(object row, string field)
         {
             if (string.IsNullOrEmpty(field)) return row;
             object v = DataBinder.Eval(row, field);
@@ -169,7 +220,7 @@ namespace DevExpress.Web
         protected override object SaveViewState()
         {
             var state = new ArrayList();
-            foreach (var item in items) state.Add(new object[] { item.Text, item.Value, item.Selected });
+            foreach (var item in items) state.Add(new object[] { item.Text, item.Value, item.Selected, item.ImageUrl });
             return new Pair(base.SaveViewState(), state);
         }
 
@@ -179,7 +230,7 @@ namespace DevExpress.Web
             base.LoadViewState(pair.First);
             items.Clear();
             foreach (object[] i in (ArrayList)pair.Second)
-                items.Add(new ListEditItem((string)i[0], i[1]) { Selected = (bool)i[2] });
+                items.Add(new ListEditItem((string)i[0], i[1]) { Selected = (bool)i[2], ImageUrl = (string)i[3] });
         }
 
         protected override void OnInit(EventArgs e)
@@ -222,9 +273,27 @@ namespace DevExpress.Web
     }
 
     /// <summary>Single choice list editor, rendered as a select element.</summary>
+    public class ListBoxColumn
+    {
+        public string FieldName { get; set; }
+        public string Caption { get; set; }
+    }
+
     public class ASPxComboBox : ASPxListEdit
     {
+        private readonly List<ListBoxColumn> columns = new List<ListBoxColumn>();
+
         public ASPxComboBox() : base(HtmlTextWriterTag.Select) { }
+
+        /// <summary>The fields an item shows when no TextField is given, joined in the option text.</summary>
+        [PersistenceMode(PersistenceMode.InnerProperty)]
+        public List<ListBoxColumn> Columns { get { return columns; } }
+
+        protected override string ItemText(object row)
+        {
+            if (!string.IsNullOrEmpty(TextField) || columns.Count == 0) return base.ItemText(row);
+            return string.Join(" - ", columns.ConvertAll(c => Convert.ToString(Field(row, c.FieldName))));
+        }
 
         protected override void AddAttributesToRender(HtmlTextWriter writer)
         {
@@ -245,6 +314,7 @@ namespace DevExpress.Web
             {
                 writer.AddAttribute(HtmlTextWriterAttribute.Value, i.ToString());
                 if (Items[i].Selected) writer.AddAttribute(HtmlTextWriterAttribute.Selected, "selected");
+                if (!string.IsNullOrEmpty(Items[i].ImageUrl)) writer.AddAttribute("data-image", ResolveUrl(Items[i].ImageUrl));
                 writer.RenderBeginTag(HtmlTextWriterTag.Option);
                 writer.WriteEncodedText(Items[i].Text ?? "");
                 writer.RenderEndTag();

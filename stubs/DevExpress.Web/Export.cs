@@ -1,4 +1,5 @@
-// Stand-in for the DevExpress ASP.NET grid exporter (DevExpress.Web.ASPxGridViewExporter and its event types):
+// Stand-in for the DevExpress ASP.NET grid exporter (DevExpress.Web.ASPxGridViewExporter and its event types, the
+// DevExpress.XtraPrinting.BrickStyle of a cell):
 // writes the visible columns and rows of a grid to the response as a PDF document or as an Excel 2003 XML workbook.
 using System;
 using System.Collections.Generic;
@@ -7,6 +8,17 @@ using System.IO;
 using System.Text;
 using System.Web;
 using System.Web.UI;
+using DevExpress.XtraPrinting;
+
+namespace DevExpress.XtraPrinting
+{
+    public class BrickStyle
+    {
+        public Color BackColor { get; set; }
+        public Color ForeColor { get; set; }
+        public Font Font { get; set; }
+    }
+}
 
 namespace DevExpress.Web
 {
@@ -23,13 +35,6 @@ namespace DevExpress.Web
         public string Center { get; set; }
         public string Right { get; set; }
         public ExportFont Font { get; } = new ExportFont();
-    }
-
-    public class BrickStyle
-    {
-        public Color BackColor { get; set; }
-        public Color ForeColor { get; set; }
-        public Font Font { get; set; }
     }
 
     public class ASPxGridViewExportRenderingEventArgs : EventArgs

@@ -1,6 +1,8 @@
-// Stand-in for the DevExpress ASP.NET tree list (DevExpress.Web.ASPxTreeList: ASPxTreeList, TreeListNode): builds
-// its nodes from a key/parent table or from AppendNode, renders them as nested lists with selection check boxes,
-// keeps them in the view state and reads the checked boxes back on post back.
+// Stand-in for the DevExpress ASP.NET tree list (DevExpress.Web.ASPxTreeList: ASPxTreeList, TreeListNode and the
+// event types of its handlers): builds its nodes from a key/parent table or from AppendNode, renders them as nested
+// lists with selection check boxes, keeps them and their values in the view state, reads the checked boxes back on
+// post back and raises HtmlRowPrepared for each node it renders, NodeUpdating/NodeDeleting from its edit and delete
+// links and ProcessDragNode on a post back "drag:key:newParentKey".
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -8,9 +10,39 @@ using System.Collections.Specialized;
 using System.Data;
 using System.Web.UI;
 using System.Web.UI.WebControls;
+using DevExpress.Web.Data;
 
 namespace DevExpress.Web.ASPxTreeList
 {
+    public enum TreeListRowKind { Header, Data, Footer, GroupFooter, EditForm, InlineEdit, Error, Preview }
+
+    public class TreeListHtmlRowEventArgs : EventArgs
+    {
+        internal TreeListHtmlRowEventArgs(TreeListRowKind rowKind, string nodeKey, TableRow row) { RowKind = rowKind; NodeKey = nodeKey; Row = row; }
+        public TreeListRowKind RowKind { get; private set; }
+        public string NodeKey { get; private set; }
+        /// <summary>The node's row: its attributes and style go onto the node's element.</summary>
+        public TableRow Row { get; private set; }
+    }
+
+    public delegate void TreeListHtmlRowEventHandler(object sender, TreeListHtmlRowEventArgs e);
+
+    public class TreeListNodeDragEventArgs : EventArgs
+    {
+        internal TreeListNodeDragEventArgs(TreeListNode node, TreeListNode newParentNode) { Node = node; NewParentNode = newParentNode; }
+        public TreeListNode Node { get; private set; }
+        public TreeListNode NewParentNode { get; private set; }
+        public bool Handled { get; set; }
+    }
+
+    public delegate void TreeListNodeDragEventHandler(object sender, TreeListNodeDragEventArgs e);
+
+    public class TreeListCommandColumnCustomButton
+    {
+        public string ID { get; set; }
+        public string Text { get; set; }
+    }
+
     public class TreeListNode
     {
         internal readonly Dictionary<string, object> Values = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
@@ -21,6 +53,8 @@ namespace DevExpress.Web.ASPxTreeList
         public List<TreeListNode> ChildNodes { get; } = new List<TreeListNode>();
         public bool Selected { get; set; }
         public bool Expanded { get; set; }
+        public bool HasChildren { get { return ChildNodes.Count > 0; } }
+        public object GetValue(string fieldName) { return this[fieldName]; }
 
         public object this[string fieldName]
         {
@@ -37,7 +71,7 @@ namespace DevExpress.Web.ASPxTreeList
         public bool Recursive { get; set; }
     }
 
-    public class ASPxTreeList : WebControl, IPostBackDataHandler
+    public class ASPxTreeList : WebControl, IPostBackDataHandler, IPostBackEventHandler
     {
         private readonly List<TreeListNode> roots = new List<TreeListNode>();
         private readonly Dictionary<string, TreeListNode> byKey = new Dictionary<string, TreeListNode>();
@@ -52,6 +86,18 @@ namespace DevExpress.Web.ASPxTreeList
         public TreeListSettingsSelection SettingsSelection { get; } = new TreeListSettingsSelection();
         public TreeListNode FocusedNode { get; set; }
         public List<TreeListNode> Nodes { get { return roots; } }
+
+        public event TreeListHtmlRowEventHandler HtmlRowPrepared;
+        public event TreeListNodeDragEventHandler ProcessDragNode;
+        public event ASPxDataUpdatingEventHandler NodeUpdating;
+        public event ASPxDataDeletingEventHandler NodeDeleting;
+
+        /// <summary>The key of the node being edited (null when none).</summary>
+        public string EditingNodeKey
+        {
+            get { return (string)ViewState["EditingNodeKey"]; }
+            private set { ViewState["EditingNodeKey"] = value; }
+        }
 
         public TreeListNode AppendNode(object key, TreeListNode parentNode)
         {
@@ -69,11 +115,17 @@ namespace DevExpress.Web.ASPxTreeList
 
         public void ClearNodes() { roots.Clear(); byKey.Clear(); FocusedNode = null; }
 
+        public void CancelEdit() { EditingNodeKey = null; }
+
+        /// <summary>Builds the nodes from the table; the selection and the focused node are kept by key.</summary>
         public override void DataBind()
         {
             base.OnDataBinding(EventArgs.Empty);
             var table = DataSource as DataTable;
             if (table == null) return;
+            var selected = new HashSet<string>();
+            foreach (var n in GetSelectedNodes()) selected.Add(n.Key);
+            string focused = FocusedNode == null ? null : FocusedNode.Key;
             ClearNodes();
             var pending = new List<DataRow>();
             foreach (DataRow row in table.Rows) pending.Add(row);
@@ -89,10 +141,12 @@ namespace DevExpress.Web.ASPxTreeList
                     if (parentInTable && FindNodeByKeyValue(parent) == null) continue;
                     var node = AppendNode(row[KeyFieldName], parentInTable ? FindNodeByKeyValue(parent) : null);
                     foreach (DataColumn c in table.Columns) node[c.ColumnName] = row[c];
+                    node.Selected = selected.Contains(node.Key);
                     pending.RemoveAt(i--);
                 }
                 if (pending.Count == before) break;
             }
+            FocusedNode = FindNodeByKeyValue(focused);
         }
 
         public void ExpandAll() { foreach (var n in byKey.Values) n.Expanded = true; }
@@ -112,7 +166,7 @@ namespace DevExpress.Web.ASPxTreeList
         protected override object SaveViewState()
         {
             var state = new ArrayList();
-            Walk(roots, n => state.Add(new object[] { n.Key, n.ParentNode == null ? null : n.ParentNode.Key, Convert.ToString(n[TextFieldName]), n.Selected }));
+            Walk(roots, n => state.Add(new object[] { n.Key, n.ParentNode == null ? null : n.ParentNode.Key, new Hashtable(n.Values), n.Selected }));
             return new Triplet(base.SaveViewState(), state, FocusedNode == null ? null : FocusedNode.Key);
         }
 
@@ -124,7 +178,7 @@ namespace DevExpress.Web.ASPxTreeList
             foreach (object[] n in (ArrayList)t.Second)
             {
                 var node = AppendNode(n[0], FindNodeByKeyValue((string)n[1]));
-                node[TextFieldName] = n[2];
+                foreach (DictionaryEntry v in (Hashtable)n[2]) node[(string)v.Key] = v.Value;
                 node.Selected = (bool)n[3];
             }
             FocusedNode = FindNodeByKeyValue((string)t.Third);
@@ -146,6 +200,76 @@ namespace DevExpress.Web.ASPxTreeList
 
         public void RaisePostDataChangedEvent() { }
 
+        /// <summary>"edit:key", "update", "cancel", "delete:key" and "drag:key:newParentKey" (no parent key: the root).</summary>
+        public void RaisePostBackEvent(string eventArgument)
+        {
+            string[] parts = eventArgument.Split(':');
+            var node = parts.Length > 1 ? FindNodeByKeyValue(parts[1]) : FindNodeByKeyValue(EditingNodeKey);
+            switch (parts[0])
+            {
+                case "edit": if (node != null) EditingNodeKey = node.Key; break;
+                case "cancel": CancelEdit(); break;
+                case "update": if (node != null) Update(node); break;
+                case "delete": if (node != null) Delete(node); break;
+                case "drag":
+                    var parent = parts.Length > 2 && parts[2] != "" ? FindNodeByKeyValue(parts[2]) : new TreeListNode { Tree = this };
+                    if (node == null || parent == null || IsInBranch(parent, node)) return;
+                    var e = new TreeListNodeDragEventArgs(node, parent);
+                    if (ProcessDragNode != null) ProcessDragNode(this, e);
+                    if (!e.Handled) Move(node, parent.Key == null ? null : parent);
+                    break;
+            }
+        }
+
+        private static bool IsInBranch(TreeListNode node, TreeListNode branch)
+        {
+            for (var n = node; n != null; n = n.ParentNode) if (n == branch) return true;
+            return false;
+        }
+
+        private void Move(TreeListNode node, TreeListNode parent)
+        {
+            (node.ParentNode == null ? roots : node.ParentNode.ChildNodes).Remove(node);
+            (parent == null ? roots : parent.ChildNodes).Add(node);
+            node.ParentNode = parent;
+            if (!string.IsNullOrEmpty(ParentFieldName)) node[ParentFieldName] = parent == null ? null : parent.Key;
+        }
+
+        /// <summary>The fields an edited node offers: all but the key and the parent.</summary>
+        private List<string> EditableFields(TreeListNode node)
+        {
+            var list = new List<string>();
+            foreach (string f in node.Values.Keys)
+                if (!string.Equals(f, KeyFieldName, StringComparison.OrdinalIgnoreCase) && !string.Equals(f, ParentFieldName, StringComparison.OrdinalIgnoreCase)) list.Add(f);
+            return list;
+        }
+
+        private void Update(TreeListNode node)
+        {
+            var e = new ASPxDataUpdatingEventArgs();
+            e.Keys[KeyFieldName ?? "key"] = node.Key;
+            foreach (string f in EditableFields(node))
+            {
+                e.OldValues[f] = node[f];
+                e.NewValues[f] = Context.Request.Form[UniqueID + "$edit$" + f];
+            }
+            if (NodeUpdating != null) NodeUpdating(this, e);
+            if (e.Cancel) return;
+            foreach (DictionaryEntry v in e.NewValues) node[(string)v.Key] = v.Value;
+            CancelEdit();
+        }
+
+        private void Delete(TreeListNode node)
+        {
+            var e = new ASPxDataDeletingEventArgs();
+            e.Keys[KeyFieldName ?? "key"] = node.Key;
+            foreach (var v in node.Values) e.Values[v.Key] = v.Value;
+            if (NodeDeleting != null) NodeDeleting(this, e);
+            if (e.Cancel) return;
+            (node.ParentNode == null ? roots : node.ParentNode.ChildNodes).Remove(node);
+            Walk(new List<TreeListNode> { node }, n => byKey.Remove(n.Key));
+        }
+
         protected override void RenderContents(HtmlTextWriter writer)
         {
             Render(writer, roots);
@@ -156,6 +280,10 @@ namespace DevExpress.Web.ASPxTreeList
             writer.RenderBeginTag(HtmlTextWriterTag.Ul);
             foreach (var n in nodes)
             {
+                var row = new TableRow();
+                if (HtmlRowPrepared != null) HtmlRowPrepared(this, new TreeListHtmlRowEventArgs(TreeListRowKind.Data, n.Key, row));
+                row.ControlStyle.AddAttributesToRender(writer);
+                row.Attributes.AddAttributes(writer);
                 writer.RenderBeginTag(HtmlTextWriterTag.Li);
                 writer.RenderBeginTag(HtmlTextWriterTag.Label);
                 if (SettingsSelection.Enabled)
@@ -169,9 +297,34 @@ namespace DevExpress.Web.ASPxTreeList
                 }
                 writer.WriteEncodedText(Convert.ToString(n[TextFieldName]));
                 writer.RenderEndTag();
+                if (n.Key == EditingNodeKey)
+                {
+                    foreach (string f in EditableFields(n))
+                    {
+                        writer.AddAttribute(HtmlTextWriterAttribute.Type, "text");
+                        writer.AddAttribute(HtmlTextWriterAttribute.Name, UniqueID + "$edit$" + f);
+                        writer.AddAttribute(HtmlTextWriterAttribute.Value, Convert.ToString(n[f]));
+                        writer.AddAttribute(HtmlTextWriterAttribute.Title, f);
+                        writer.RenderBeginTag(HtmlTextWriterTag.Input);
+                        writer.RenderEndTag();
+                    }
+                    Link(writer, "update", "Update");
+                    Link(writer, "cancel", "Cancel");
+                }
+                else if (NodeUpdating != null) Link(writer, "edit:" + n.Key, "Edit");
+                if (NodeDeleting != null) Link(writer, "delete:" + n.Key, "Delete");
                 if (n.ChildNodes.Count > 0) Render(writer, n.ChildNodes);
                 writer.RenderEndTag();
             }
+            writer.RenderEndTag();
+        }
+
+        private void Link(HtmlTextWriter writer, string argument, string text)
+        {
+            writer.Write(" ");
+            writer.AddAttribute(HtmlTextWriterAttribute.Href, Page.ClientScript.GetPostBackClientHyperlink(this, argument));
+            writer.RenderBeginTag(HtmlTextWriterTag.A);
+            writer.WriteEncodedText(text);
             writer.RenderEndTag();
         }
     }

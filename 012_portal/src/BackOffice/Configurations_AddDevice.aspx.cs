@@ -77,6 +77,11 @@ public partial class Configurations_AddDevice : BasePage
     #region Private declarations
 
     /// <summary>
+    /// Device being changed ("-1" adds a new one)
+    /// </summary>
+    private string idDevice = "-1";
+
+    /// <summary>
     /// Selected devices
     /// </summary>
     private string idSelectedDevices
@@ -240,5 +245,84 @@ public partial class Configurations_AddDevice : BasePage
         ASPxComboBoxMovementType.DataBind();
         ASPxComboBoxMovementType.Value = "6140760b-0c4b-46d3-9cf9-4b00e8ffb793";
         UpdateLookUpEditIntegrationDevices();
+    }
+
+    /// <summary>
+    /// Shows the device to change
+    /// </summary>
+    /// <param name="idDevice"></param>
+    private void BindDetails(string idDevice)
+    {
+        dtDevice = AcTrack.Devs.GetDevicesById(idDevice);
+        DataRow row = dtDevice.Rows[0];
+        ASPxTextBoxName.Text = row["name"].ToString();
+        ASPxTextBoxLocation.Text = row["location"].ToString();
+        ASPxTextBoxNumber.Text = row["number"].ToString();
+        ASPxTextBoxIP.Text = row["ipAddress"].ToString();
+        ASPxTextBoxPort.Text = row["port"].ToString();
+        ASPxTextBoxSerialNumber.Text = row["serialNumber"].ToString();
+        ASPxTextBoxLogin.Text = row["communicationLogin"].ToString();
+        ASPxTextBoxCommunicationPassword.Text = row["communicationPassword"].ToString();
+        ASPxCheckBoxEnable.Checked = Convert.ToBoolean(row["enable"]);
+        ASPxCheckBoxTimeDevice.Checked = Convert.ToBoolean(row["isTimeDevice"]);
+        ASPxCheckBoxAccessDevice.Checked = Convert.ToBoolean(row["isAccessDevice"]);
+        ASPxCheckBoxADMS.Checked = Convert.ToBoolean(row["isAdms"]);
+        ASPxCheckBoxClientMode.Checked = Convert.ToBoolean(row["anvizMode"]);
+        ASPxCheckBoxServerMode.Checked = Convert.ToBoolean(row["supremaMode"]);
+        ASPxCheckBoxImportFP.Checked = Convert.ToBoolean(row["importFingerPrints"]);
+        ASPxCheckBoxImportFaces.Checked = Convert.ToBoolean(row["importFaces"]);
+        ASPxCheckBoxDeleteMovimentsAfterImport.Checked = Convert.ToBoolean(row["deleteMovimentsAfterImport"]);
+        ASPxCheckBoxTimeAndAccessMovementDefinedInDevice.Checked = Convert.ToBoolean(row["timeAndAccessMovementDefinedInDevice"]);
+        ASPxCheckBoxExclusiveTaskDevice.Checked = Convert.ToBoolean(row["exclusiveTaskDevice"]);
+        ASPxCheckBoxIsIntegrated.Checked = Convert.ToBoolean(row["isIntegrated"]);
+        ASPxSpinEditTimezone.Text = row["deviceTimeZone"].ToString();
+        ASPxSpinEditValueAddInSummerTime.Text = row["valueAddInSummerTime"].ToString();
+        ASPxSpinEditSecondsToIgnoreMovementsFromIntegrationDevice.Text = row["secondsToIgnoreMovementsFromIntegrationDevice"].ToString();
+        ASPxComboBoxMovementType.Value = row["idMovimentsDirection"].ToString();
+        ASPxComboBoxIntegrationDevice.Value = row["integrationDevice"] == DBNull.Value ? "-1" : row["integrationDevice"].ToString();
+        ASPxComboBoxBrand.Value = row["idDevicesTypeBrand"].ToString();
+        ASPxComboBoxBrand_SelectedIndexChanged(ASPxComboBoxBrand, EventArgs.Empty);
+        ASPxComboBoxModel.Value = row["idDevicesTypeModel"].ToString();
+    }
+
+    /// <summary>
+    /// Integration devices: none ("-1") and the devices
+    /// </summary>
+    private void UpdateLookUpEditIntegrationDevices()
+    {
+        DataTable dt = AcTrack.Devs.DtDevices.DefaultView.ToTable(false, "idDevices", "name");
+        DataRow none = dt.NewRow();
+        none["idDevices"] = "-1";
+        none["name"] = "";
+        dt.Rows.InsertAt(none, 0);
+        ASPxComboBoxIntegrationDevice.ValueField = "idDevices";
+        ASPxComboBoxIntegrationDevice.TextField = "name";
+        ASPxComboBoxIntegrationDevice.DataSource = dt;
+        ASPxComboBoxIntegrationDevice.DataBind();
+        ASPxComboBoxIntegrationDevice.Value = "-1";
+    }
+
+    /// <summary>
+    /// Brand changed: its models
+    /// </summary>
+    /// <param name="sender"></param>
+    /// <param name="e"></param>
+    protected void ASPxComboBoxBrand_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        ASPxComboBoxModel.Enabled = true;
+        dtDevicesTypeModel = AcTrack.Devs.GetDevicesTypeModel(ASPxComboBoxBrand.Value.ToString(), "0");
+        ASPxComboBoxModel.ValueField = "idDevicesTypeModel";
+        ASPxComboBoxModel.DataSource = dtDevicesTypeModel;
+        ASPxComboBoxModel.DataBind();
+    }
+
+    /// <summary>
+    /// Back to the devices
+    /// </summary>
+    /// <param name="sender"></param>
+    /// <param name="e"></param>
+    protected void ButtonBack_Click(object sender, EventArgs e)
+    {
+        Response.Redirect("~/Configurations/EditDevice.aspx");
     }
 }

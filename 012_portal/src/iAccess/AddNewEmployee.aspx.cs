@@ -658,7 +658,7 @@ public class AddNewEmployee : BasePage
 
             SetFocusedNode(TreeDeps, drEmpDetail["idDepartment"].ToString());
 
-            DataRow[] myDep = ((AccessLogic.AccessTrack)AcTrack.Users).Departments.DtUserDeparments.Select(string.Format("idDepartment = '{0}'", drEmpDetail["idDepartment"].ToString()));
+            DataRow[] myDep = AcTrack.Users.Departments.DtUserDeparments.Select(string.Format("idDepartment = '{0}'", drEmpDetail["idDepartment"].ToString()));
             if (myDep.Length > 0)
                 ((ASPxDropDownEdit)ddNodes).Text = myDep[0]["name"].ToString();
             else
@@ -874,7 +874,7 @@ public class AddNewEmployee : BasePage
                         for (int k = 0; k < dtUserDeparments.Rows.Count; k++)
                         {
                             SetSelectedNode(TreeDepsDepartmentsUsers, dtUserDeparments.Rows[k]["idDepartment"].ToString());
-                            DataRow[] myDep = ((AccessLogic.AccessTrack)AcTrack.Users).Departments.DtUserDeparments.Select(string.Format("idDepartment = '{0}'", dtUserDeparments.Rows[k]["idDepartment"].ToString()));
+                            DataRow[] myDep = AcTrack.Users.Departments.DtUserDeparments.Select(string.Format("idDepartment = '{0}'", dtUserDeparments.Rows[k]["idDepartment"].ToString()));
                             if (myDep.Length > 0)
                             {
                                 ddNodesDeparmentUsers.Text += ddNodesDeparmentUsers.Text == "" ? myDep[0]["name"].ToString() : ", " + myDep[0]["name"].ToString();

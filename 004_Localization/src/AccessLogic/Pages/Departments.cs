@@ -8,6 +8,9 @@ namespace AccessLogic
     {
         private DataLayer.DataLayerAccess Db { get { return this.acTrack.DataLayer; } }
 
+        /// <summary>The departments the logged-in user sees, as the department pages last loaded them (GetAllDepartments).</summary>
+        public DataTable DtUserDeparments { get; set; }
+
         /// <summary>[idDepartment, idFather, name, description, css].</summary>
         public DataTable GetDepartmentsDetails(string idDepartment)
         {

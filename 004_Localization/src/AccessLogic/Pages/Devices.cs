@@ -31,7 +31,7 @@ namespace AccessLogic.AccessDevices
             set { dtDevices = value; }
         }
 
-        /// <summary>The enabled devices of the last BuildDevicesList, by IP address.</summary>
+        /// <summary>The enabled devices of the last BuildDevicesList (their Devices rows), by idDevices.</summary>
         public Hashtable AllDevices { get; private set; } = new Hashtable();
 
         public void LoadDtAllDevices()
@@ -56,7 +56,7 @@ namespace AccessLogic.AccessDevices
                     || (ipAddress != "" && row["ipAddress"].ToString() != ipAddress)
                     || (idDevices != "" && row["idDevices"].ToString() != idDevices))
                     continue;
-                list[row["ipAddress"].ToString() + ":" + row["port"] + "/" + row["idDevices"]] = row;
+                list[row["idDevices"].ToString()] = row;
             }
             AllDevices = list;
         }
@@ -186,6 +186,12 @@ namespace AccessLogic.AccessDevices
         public DataTable getDevicesInbioConfigurations(string idDevices)
         {
             return Db.ExecuteQuery("SELECT idDevices, doorNumber, doorName FROM DevicesInbioConfigurations WHERE idDevices = @p0 ORDER BY doorNumber", idDevices);
+        }
+
+        /// <summary>The devices a visitor is on: [idDevices].</summary>
+        public DataTable GetVisitorDevices(string idVisitors)
+        {
+            return Db.ExecuteQuery("SELECT idDevices FROM VisitorsInDevice WHERE idVisitors = @p0", idVisitors);
         }
 
         #region People counting

@@ -112,6 +112,51 @@ namespace AccessLogic
             }
         }
 
+        /// <summary>
+        /// Every employee of the departments a user sees, disabled ones too: [idEmployees, idDepartment, number, name, enable, city,
+        /// profileName (the role of the employee's user)].
+        /// </summary>
+        public DataTable GetAllEmployeesInactive(string idUser)
+        {
+            DataTable departments = this.acTrack.Departments.GetAllDepartments(idUser);
+            DataTable all = Db.ExecuteQuery(
+                "SELECT e.idEmployees, e.idDepartment, e.number, e.name, e.enable, IFNULL(e.city, '') AS city, " +
+                "IFNULL((SELECT r.name FROM Users u JOIN UsersRoles ur ON ur.idUsers = u.idUsers JOIN Roles r ON r.idRoles = ur.idRoles " +
+                "WHERE u.idEmployees = e.idEmployees LIMIT 1), '') AS profileName FROM Employees e ORDER BY e.number");
+            DataTable result = all.Clone();
+            foreach (DataRow row in all.Rows)
+            {
+                if (departments.Select("idDepartment = '" + row["idDepartment"].ToString().Replace("'", "''") + "'").Length > 0)
+                    result.ImportRow(row);
+            }
+            return result;
+        }
+
+        /// <summary>Disables (disable) or enables an employee; the rows changed, -1 on error.</summary>
+        public int DelEmployee(string idEmployees, bool disable)
+        {
+            return Roles.Run(() => Db.ExecuteNonQuery("UPDATE Employees SET enable = @p1 WHERE idEmployees = @p0", idEmployees, !disable), "DelEmployee");
+        }
+
+        /// <summary>The enabled employees with (without) a week schedule on some device: [idTimeZonesEmployeesSchedules, number, name, initials, phone, mobile, email].</summary>
+        public DataTable GetEmployeeSchedule()
+        {
+            return EmployeesBySchedule(true);
+        }
+
+        public DataTable GetEmployeeWithoutSchedule()
+        {
+            return EmployeesBySchedule(false);
+        }
+
+        private DataTable EmployeesBySchedule(bool withSchedule)
+        {
+            return Db.ExecuteQuery(
+                "SELECT e.idEmployees AS idTimeZonesEmployeesSchedules, e.number, e.name, IFNULL(e.initials, '') AS initials, IFNULL(e.companyPhone, '') AS phone, " +
+                "IFNULL(e.companyMobilePhone, '') AS mobile, IFNULL(e.companyEmail, '') AS email FROM Employees e WHERE e.enable = 1 AND " +
+                (withSchedule ? "" : "NOT ") + "EXISTS (SELECT 1 FROM EmployeesTimeZones t WHERE t.idEmployees = e.idEmployees) ORDER BY e.number");
+        }
+
         #region Aptitude exams
         /// <summary>[idAptitudeExams, name].</summary>
         public DataTable getAllAptitudeExams()

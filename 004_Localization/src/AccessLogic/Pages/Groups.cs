@@ -120,10 +120,10 @@ namespace AccessLogic
             return Roles.Run(() => Db.ExecuteNonQuery("INSERT IGNORE INTO GroupsVisitors (idGroups, idVisitors) VALUES (@p0, @p1)", idGroups, idVisitors), "AddGroupVisitor");
         }
 
-        /// <summary>Takes a visitor out of every group.</summary>
-        public int DeleteGroupVisitor(string idVisitors)
+        /// <summary>Takes a visitor out of every group; the rows deleted as text, "-1" on error.</summary>
+        public string DeleteGroupVisitor(string idVisitors)
         {
-            return Roles.Run(() => Db.ExecuteNonQuery("DELETE FROM GroupsVisitors WHERE idVisitors = @p0", idVisitors), "DeleteGroupVisitor");
+            return Roles.Run(() => Db.ExecuteNonQuery("DELETE FROM GroupsVisitors WHERE idVisitors = @p0", idVisitors), "DeleteGroupVisitor").ToString();
         }
     }
 

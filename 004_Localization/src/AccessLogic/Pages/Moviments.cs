@@ -5,7 +5,7 @@ using DataLayer;
 namespace AccessLogic.AccessEntities
 {
     /// <summary>The clockings (table Moviments, written by the device services) and their direction types.</summary>
-    public class Moviments
+    public partial class Moviments
     {
         /// <summary>Directions: entry or exit as the device says, entry, exit (each with an alias id folded onto it).</summary>
         public const string DirectionEntry = "9e2bd17b-a423-48be-b412-8d1b898cd3df";
@@ -92,6 +92,31 @@ namespace AccessLogic.AccessEntities
         }
 
         /// <summary>
+        /// An employee's clockings from..to (only those of access devices when onlyAccess): [idMoviments, name (device), location, movimentType,
+        /// date, idMovimentsDirection, doorID, idDevices].
+        /// </summary>
+        public DataTable GetDeviceUserMovements(string idEmployees, DateTime from, DateTime to, bool onlyAccess)
+        {
+            return dataLayer.ExecuteQuery(
+                "SELECT m.idMoviments, IFNULL(d.name, '') AS name, IFNULL(d.location, '') AS location, m.movimentType, m.date, m.idMovimentsDirection, m.doorID, m.idDevices " +
+                "FROM Moviments m LEFT JOIN Devices d ON d.idDevices = m.idDevices WHERE m.idEmployees = @p0 AND m.date BETWEEN @p1 AND @p2 AND (@p3 = 0 OR m.isAccess = 1) " +
+                "ORDER BY m.date", idEmployees, from, to, onlyAccess);
+        }
+
+        /// <summary>
+        /// The clockings of the employees of quotedIdEmployees ("'id1', 'id2'") from..to: [idMoviments, idEmployees, number, name,
+        /// date, movimentType, idMovimentsDirection, device, deviceName, doorID].
+        /// </summary>
+        public DataTable GetEmployeesMovementsByPeriod(string quotedIdEmployees, DateTime from, DateTime to)
+        {
+            return dataLayer.ExecuteQuery(
+                "SELECT m.idMoviments, m.idEmployees, e.number, e.name, m.date, m.movimentType, m.idMovimentsDirection, m.idDevices AS device, " +
+                "IFNULL(d.name, '') AS deviceName, m.doorID FROM Moviments m JOIN Employees e ON e.idEmployees = m.idEmployees " +
+                "LEFT JOIN Devices d ON d.idDevices = m.idDevices WHERE m.idEmployees IN (" + quotedIdEmployees + ") AND m.date BETWEEN @p0 AND @p1 ORDER BY m.date",
+                from, to);
+        }
+
+        /// <summary>
         /// Every clocking of an employee on the days from..to (both whole days), accepted or ignored, in this column order:
         /// [idEmployees, number, name, depName, idMoviments, idEmployee, day, month, year, date, movimentType, idMovimentsDirection,
         /// mtName, device, deviceName, note, ignored, idDoor, doorID, idDevices, eventType, workCode].
@@ -106,6 +131,26 @@ namespace AccessLogic.AccessEntities
                 "LEFT JOIN Departments p ON p.idDepartment = e.idDepartment LEFT JOIN MovimentsType t ON t.idMovimentsType = m.movimentType " +
                 "LEFT JOIN Devices d ON d.idDevices = m.idDevices WHERE m.idEmployees = @p0 AND m.date >= @p1 AND m.date < @p2 ORDER BY m.date",
                 idEmployees, from.Date, to.Date.AddDays(1));
+        }
+    }
+
+    public partial class Moviments
+    {
+        /// <summary>
+        /// The clockings from..to of the employees (or visitors) of quotedIds ("'id1', 'id2'") on the devices of quotedIdDevices:
+        /// [idEmpVis, date, idMovimentsDirection, movimentType, deviceName, doorID, device, number, name, department, idVisitors].
+        /// </summary>
+        public DataTable GetAllMovimentFromPeriodListEmployeesAndVisitors(string quotedIds, DateTime from, DateTime to, string quotedIdDevices)
+        {
+            string devices = string.IsNullOrEmpty(quotedIdDevices) ? "" : " AND {0} IN (" + quotedIdDevices + ")";
+            return dataLayer.ExecuteQuery(
+                "SELECT m.idEmployees AS idEmpVis, m.date, m.idMovimentsDirection, m.movimentType, IFNULL(d.name, '') AS deviceName, m.doorID, m.idDevices AS device, " +
+                "e.number, e.name, IFNULL(p.name, '') AS department, NULL AS idVisitors FROM Moviments m JOIN Employees e ON e.idEmployees = m.idEmployees " +
+                "LEFT JOIN Departments p ON p.idDepartment = e.idDepartment LEFT JOIN Devices d ON d.idDevices = m.idDevices " +
+                "WHERE m.idEmployees IN (" + quotedIds + ") AND m.date BETWEEN @p0 AND @p1" + string.Format(devices, "m.idDevices") +
+                " UNION ALL SELECT v.idVisitors, vm.date, vm.idMovimentsDirection, vm.movimentType, IFNULL(d.name, ''), vm.doorID, vm.device, v.number, v.name, '', v.idVisitors " +
+                "FROM VisitorsMoviments vm JOIN Visitors v ON v.idVisitors = vm.idVisitors LEFT JOIN Devices d ON d.idDevices = vm.device " +
+                "WHERE vm.idVisitors IN (" + quotedIds + ") AND vm.date BETWEEN @p0 AND @p1" + string.Format(devices, "vm.device") + " ORDER BY date", from, to);
         }
     }
 
@@ -130,6 +175,18 @@ namespace AccessLogic.AccessEntities
                 "m.doorID, m.device, IFNULL(m.infoString, '') AS infoString, m.idMovimentsDirection FROM VisitorsMoviments m " +
                 "JOIN Visitors v ON v.idVisitors = m.idVisitors LEFT JOIN Devices d ON d.idDevices = m.device " +
                 "WHERE m.idVisitors IN (" + quotedIdVisitors + ") AND m.date BETWEEN @p0 AND @p1 ORDER BY m.date", from, to);
+        }
+
+        /// <summary>
+        /// Every visitor's clockings from..to on the devices of quotedIdDevices ("" = every device): [idVisitors, number, name,
+        /// movimentType, date, deviceName, doorID, device, idMovimentsDirection].
+        /// </summary>
+        public DataTable GetAllMovimentVisitorsFromPeriod(DateTime from, DateTime to, string quotedIdDevices)
+        {
+            return dataLayer.ExecuteQuery(
+                "SELECT m.idVisitors, v.number, v.name, m.movimentType, m.date, IFNULL(d.name, '') AS deviceName, m.doorID, m.device, m.idMovimentsDirection " +
+                "FROM VisitorsMoviments m JOIN Visitors v ON v.idVisitors = m.idVisitors LEFT JOIN Devices d ON d.idDevices = m.device " +
+                "WHERE m.date BETWEEN @p0 AND @p1" + (string.IsNullOrEmpty(quotedIdDevices) ? "" : " AND m.device IN (" + quotedIdDevices + ")") + " ORDER BY m.date", from, to);
         }
     }
 }

@@ -35,6 +35,12 @@ namespace AccessLogic
         public string SmtpEmail { get { return GetValue("smtpEmail", ""); } }
         public string SmtpName { get { return GetValue("smtpName", ""); } }
 
+        /// <summary>How many days back the evacuation report looks for the last clocking (parameter numberOfDaysToCalcCapacity, 1 when unset).</summary>
+        public int NumberOfDaysToCalcCapacity { get { return GetInt("numberOfDaysToCalcCapacity", 1); } }
+
+        /// <summary>Whether the schedules ignore holidays (parameter ignoreHolidays).</summary>
+        public bool IgnoreHolidays { get { return GetBool("ignoreHolidays"); } }
+
         /// <summary>The years a year list offers: ten before this one to ten after it.</summary>
         public ICollection Years
         {

@@ -14,6 +14,31 @@ namespace AccessLogic.AccessEntities
             this.dataLayer = dataLayer;
         }
 
+        /// <summary>The access schedule loaded by LoadSchedule.</summary>
+        public string IdAccessSchedules { get; set; }
+        public string Name { get; set; }
+        public DateTime Start { get; set; }
+        public DateTime Stop { get; set; }
+
+        /// <summary>Loads an access schedule into this object; false when there is none.</summary>
+        public bool LoadSchedule(string idAccessSchedules)
+        {
+            DataTable dt = GetAccessSchedules(idAccessSchedules);
+            if (dt.Rows.Count == 0)
+                return false;
+            IdAccessSchedules = dt.Rows[0]["idAccessSchedules"].ToString();
+            Name = dt.Rows[0]["name"].ToString();
+            Start = Convert.ToDateTime(dt.Rows[0]["start"]);
+            Stop = Convert.ToDateTime(dt.Rows[0]["stop"]);
+            return true;
+        }
+
+        /// <summary>The enabled access schedules: [idAccessSchedules, name].</summary>
+        public DataTable GetAllActiveSchedules()
+        {
+            return dataLayer.ExecuteQuery("SELECT idAccessSchedules, name FROM AccessSchedules WHERE enable = 1 ORDER BY name");
+        }
+
         /// <summary>The schedule an employee has on a day: the latest assignment starting on or before it: [idSchedules].</summary>
         public DataTable GetEmployeeScheduleFromDate(string idEmployees, DateTime day)
         {
@@ -40,6 +65,13 @@ namespace AccessLogic.AccessEntities
             return dataLayer.ExecuteQuery("SELECT duration FROM SchedulesBreaks WHERE idSchedules = @p0", idSchedules);
         }
     
+        /// <summary>The week schedules a group has on a device on a day: [idTimeZones, doorsInBio, floorsInEc16, startDate, endDate].</summary>
+        public DataTable GetTimeZonesGroupsSchedulesDate(string idGroups, string idDevices, DateTime day)
+        {
+            return dataLayer.ExecuteQuery("SELECT idTimeZones, doorsInBio, floorsInEc16, startDate, endDate FROM GroupsTimeZones " +
+                "WHERE idGroups = @p0 AND idDevices = @p1 AND startDate <= @p2 AND endDate >= @p2", idGroups, idDevices, day);
+        }
+
         #region Access schedules
         /// <summary>Every access schedule: [idAccessSchedules, code, name, description, enable, start, stop].</summary>
         public DataTable GetAllAccessSchedules()

@@ -103,5 +103,93 @@ namespace AccessLogic
                 "v.idVisitorCardRequisition IS NOT NULL AS card, FALSE AS fingerPrint, FALSE AS faces, FALSE AS faceVisibleLight, FALSE AS bioPhoto, FALSE AS palm, " +
                 "v.allowAcess FROM Visitors v WHERE v.enable = 1 ORDER BY v.number");
         }
+    
+        /// <summary>The enabled visitors with (without) a week schedule on some device: [idTimeZonesEmployeesSchedules, number, name, initials, phone, mobile, email].</summary>
+        public DataTable GetVisitorsSchedule()
+        {
+            return VisitorsBySchedule(true);
+        }
+
+        public DataTable GetVisitorsWithoutSchedule()
+        {
+            return VisitorsBySchedule(false);
+        }
+
+        private DataTable VisitorsBySchedule(bool withSchedule)
+        {
+            return this.acTrack.DataLayer.ExecuteQuery(
+                "SELECT v.idVisitors AS idTimeZonesEmployeesSchedules, v.number, v.name, '' AS initials, IFNULL(v.phone, '') AS phone, IFNULL(v.cellphone, '') AS mobile, " +
+                "IFNULL(v.email, '') AS email FROM Visitors v WHERE v.enable = 1 AND " + (withSchedule ? "" : "NOT ") +
+                "EXISTS (SELECT 1 FROM VisitorsTimeZones t WHERE t.idVisitors = v.idVisitors) ORDER BY v.number");
+        }
+    
+        #region Sport team classes
+        /// <summary>The enabled sport classes: the columns of GetAllSportClasses.</summary>
+        public DataTable GetAllSportClassesEnabled()
+        {
+            return this.acTrack.DataLayer.ExecuteQuery("SELECT * FROM SportClasses WHERE enable = 1 ORDER BY name");
+        }
+
+        /// <summary>[idSportTeamClasses, code, name, enable].</summary>
+        public DataTable GetAllSportTeamClasses()
+        {
+            return this.acTrack.DataLayer.ExecuteQuery("SELECT idSportTeamClasses, code, name, enable FROM SportTeamClasses ORDER BY name");
+        }
+
+        public DataTable GetAllSportTeamClassesEnabled()
+        {
+            return this.acTrack.DataLayer.ExecuteQuery("SELECT idSportTeamClasses, code, name, enable FROM SportTeamClasses WHERE enable = 1 ORDER BY name");
+        }
+
+        public DataTable GetSportTeamClassesByID(string idSportTeamClasses)
+        {
+            return this.acTrack.DataLayer.ExecuteQuery("SELECT idSportTeamClasses, code, name, enable FROM SportTeamClasses WHERE idSportTeamClasses = @p0", idSportTeamClasses);
+        }
+
+        /// <summary>The week of a team: one row per slot, the sport class of each day: [sun, mon, tue, wed, thu, fri, sat] (NULL = none).</summary>
+        public DataTable GetAllSportTeamClassesSportClasses(string idSportTeamClasses)
+        {
+            return this.acTrack.DataLayer.ExecuteQuery("SELECT sun, mon, tue, wed, thu, fri, sat FROM SportTeamClassesSportClasses WHERE idSportTeamClasses = @p0", idSportTeamClasses);
+        }
+
+        /// <returns>The new id; "-1" on error.</returns>
+        public string AddSportTeamClasses(string code, string name, bool enable)
+        {
+            try
+            {
+                string id = Guid.NewGuid().ToString();
+                this.acTrack.DataLayer.ExecuteNonQuery("INSERT INTO SportTeamClasses (idSportTeamClasses, code, name, enable) VALUES (@p0, @p1, @p2, @p3)", id, code, name, enable);
+                return id;
+            }
+            catch (Exception ex)
+            {
+                AccessUtils.AccessUtils.Log.Error("AddSportTeamClasses: ", ex);
+                return "-1";
+            }
+        }
+
+        /// <summary>Changes a team and clears its week (the caller then adds the slots again); the rows changed, -1 on error.</summary>
+        public int UpdateSportTeamClasses(string idSportTeamClasses, string code, string name, bool enable)
+        {
+            return Roles.Run(() =>
+            {
+                this.acTrack.DataLayer.ExecuteNonQuery("DELETE FROM SportTeamClassesSportClasses WHERE idSportTeamClasses = @p0", idSportTeamClasses);
+                return this.acTrack.DataLayer.ExecuteNonQuery("UPDATE SportTeamClasses SET code = @p1, name = @p2, enable = @p3 WHERE idSportTeamClasses = @p0",
+                    idSportTeamClasses, code, name, enable);
+            }, "UpdateSportTeamClasses");
+        }
+
+        /// <summary>Adds one slot of a team's week: the sport class of each day ("NULL" = none).</summary>
+        public int AddSportTeamClassesSportClasses(string idSportTeamClasses, string sun, string mon, string tue, string wed, string thu, string fri, string sat)
+        {
+            object[] days = { sun, mon, tue, wed, thu, fri, sat };
+            for (int i = 0; i < days.Length; i++)
+                days[i] = (string)days[i] == "NULL" || string.IsNullOrEmpty((string)days[i]) ? null : days[i];
+            return Roles.Run(() => this.acTrack.DataLayer.ExecuteNonQuery(
+                "INSERT INTO SportTeamClassesSportClasses (idSportTeamClassesSportClasses, idSportTeamClasses, sun, mon, tue, wed, thu, fri, sat) " +
+                "VALUES (UUID(), @p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7)", idSportTeamClasses, days[0], days[1], days[2], days[3], days[4], days[5], days[6]),
+                "AddSportTeamClassesSportClasses");
+        }
+        #endregion
     }
 }

@@ -1,5 +1,5 @@
 using AccessLogic.BusinessLogic;
-using AccessUtils.AccessUtils;
+using static AccessUtils.AccessUtils;
 using ClosedXML.Excel;
 using DevExpress.Web;
 using System;

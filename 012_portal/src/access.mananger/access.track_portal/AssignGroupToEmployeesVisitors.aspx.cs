@@ -450,7 +450,7 @@ public partial class AssignGroupToEmployeesVisitors : BasePage
                 FileInfo toDownload = new FileInfo(fileName);
                 if (toDownload.Exists)
                 {
-                    string path = this.DataLayer.PortalUrl + "Downloads/Excel/" + toDownload.Name;
+                    path = this.DataLayer.PortalUrl + "Downloads/Excel/" + toDownload.Name;
                     ScriptManager.RegisterStartupScript(this, this.GetType(), "OpenWindow", $"window.open('{path}','_blank');", true);
                 }
             }
