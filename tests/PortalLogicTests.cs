@@ -61,5 +61,9 @@ public class PortalLogicTests : IClassFixture<CoreDatabase>
         DataRow chart = devs.GetChartByHourCountPeople(id, "", day, 0).Rows[0];
         Assert.Equal(3, chart["10"]);
         Assert.Equal(3, chart["total"]);
+
+        acTrack.DataLayer.ExecuteNonQuery("INSERT INTO AccessZones (idAccessZones, name, maxCapacity) VALUES ('z1', 'Hall', 10); INSERT INTO AccessZonesDevices VALUES ('z1', @p0)", id);
+        DataTable readings = devs.GetCountPeople("", day, day.AddDays(1), "00000000-0000-0000-0000-000000000000");
+        Assert.Equal(new object[] { "Hall", 8 }, new[] { readings.Rows[0]["zone"], readings.Rows[0]["entryValue"] });
     }
 }

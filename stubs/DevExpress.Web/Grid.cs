@@ -73,7 +73,6 @@ namespace DevExpress.Web
         public int VisibleIndex { get; private set; }
         public object DataItem { get; private set; }
         public object KeyValue { get { return Grid.GetRowValues(VisibleIndex, Grid.KeyFieldName); } }
-        public string Text { get { return Column.Text(Grid, VisibleIndex); } }
         int IDataItemContainer.DataItemIndex { get { return VisibleIndex; } }
         int IDataItemContainer.DisplayIndex { get { return VisibleIndex; } }
     }
@@ -137,18 +136,15 @@ namespace DevExpress.Web
 
     public class ASPxGridViewTableRowEventArgs : EventArgs
     {
-        internal ASPxGridViewTableRowEventArgs(ASPxGridView grid, GridViewRowType rowType, int visibleIndex, TableRow row)
+        internal ASPxGridViewTableRowEventArgs(GridViewRowType rowType, int visibleIndex, TableRow row)
         {
-            this.grid = grid; RowType = rowType; VisibleIndex = visibleIndex; Row = row;
+            RowType = rowType; VisibleIndex = visibleIndex; Row = row;
         }
 
-        private readonly ASPxGridView grid;
         public GridViewRowType RowType { get; private set; }
         public int VisibleIndex { get; private set; }
         /// <summary>The row about to be rendered: its attributes and style go onto the tr element.</summary>
         public TableRow Row { get; private set; }
-        public object KeyValue { get { return grid.GetRowValues(VisibleIndex, grid.KeyFieldName); } }
-        public object GetValue(string fieldName) { return grid.GetRowValues(VisibleIndex, fieldName); }
     }
 
     public delegate void ASPxGridViewTableRowEventHandler(object sender, ASPxGridViewTableRowEventArgs e);
@@ -186,7 +182,7 @@ namespace DevExpress.Web
         public event ASPxGridViewTableRowEventHandler HtmlRowPrepared;
         public event ASPxDataUpdatingEventHandler RowUpdating;
 
-        public int PageIndex
+        private int PageIndex
         {
             get { return (int?)ViewState["PageIndex"] ?? 0; }
             set { ViewState["PageIndex"] = value; }
@@ -203,10 +199,10 @@ namespace DevExpress.Web
             set { ViewState["FocusedRowIndex"] = value; }
         }
 
-        public int EditingRowVisibleIndex
+        private int EditingRowVisibleIndex
         {
             get { return (int?)ViewState["EditingRowVisibleIndex"] ?? -1; }
-            private set { ViewState["EditingRowVisibleIndex"] = value; }
+            set { ViewState["EditingRowVisibleIndex"] = value; }
         }
 
         public List<GridViewColumn> VisibleColumns
@@ -498,7 +494,7 @@ namespace DevExpress.Web
         private void RenderRow(HtmlTextWriter writer, List<GridViewColumn> visible, int i)
         {
             var tr = new TableRow();
-            var e = new ASPxGridViewTableRowEventArgs(this, GridViewRowType.Data, i, tr);
+            var e = new ASPxGridViewTableRowEventArgs(GridViewRowType.Data, i, tr);
             if (HtmlRowCreated != null) HtmlRowCreated(this, e);
             if (HtmlRowPrepared != null) HtmlRowPrepared(this, e);
             tr.ControlStyle.AddAttributesToRender(writer);

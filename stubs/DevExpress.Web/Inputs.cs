@@ -15,7 +15,6 @@ namespace DevExpress.Web
         protected ASPxTextEdit() : base(HtmlTextWriterTag.Input) { }
 
         public bool AutoPostBack { get; set; }
-        public event EventHandler ValueChanged;
 
         protected abstract string InputType { get; }
 
@@ -48,10 +47,7 @@ namespace DevExpress.Web
             return true;
         }
 
-        public virtual void RaisePostDataChangedEvent()
-        {
-            if (ValueChanged != null) ValueChanged(this, EventArgs.Empty);
-        }
+        public virtual void RaisePostDataChangedEvent() { }
     }
 
     /// <summary>A date: the input holds yyyy-MM-dd; a time of day set from code is kept while the day is unchanged.</summary>
@@ -80,12 +76,6 @@ namespace DevExpress.Web
             set { ViewState["MaxDate"] = value; }
         }
 
-        public DateTime MinDate
-        {
-            get { return (DateTime?)ViewState["MinDate"] ?? DateTime.MinValue; }
-            set { ViewState["MinDate"] = value; }
-        }
-
         public override string Text
         {
             get { return Value == null ? "" : Value.Value.ToShortDateString(); }
@@ -109,14 +99,12 @@ namespace DevExpress.Web
 
         protected override void AddAttributesToRender(HtmlTextWriter writer)
         {
-            if (MinDate != DateTime.MinValue) writer.AddAttribute("min", MinDate.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
             if (MaxDate != DateTime.MinValue) writer.AddAttribute("max", MaxDate.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
             base.AddAttributesToRender(writer);
         }
 
         public override void RaisePostDataChangedEvent()
         {
-            base.RaisePostDataChangedEvent();
             if (DateChanged != null) DateChanged(this, EventArgs.Empty);
         }
     }
@@ -174,15 +162,6 @@ namespace DevExpress.Web
             set { ViewState["Number"] = value == null || value is DBNull ? (decimal?)null : Convert.ToDecimal(value); }
         }
 
-        public decimal Number
-        {
-            get { return (decimal?)ViewState["Number"] ?? 0m; }
-            set { ViewState["Number"] = value; }
-        }
-
-        public decimal MinValue { get; set; }
-        public decimal MaxValue { get; set; }
-
         public override string Text
         {
             get { return Value == null ? "" : ((decimal)Value).ToString(CultureInfo.CurrentCulture); }
@@ -206,11 +185,6 @@ namespace DevExpress.Web
         protected override void AddAttributesToRender(HtmlTextWriter writer)
         {
             writer.AddAttribute("step", "any");
-            if (MinValue != MaxValue)
-            {
-                writer.AddAttribute("min", MinValue.ToString(CultureInfo.InvariantCulture));
-                writer.AddAttribute("max", MaxValue.ToString(CultureInfo.InvariantCulture));
-            }
             base.AddAttributesToRender(writer);
         }
     }

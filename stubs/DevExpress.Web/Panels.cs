@@ -72,8 +72,6 @@ namespace DevExpress.Web
             set { ViewState["ActiveTabIndex"] = value; }
         }
 
-        public event EventHandler ActiveTabChanged;
-
         protected override void OnInit(EventArgs e)
         {
             base.OnInit(e);
@@ -90,9 +88,8 @@ namespace DevExpress.Web
         public void RaisePostBackEvent(string eventArgument)
         {
             int index = int.Parse(eventArgument, CultureInfo.InvariantCulture);
-            if (index < 0 || index >= tabPages.Count || !tabPages[index].Enabled || index == ActiveTabIndex) return;
+            if (index < 0 || index >= tabPages.Count || !tabPages[index].Enabled) return;
             ActiveTabIndex = index;
-            if (ActiveTabChanged != null) ActiveTabChanged(this, EventArgs.Empty);
         }
 
         protected override void RenderContents(HtmlTextWriter writer)

@@ -93,10 +93,10 @@ namespace DevExpress.Web.ASPxTreeList
         public event ASPxDataDeletingEventHandler NodeDeleting;
 
         /// <summary>The key of the node being edited (null when none).</summary>
-        public string EditingNodeKey
+        private string EditingNodeKey
         {
             get { return (string)ViewState["EditingNodeKey"]; }
-            private set { ViewState["EditingNodeKey"] = value; }
+            set { ViewState["EditingNodeKey"] = value; }
         }
 
         public TreeListNode AppendNode(object key, TreeListNode parentNode)

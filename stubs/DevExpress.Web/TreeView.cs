@@ -61,7 +61,6 @@ namespace DevExpress.Web
         public List<TreeViewNode> Nodes { get { return nodes; } }
         public bool AllowCheckNodes { get; set; }
         public event TreeViewNodeEventHandler NodeClick;
-        public event EventHandler CheckedChanged;
 
         /// <summary>The node at a path of indexes such as "0_2".</summary>
         private TreeViewNode NodeAt(string path)
@@ -140,10 +139,7 @@ namespace DevExpress.Web
             return changed;
         }
 
-        public void RaisePostDataChangedEvent()
-        {
-            if (CheckedChanged != null) CheckedChanged(this, EventArgs.Empty);
-        }
+        public void RaisePostDataChangedEvent() { }
 
         public void RaisePostBackEvent(string eventArgument)
         {

@@ -18,7 +18,6 @@ namespace DevExpress.Web
         public bool IsValid { get { return file != null && file.ContentLength > 0; } }
         public string FileName { get { return file == null ? "" : Path.GetFileName(file.FileName); } }
         public Stream FileContent { get { return file.InputStream; } }
-        public long ContentLength { get { return file == null ? 0 : file.ContentLength; } }
 
         public void SaveAs(string fileName) { SaveAs(fileName, true); }
 
@@ -31,12 +30,10 @@ namespace DevExpress.Web
 
     public class FileUploadCompleteEventArgs : EventArgs
     {
-        public FileUploadCompleteEventArgs(UploadedFile uploadedFile) { UploadedFile = uploadedFile; IsValid = uploadedFile.IsValid; }
+        public FileUploadCompleteEventArgs(UploadedFile uploadedFile) { UploadedFile = uploadedFile; }
 
         public UploadedFile UploadedFile { get; private set; }
-        public bool IsValid { get; set; }
         public string CallbackData { get; set; }
-        public string ErrorText { get; set; }
     }
 
     public delegate void FileUploadCompleteEventHandler(object sender, FileUploadCompleteEventArgs e);

@@ -204,10 +204,11 @@ namespace AccessLogic.AccessDevices
         public DataTable GetCountPeople(string extraCondition, DateTime from, DateTime to, string idAccessZones)
         {
             return Db.ExecuteQuery(
-                "SELECT c.idCountPeople, c.idDevices, z.name AS zone, d.name AS device, c.registerDate, c.entryValue, c.exitValue, 0 AS numberEntryExit " +
-                "FROM CountPeople c JOIN Devices d ON d.idDevices = c.idDevices JOIN AccessZonesDevices zd ON zd.idDevices = c.idDevices " +
-                "JOIN AccessZones z ON z.idAccessZones = zd.idAccessZones AND z.enable = 1 " +
-                "WHERE c.registerDate BETWEEN @p0 AND @p1 AND (@p2 = '00000000-0000-0000-0000-000000000000' OR zd.idAccessZones = @p2)" +
+                "SELECT c.idCountPeople, c.idDevices, (SELECT z.name FROM AccessZonesDevices zd JOIN AccessZones z ON z.idAccessZones = zd.idAccessZones " +
+                "WHERE zd.idDevices = c.idDevices AND z.enable = 1 AND (@p2 = '00000000-0000-0000-0000-000000000000' OR z.idAccessZones = @p2) LIMIT 1) AS zone, " +
+                "d.name AS device, c.registerDate, c.entryValue, c.exitValue, 0 AS numberEntryExit FROM CountPeople c JOIN Devices d ON d.idDevices = c.idDevices " +
+                "WHERE c.registerDate BETWEEN @p0 AND @p1 AND c.idDevices IN (SELECT zd.idDevices FROM AccessZonesDevices zd JOIN AccessZones z ON z.idAccessZones = zd.idAccessZones " +
+                "WHERE z.enable = 1 AND (@p2 = '00000000-0000-0000-0000-000000000000' OR z.idAccessZones = @p2))" +
                 (string.IsNullOrEmpty(extraCondition) ? "" : " AND (" + extraCondition + ")") +
                 " ORDER BY c.idDevices, c.registerDate DESC", from, to, idAccessZones);
         }
