@@ -69,8 +69,14 @@ namespace AccessLogic
             return Db.ExecuteQuery("SELECT idCountry, name FROM Countries ORDER BY name");
         }
 
-        /// <summary>Every country: [idCountry, name].</summary>
-        public DataTable Countries { get { return GetAllCountries(); } }
+        private DataTable countries;
+
+        /// <summary>Every country: [idCountry, name], read once; the pages set it again after a change.</summary>
+        public DataTable Countries
+        {
+            get { return countries ?? (countries = GetAllCountries()); }
+            set { countries = value; }
+        }
 
         public DataTable GetCountryById(string idCountry)
         {

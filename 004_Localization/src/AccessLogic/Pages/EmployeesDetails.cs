@@ -294,7 +294,7 @@ namespace AccessLogic
             }
         }
 
-        /// <summary>Changes a user's name, e-mail, username and state (number: the employee's number, kept as the user's number); the rows changed, -1 on error.</summary>
+        /// <summary>Changes a user's name, e-mail, username, state and employee (number, the employee's number, is not kept: idEmployees ties them); the rows changed, -1 on error.</summary>
         public int ChangeUsers(string name, string email, string username, bool enable, string number, string idEmployees, string idUsers)
         {
             return Roles.Run(() => this.acTrack.DataLayer.ExecuteNonQuery("UPDATE Users SET name = @p0, email = @p1, username = @p2, enable = @p3, idEmployees = @p4 WHERE idUsers = @p5",
