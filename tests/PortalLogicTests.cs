@@ -54,6 +54,8 @@ public class PortalLogicTests : IClassFixture<CoreDatabase>
         devs.LoadDtAllDevices();
         Assert.Equal("Door 1", devs.DtDevices.Select("idDevices = '" + id + "'")[0]["name"]);
         Assert.Single(devs.DtDevices.Select("idDevices = '" + AccessLogic.AccessDevices.Devices.AppDevice + "'"));
+        devs.BuildDevicesList(false, false, false, false, "", 0, "", "");
+        Assert.Equal("Door 1", ((DeviceConnections.DeviceConnection)devs.AllDevices[id]).Name);
 
         DateTime day = new DateTime(2026, 3, 2);
         devs.AddCountPeopleManualValues(id, day.AddHours(9), 5, 0);
@@ -65,5 +67,18 @@ public class PortalLogicTests : IClassFixture<CoreDatabase>
         acTrack.DataLayer.ExecuteNonQuery("INSERT INTO AccessZones (idAccessZones, name, maxCapacity) VALUES ('z1', 'Hall', 10); INSERT INTO AccessZonesDevices VALUES ('z1', @p0)", id);
         DataTable readings = devs.GetCountPeople("", day, day.AddDays(1), "00000000-0000-0000-0000-000000000000");
         Assert.Equal(new object[] { "Hall", 8 }, new[] { readings.Rows[0]["zone"], readings.Rows[0]["entryValue"] });
+    }
+
+    [Fact]
+    public void EmployeeComesWithItsDepartmentAndDecryptedOnlyWhenAsked()
+    {
+        DateTime none = DateTime.MinValue;
+        string id = acTrack.Employees.AddOrUpdateEmployee(901, "Ana Lima", 1, new DateTime(1990, 5, 4), "623e6c22-5f51-469d-851e-818b95d5bf33", "", "", none, "", "", "",
+            none, "", "", "", "", "", "", "", "", "ana@mail.pt", "", "", "", "", "", "", "", "", "", true, "", "", true, "", "", false, none, false, false, "", 2, "", "",
+            "", "", none, none, none, none, false);
+        DataRow row = acTrack.Employees.GetEmployee(id, true).Rows[0];
+        Assert.Equal(new object[] { "ana@mail.pt", "Company", 2 }, new[] { row["personalEmail"], row["depName"], row["devicePrivilege"] });
+        Assert.NotEqual("ana@mail.pt", acTrack.Employees.GetEmployee(id, false).Rows[0]["personalEmail"]);
+        Assert.Equal(id, acTrack.Employees.GetAllEmployees("8e1f0a52-6a4b-4c35-9d0e-2f5a0c7b1d11").Select("number = 901")[0]["id"]);
     }
 }

@@ -68,7 +68,7 @@ namespace AccessLogic
                     return;
                 }
 
-                this.AppVersionType = (VersionType)Enum.Parse(typeof(VersionType), split[0]);
+                this.AppVersionType = (VersionType)System.Enum.Parse(typeof(VersionType), split[0]);
                 this.ModulePortal = Convert.ToBoolean(split[1]);
                 this.ModuleSport = Convert.ToBoolean(split[2]);
                 this.ModuleVisitors = Convert.ToBoolean(split[3]);

@@ -8,6 +8,15 @@ using Logger;
 
 namespace AccessUtils
 {
+    /// <summary>005's LPLogger that, like log4net's ILog, also takes any object to Debug (its text is logged).</summary>
+    public class AppLogger : LPLogger
+    {
+        public void Debug(object message)
+        {
+            base.Debug(Convert.ToString(message));
+        }
+    }
+
     /// <summary>
     /// Helpers shared by the portal, the push server and the configurator.
     /// </summary>
@@ -16,7 +25,7 @@ namespace AccessUtils
         /// <summary>
         /// Application log (log4net, configured by the host's .config).
         /// </summary>
-        public static readonly LPLogger Log = new LPLogger();
+        public static readonly AppLogger Log = new AppLogger();
 
         private static Random random = new Random();
 

@@ -31,7 +31,7 @@ namespace AccessLogic.AccessDevices
             set { dtDevices = value; }
         }
 
-        /// <summary>The enabled devices of the last BuildDevicesList (their Devices rows), by idDevices.</summary>
+        /// <summary>The enabled devices of the last BuildDevicesList (their connections, not connected), by idDevices.</summary>
         public Hashtable AllDevices { get; private set; } = new Hashtable();
 
         public void LoadDtAllDevices()
@@ -56,7 +56,13 @@ namespace AccessLogic.AccessDevices
                     || (ipAddress != "" && row["ipAddress"].ToString() != ipAddress)
                     || (idDevices != "" && row["idDevices"].ToString() != idDevices))
                     continue;
-                list[row["idDevices"].ToString()] = row;
+                int commKey, number;
+                int.TryParse(row["commKey"].ToString(), out commKey);
+                int.TryParse(row["number"].ToString(), out number);
+                list[row["idDevices"].ToString()] = new ZKiFaceConnector.ZKiFaceConnector(row["idDevices"].ToString(), row["name"].ToString(), row["location"].ToString(),
+                    commKey, row["ipAddress"].ToString(), Convert.ToInt32(row["port"] == DBNull.Value ? 0 : row["port"]), Convert.ToBoolean(row["enable"]), number, Convert.ToBoolean(row["isTimeDevice"]),
+                    Convert.ToBoolean(row["isAccessDevice"]), Convert.ToBoolean(row["isAdms"]), row["serialNumber"].ToString(),
+                    Convert.ToBoolean(row["deleteMovimentsAfterImport"]), Convert.ToBoolean(row["isIntegrated"]), false, false, 0);
             }
             AllDevices = list;
         }

@@ -93,8 +93,13 @@ namespace AccessLogic
         /// </summary>
         public DataTable GetEmployeeFromNumber(int number, bool decrypt, bool onlyEnabled)
         {
-            DataTable dt = Db.ExecuteQuery("SELECT e.*, IFNULL(d.name, '') AS depName, e.privilege AS devicePrivilege FROM Employees e " +
-                "LEFT JOIN Departments d ON d.idDepartment = e.idDepartment WHERE e.number = @p0 AND (@p1 = 0 OR e.enable = 1)", number, onlyEnabled);
+            return Decrypted(Db.ExecuteQuery("SELECT e.*, IFNULL(d.name, '') AS depName, e.privilege AS devicePrivilege FROM Employees e " +
+                "LEFT JOIN Departments d ON d.idDepartment = e.idDepartment WHERE e.number = @p0 AND (@p1 = 0 OR e.enable = 1)", number, onlyEnabled), decrypt);
+        }
+
+        /// <summary>dt with dateBirth and personalEmail decrypted in every row when decrypt.</summary>
+        private static DataTable Decrypted(DataTable dt, bool decrypt)
+        {
             if (decrypt)
             {
                 foreach (DataRow row in dt.Rows)

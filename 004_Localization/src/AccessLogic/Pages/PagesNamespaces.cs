@@ -8,6 +8,7 @@ namespace AccessLogic.Config { internal static class PagesNamespaceMarker { } }
 namespace AccessLogic.Controllers { internal static class PagesNamespaceMarker { } }
 namespace AccessLogic.CustomerCore { internal static class PagesNamespaceMarker { } }
 namespace AccessLogic.Entities { internal static class PagesNamespaceMarker { } }
+namespace AccessLogic.Enum { internal static class PagesNamespaceMarker { } }
 namespace AccessLogic.Reporting { internal static class PagesNamespaceMarker { } }
 namespace AccessLogic.DAO.Common.ExportarExcel { internal static class PagesNamespaceMarker { } }
 namespace AccessLogic.DTO.History.TrackHistory { internal static class PagesNamespaceMarker { } }

@@ -12,20 +12,20 @@ namespace AccessLogic
             this.acTrack = acTrack;
         }
 
-        /// <summary>One employee: [idEmployees, number, name, idDepartment, enable]; only enabled ones when onlyEnabled.</summary>
-        public DataTable GetEmployee(string idEmployees, bool onlyEnabled)
+        /// <summary>One employee: every column of Employees, with depName and devicePrivilege; dateBirth and personalEmail come decrypted when decrypt.</summary>
+        public DataTable GetEmployee(string idEmployees, bool decrypt)
         {
-            return this.acTrack.DataLayer.ExecuteQuery(
-                "SELECT idEmployees, number, name, idDepartment, enable FROM Employees WHERE idEmployees = @p0 AND (@p1 = 0 OR enable = 1)",
-                idEmployees, onlyEnabled);
+            return Decrypted(this.acTrack.DataLayer.ExecuteQuery("SELECT e.*, IFNULL(d.name, '') AS depName, e.privilege AS devicePrivilege FROM Employees e " +
+                "LEFT JOIN Departments d ON d.idDepartment = e.idDepartment WHERE e.idEmployees = @p0", idEmployees), decrypt);
         }
 
-        /// <summary>The employees of the departments a user sees: [idEmployees, number, name, idDepartment, enable].</summary>
+        /// <summary>The employees of the departments a user sees: [idEmployees, id (the same), number, name, idDepartment, department, enable].</summary>
         public DataTable GetAllEmployees(string idUser)
         {
             DataTable departments = this.acTrack.Departments.GetAllDepartments(idUser);
             DataTable all = this.acTrack.DataLayer.ExecuteQuery(
-                "SELECT idEmployees, number, name, idDepartment, enable FROM Employees ORDER BY number");
+                "SELECT e.idEmployees, e.idEmployees AS id, e.number, e.name, e.idDepartment, IFNULL(d.name, '') AS department, e.enable FROM Employees e " +
+                "LEFT JOIN Departments d ON d.idDepartment = e.idDepartment ORDER BY e.number");
             DataTable result = all.Clone();
             foreach (DataRow row in all.Rows)
             {
