@@ -26,7 +26,7 @@ public class PushServerFixture : IDisposable
             + " ('d0000000-0000-0000-0000-000000000002', 'Hall', 'ABC0002', 'ef7d0dac-8a14-409a-9ea6-55cbafc80aa2', 1, NOW()),"
             + " ('d0000000-0000-0000-0000-000000000003', 'Door', 'ABC0003', '57da021f-b2a9-4104-93c2-f4a38d73524b', 1, NOW());"
             + " INSERT INTO Employees (idEmployees, number, name) VALUES ('e0000000-0000-0000-0000-000000000001', 1, 'Ana')");
-        AcTrack = new AccessTrack(Data) { AppVersionType = AccessTrack.VersionType.STANDARD, ExpirationDate = DateTime.Now.AddDays(30) };
+        AcTrack = new AccessTrack(Data) { AppVersionType = AccessTrack.VersionType.STANDARD, ExpirationDate = DateTime.Now.AddDays(30), NumberUsers = 100 };
         Server = new PushServer.PushServer(0, Db.Connection, AcTrack);
         Server.OnPushEvent += (sender, e) => Events.Enqueue(e);
         Server.Start();

@@ -56,6 +56,8 @@ namespace zkemkeeper
         /// <summary>Starts a terminal that answers Connect_Net(ip, port). Throws when one already answers there.</summary>
         public static SimulatedTerminal Start(string ip, int port)
         {
+            if (!System.Net.IPAddress.IsLoopback(System.Net.IPAddress.Parse(ip)))
+                throw new ArgumentException("A simulated terminal answers on a loopback address only, not on " + ip);
             lock (running)
             {
                 if (running.ContainsKey(ip + ":" + port))

@@ -60,11 +60,11 @@ namespace PushServer
         private string cloudFleetToken = "";
 
         /// <summary>
-        /// Users that may be created from the devices: none without a licence in force (the AccessTrack's licence state);
-        /// the licence sets no other limit.
+        /// Users that may be created from the devices: the licence's number (the AccessTrack's licence state), none
+        /// without a licence in force.
         /// </summary>
-        private int NumberUsers => acTrack.NeedToRegister() ? 0 : int.MaxValue;
-        private int NumberUsersCloud => NumberUsers;
+        private int NumberUsers => acTrack.NeedToRegister() ? 0 : acTrack.NumberUsers;
+        private int NumberUsersCloud => acTrack.NeedToRegister() ? 0 : acTrack.NumberUsersCloud;
 
         public int Port { get; private set; }
 
