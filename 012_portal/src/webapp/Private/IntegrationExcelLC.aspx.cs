@@ -157,7 +157,7 @@ public partial class IntegrationExcelLC : BasePage
                 }
             }
 
-            AccessUtils.AccessUtils.Log.Debug(string.Join(",", selectValues));
+            AccessUtils.AccessUtils.Log.Debug(selectValues);
 
             if (selectValues.Length != 0)
             {
