@@ -89,7 +89,7 @@ namespace NetworkServerComunication
             writer.Flush();
 
             //Abort all active methods on all client handle threads
-            foreach (Socket Handler in States.Values)
+            foreach (Socket Handler in new ArrayList(States.Values)) // a copy: a closing client leaves States meanwhile
             {
                 try
                 {
