@@ -10,15 +10,7 @@ namespace AccessLogic
 
         private static int Done(Func<int> action, string name)
         {
-            try
-            {
-                return action() > 0 ? 0 : -1;
-            }
-            catch (Exception ex)
-            {
-                AccessUtils.AccessUtils.Log.Error(name + ": ", ex);
-                return -1;
-            }
+            return Roles.Run(() => action() > 0 ? 0 : -1, name);
         }
 
         #region Cities and countries
@@ -149,15 +141,7 @@ namespace AccessLogic
         /// <returns>The rows deleted (0 when there was none); -1 on error.</returns>
         public int DeleteService(string idCloudService)
         {
-            try
-            {
-                return Db.ExecuteNonQuery("DELETE FROM CloudService WHERE idCloudService = @p0", idCloudService);
-            }
-            catch (Exception ex)
-            {
-                AccessUtils.AccessUtils.Log.Error("DeleteService: ", ex);
-                return -1;
-            }
+            return Roles.Run(() => Db.ExecuteNonQuery("DELETE FROM CloudService WHERE idCloudService = @p0", idCloudService), "DeleteService");
         }
         #endregion
 

@@ -222,19 +222,11 @@ namespace AccessLogic.AccessDevices
         /// <summary>Adds entries and exits counted by hand to a device's counters (a new reading, marked manual).</summary>
         public int AddCountPeopleManualValues(string idDevices, DateTime registerDate, int entries, int exits)
         {
-            try
-            {
-                return Db.ExecuteNonQuery(
-                    "INSERT INTO CountPeople (idCountPeople, idDevices, registerDate, entryValue, exitValue, manual) " +
-                    "SELECT UUID(), @p0, @p1, IFNULL(MAX(last.entryValue), 0) + @p2, IFNULL(MAX(last.exitValue), 0) + @p3, 1 FROM " +
-                    "(SELECT entryValue, exitValue FROM CountPeople WHERE idDevices = @p0 ORDER BY registerDate DESC LIMIT 1) last",
-                    idDevices, registerDate, entries, exits);
-            }
-            catch (Exception ex)
-            {
-                AccessUtils.AccessUtils.Log.Error("AddCountPeopleManualValues: ", ex);
-                return -1;
-            }
+            return Roles.Run(() => Db.ExecuteNonQuery(
+                "INSERT INTO CountPeople (idCountPeople, idDevices, registerDate, entryValue, exitValue, manual) " +
+                "SELECT UUID(), @p0, @p1, IFNULL(MAX(last.entryValue), 0) + @p2, IFNULL(MAX(last.exitValue), 0) + @p3, 1 FROM " +
+                "(SELECT entryValue, exitValue FROM CountPeople WHERE idDevices = @p0 ORDER BY registerDate DESC LIMIT 1) last",
+                idDevices, registerDate, entries, exits), "AddCountPeopleManualValues");
         }
 
         /// <summary>
@@ -340,17 +332,9 @@ namespace AccessLogic.AccessDevices
         /// <returns>0 when changed; -1 on error.</returns>
         public int UpdateAuthenticationPath(string idAuthenticationPath, string name, int type, bool validateEnable, bool validateIdentityTicketDate, bool validateAptitudeExams, bool validateA1)
         {
-            try
-            {
-                return Db.ExecuteNonQuery("UPDATE AuthenticationPath SET name = @p1, type = @p2, validateEnable = @p3, validateIdentityTicketDate = @p4, " +
-                    "validateAptitudeExams = @p5, validateA1 = @p6 WHERE idAuthenticationPath = @p0",
-                    idAuthenticationPath, name, type, validateEnable, validateIdentityTicketDate, validateAptitudeExams, validateA1) > 0 ? 0 : -1;
-            }
-            catch (Exception ex)
-            {
-                AccessUtils.AccessUtils.Log.Error("UpdateAuthenticationPath: ", ex);
-                return -1;
-            }
+            return Roles.Run(() => Db.ExecuteNonQuery("UPDATE AuthenticationPath SET name = @p1, type = @p2, validateEnable = @p3, validateIdentityTicketDate = @p4, " +
+                "validateAptitudeExams = @p5, validateA1 = @p6 WHERE idAuthenticationPath = @p0",
+                idAuthenticationPath, name, type, validateEnable, validateIdentityTicketDate, validateAptitudeExams, validateA1) > 0 ? 0 : -1, "UpdateAuthenticationPath");
         }
 
         /// <summary>Deletes a path and its devices; 0 when deleted, -1 on error.</summary>

@@ -15,18 +15,11 @@ namespace AccessLogic
         /// </summary>
         public DataTable GetAllEmployeesDetails(string idUser, bool onlyEnabled)
         {
-            DataTable departments = this.acTrack.Departments.GetAllDepartments(idUser);
             DataTable all = Db.ExecuteQuery(
                 "SELECT e.idEmployees, e.number, e.name, e.initials, e.idDepartment, IFNULL(d.name, '') AS department, e.enable, e.companyPhone, " +
                 "e.companyMobilePhone, e.companyEmail FROM Employees e LEFT JOIN Departments d ON d.idDepartment = e.idDepartment " +
                 "WHERE (@p0 = 0 OR e.enable = 1) ORDER BY e.number", onlyEnabled);
-            DataTable result = all.Clone();
-            foreach (DataRow row in all.Rows)
-            {
-                if (departments.Select("idDepartment = '" + row["idDepartment"].ToString().Replace("'", "''") + "'").Length > 0)
-                    result.ImportRow(row);
-            }
-            return result;
+            return InUserDepartments(all, idUser);
         }
 
         /// <summary>
@@ -118,18 +111,11 @@ namespace AccessLogic
         /// </summary>
         public DataTable GetAllEmployeesInactive(string idUser)
         {
-            DataTable departments = this.acTrack.Departments.GetAllDepartments(idUser);
             DataTable all = Db.ExecuteQuery(
                 "SELECT e.idEmployees, e.idDepartment, e.number, e.name, e.enable, IFNULL(e.city, '') AS city, " +
                 "IFNULL((SELECT r.name FROM Users u JOIN UsersRoles ur ON ur.idUsers = u.idUsers JOIN Roles r ON r.idRoles = ur.idRoles " +
                 "WHERE u.idEmployees = e.idEmployees LIMIT 1), '') AS profileName FROM Employees e ORDER BY e.number");
-            DataTable result = all.Clone();
-            foreach (DataRow row in all.Rows)
-            {
-                if (departments.Select("idDepartment = '" + row["idDepartment"].ToString().Replace("'", "''") + "'").Length > 0)
-                    result.ImportRow(row);
-            }
-            return result;
+            return InUserDepartments(all, idUser);
         }
 
         /// <summary>Disables (disable) or enables an employee; the rows changed, -1 on error.</summary>

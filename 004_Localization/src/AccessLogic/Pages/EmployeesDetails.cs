@@ -117,22 +117,9 @@ namespace AccessLogic
         /// <summary>The employees of the departments a user sees (only enabled ones when onlyEnabled), every column, with depName, decrypted.</summary>
         public DataTable GetAllEmployeesToExport(string idUser, bool onlyEnabled)
         {
-            DataTable departments = this.acTrack.Departments.GetAllDepartments(idUser);
             DataTable all = Db.ExecuteQuery("SELECT e.*, IFNULL(d.name, '') AS depName FROM Employees e LEFT JOIN Departments d ON d.idDepartment = e.idDepartment " +
                 "WHERE (@p0 = 0 OR e.enable = 1) ORDER BY e.number", onlyEnabled);
-            DataTable result = all.Clone();
-            foreach (DataRow row in all.Rows)
-            {
-                if (departments.Select("idDepartment = '" + row["idDepartment"].ToString().Replace("'", "''") + "'").Length == 0)
-                    continue;
-                foreach (string column in new[] { "dateBirth", "personalEmail" })
-                {
-                    if (row[column] != DBNull.Value && row[column].ToString() != "")
-                        row[column] = AccessUtils.CryptorEngine.Decrypt(row[column].ToString());
-                }
-                result.ImportRow(row);
-            }
-            return result;
+            return Decrypted(InUserDepartments(all, idUser), true);
         }
 
         /// <summary>The highest employee number (0 when there is none).</summary>

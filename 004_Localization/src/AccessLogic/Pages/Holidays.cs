@@ -29,47 +29,23 @@ namespace AccessLogic
         /// <returns>The rows added; -1 on error.</returns>
         public int AddHolidays(int day, int month, int year, bool isFixed, string name, string description)
         {
-            try
-            {
-                return this.acTrack.DataLayer.ExecuteNonQuery(
-                    "INSERT INTO Holidays (idHolidays, day, month, year, fixed, name, description) VALUES (UUID(), @p0, @p1, @p2, @p3, @p4, @p5)",
-                    day, month, isFixed ? 0 : year, isFixed, name, description);
-            }
-            catch (Exception ex)
-            {
-                AccessUtils.AccessUtils.Log.Error("AddHolidays: ", ex);
-                return -1;
-            }
+            return Roles.Run(() => this.acTrack.DataLayer.ExecuteNonQuery(
+                "INSERT INTO Holidays (idHolidays, day, month, year, fixed, name, description) VALUES (UUID(), @p0, @p1, @p2, @p3, @p4, @p5)",
+                day, month, isFixed ? 0 : year, isFixed, name, description), "AddHolidays");
         }
 
         /// <returns>0 when changed; -1 on error or when there is no such holiday.</returns>
         public int ChangeHolidays(string idHolidays, int day, int month, int year, bool isFixed, string name, string description)
         {
-            try
-            {
-                return this.acTrack.DataLayer.ExecuteNonQuery(
-                    "UPDATE Holidays SET day = @p1, month = @p2, year = @p3, fixed = @p4, name = @p5, description = @p6 WHERE idHolidays = @p0",
-                    idHolidays, day, month, isFixed ? 0 : year, isFixed, name, description) > 0 ? 0 : -1;
-            }
-            catch (Exception ex)
-            {
-                AccessUtils.AccessUtils.Log.Error("ChangeHolidays: ", ex);
-                return -1;
-            }
+            return Roles.Run(() => this.acTrack.DataLayer.ExecuteNonQuery(
+                "UPDATE Holidays SET day = @p1, month = @p2, year = @p3, fixed = @p4, name = @p5, description = @p6 WHERE idHolidays = @p0",
+                idHolidays, day, month, isFixed ? 0 : year, isFixed, name, description) > 0 ? 0 : -1, "ChangeHolidays");
         }
 
         /// <returns>0 when deleted; -1 on error or when there is no such holiday.</returns>
         public int DelHolidays(string idHolidays)
         {
-            try
-            {
-                return this.acTrack.DataLayer.ExecuteNonQuery("DELETE FROM Holidays WHERE idHolidays = @p0", idHolidays) > 0 ? 0 : -1;
-            }
-            catch (Exception ex)
-            {
-                AccessUtils.AccessUtils.Log.Error("DelHolidays: ", ex);
-                return -1;
-            }
+            return Roles.Run(() => this.acTrack.DataLayer.ExecuteNonQuery("DELETE FROM Holidays WHERE idHolidays = @p0", idHolidays) > 0 ? 0 : -1, "DelHolidays");
         }
     }
 }

@@ -60,15 +60,7 @@ namespace AccessLogic
         /// <summary>Sets a parameter's value; the rows changed, -1 on error.</summary>
         public int ChangeParameters(string idParameters, string value)
         {
-            try
-            {
-                return this.acTrack.DataLayer.ExecuteNonQuery("UPDATE Parameters SET value = @p1 WHERE idParameters = @p0", idParameters, value);
-            }
-            catch (Exception ex)
-            {
-                AccessUtils.AccessUtils.Log.Error("ChangeParameters: ", ex);
-                return -1;
-            }
+            return Roles.Run(() => this.acTrack.DataLayer.ExecuteNonQuery("UPDATE Parameters SET value = @p1 WHERE idParameters = @p0", idParameters, value), "ChangeParameters");
         }
 
         /// <summary>Makes sure the parameters the typed properties read are loaded.</summary>

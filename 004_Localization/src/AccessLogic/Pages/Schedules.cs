@@ -104,16 +104,8 @@ namespace AccessLogic.AccessEntities
         /// <returns>The rows changed; -1 on error.</returns>
         public int UpdateAccessSchedule(string idAccessSchedules, string code, string name, string description, bool enable, DateTime start, DateTime stop)
         {
-            try
-            {
-                return dataLayer.ExecuteNonQuery("UPDATE AccessSchedules SET code = @p1, name = @p2, description = @p3, enable = @p4, start = @p5, stop = @p6 WHERE idAccessSchedules = @p0",
-                    idAccessSchedules, code, name, description, enable, start, stop);
-            }
-            catch (Exception ex)
-            {
-                AccessUtils.AccessUtils.Log.Error("UpdateAccessSchedule: ", ex);
-                return -1;
-            }
+            return Roles.Run(() => dataLayer.ExecuteNonQuery("UPDATE AccessSchedules SET code = @p1, name = @p2, description = @p3, enable = @p4, start = @p5, stop = @p6 WHERE idAccessSchedules = @p0",
+                idAccessSchedules, code, name, description, enable, start, stop), "UpdateAccessSchedule");
         }
 
         /// <summary>Deletes an access schedule; throws when a week schedule (TimeZoneSchedules) still uses it. The rows deleted.</summary>

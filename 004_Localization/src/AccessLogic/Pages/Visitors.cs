@@ -51,18 +51,10 @@ namespace AccessLogic
         public int UpdateSportClasses(string idSportClasses, string code, string name, string description, bool enable, DateTime start, DateTime stop, string days,
             int maxUsers, string idAccessZones, string idEmployees)
         {
-            try
-            {
-                return this.acTrack.DataLayer.ExecuteNonQuery(
-                    "UPDATE SportClasses SET code = @p1, name = @p2, description = @p3, enable = @p4, start = @p5, stop = @p6, daysWeek = @p7, maxUsers = @p8, " +
-                    "idAccessZones = @p9, idEmployees = @p10 WHERE idSportClasses = @p0",
-                    idSportClasses, code, name, description, enable, start, stop, days, maxUsers, idAccessZones, idEmployees);
-            }
-            catch (Exception ex)
-            {
-                AccessUtils.AccessUtils.Log.Error("UpdateSportClasses: ", ex);
-                return -1;
-            }
+            return Roles.Run(() => this.acTrack.DataLayer.ExecuteNonQuery(
+                "UPDATE SportClasses SET code = @p1, name = @p2, description = @p3, enable = @p4, start = @p5, stop = @p6, daysWeek = @p7, maxUsers = @p8, " +
+                "idAccessZones = @p9, idEmployees = @p10 WHERE idSportClasses = @p0",
+                idSportClasses, code, name, description, enable, start, stop, days, maxUsers, idAccessZones, idEmployees), "UpdateSportClasses");
         }
     
         /// <summary>
@@ -81,15 +73,7 @@ namespace AccessLogic
         /// <summary>Enables or disables a visitor; the rows changed, -1 on error.</summary>
         public int ActiveInactiveVisitor(string idVisitors, bool active)
         {
-            try
-            {
-                return this.acTrack.DataLayer.ExecuteNonQuery("UPDATE Visitors SET enable = @p1 WHERE idVisitors = @p0", idVisitors, active);
-            }
-            catch (Exception ex)
-            {
-                AccessUtils.AccessUtils.Log.Error("ActiveInactiveVisitor: ", ex);
-                return -1;
-            }
+            return Roles.Run(() => this.acTrack.DataLayer.ExecuteNonQuery("UPDATE Visitors SET enable = @p1 WHERE idVisitors = @p0", idVisitors, active), "ActiveInactiveVisitor");
         }
 
         /// <summary>

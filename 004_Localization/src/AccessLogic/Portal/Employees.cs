@@ -22,10 +22,16 @@ namespace AccessLogic
         /// <summary>The employees of the departments a user sees: [idEmployees, id (the same), number, name, idDepartment, department, enable].</summary>
         public DataTable GetAllEmployees(string idUser)
         {
-            DataTable departments = this.acTrack.Departments.GetAllDepartments(idUser);
             DataTable all = this.acTrack.DataLayer.ExecuteQuery(
                 "SELECT e.idEmployees, e.idEmployees AS id, e.number, e.name, e.idDepartment, IFNULL(d.name, '') AS department, e.enable FROM Employees e " +
                 "LEFT JOIN Departments d ON d.idDepartment = e.idDepartment ORDER BY e.number");
+            return InUserDepartments(all, idUser);
+        }
+
+        /// <summary>The rows of all (with idDepartment) in the departments the user sees.</summary>
+        private DataTable InUserDepartments(DataTable all, string idUser)
+        {
+            DataTable departments = this.acTrack.Departments.GetAllDepartments(idUser);
             DataTable result = all.Clone();
             foreach (DataRow row in all.Rows)
             {
