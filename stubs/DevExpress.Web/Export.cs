@@ -125,26 +125,11 @@ namespace DevExpress.Web
                 for (int i = start; i < Math.Min(start + 50, lines.Count); i++)
                     text.Append('(').Append(lines[i].Replace("\\", "\\\\").Replace("(", "\\(").Replace(")", "\\)")).Append(") Tj T*\n");
                 text.Append("ET");
-                objects.Add("<< /Length " + Encoding.GetEncoding(1252).GetByteCount(text.ToString()) + " >>\nstream\n" + text + "\nendstream");
+                objects.Add("<< /Length " + PdfFile.Latin.GetByteCount(text.ToString()) + " >>\nstream\n" + text + "\nendstream");
                 objects.Add("<< /Type /Page /Parent 2 0 R /MediaBox [0 0 595 842] /Resources << /Font << /F1 3 0 R >> >> /Contents " + objects.Count + " 0 R >>");
                 kids.Add(objects.Count + " 0 R");
             }
-            objects[1] = "<< /Type /Pages /Kids [" + string.Join(" ", kids) + "] /Count " + kids.Count + " >>";
-            var enc = Encoding.GetEncoding(1252);
-            var ms = new MemoryStream();
-            var offsets = new List<long>();
-            Action<string> write = s => { var b = enc.GetBytes(s); ms.Write(b, 0, b.Length); };
-            write("%PDF-1.4\n");
-            for (int i = 0; i < objects.Count; i++)
-            {
-                offsets.Add(ms.Length);
-                write((i + 1) + " 0 obj\n" + objects[i] + "\nendobj\n");
-            }
-            long xref = ms.Length;
-            write("xref\n0 " + (objects.Count + 1) + "\n0000000000 65535 f \n");
-            foreach (var o in offsets) write(o.ToString("0000000000") + " 00000 n \n");
-            write("trailer\n<< /Size " + (objects.Count + 1) + " /Root 1 0 R >>\nstartxref\n" + xref + "\n%%EOF\n");
-            return ms.ToArray();
+            return PdfFile.Build(objects, kids);
         }
 
         private void Send(byte[] data, string contentType, string file)

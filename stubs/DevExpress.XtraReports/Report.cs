@@ -256,28 +256,13 @@ namespace DevExpress.XtraReports.UI
                     foreach (var line in FooterLines) { Text(text, "F2", 9, 30, y, line); y -= 13; }
                 }
                 Text(text, "F1", 8, pageWidth - 70, 20, (p + 1) + " / " + pages);
-                objects.Add("<< /Length " + Latin.GetByteCount(text.ToString()) + " >>\nstream\n" + text + "endstream");
+                objects.Add("<< /Length " + PdfFile.Latin.GetByteCount(text.ToString()) + " >>\nstream\n" + text + "endstream");
                 objects.Add("<< /Type /Page /Parent 2 0 R /MediaBox [0 0 " + pageWidth + " " + pageHeight + "] /Resources << /Font << /F1 3 0 R /F2 4 0 R >> >> /Contents " + objects.Count + " 0 R >>");
                 kids.Add(objects.Count + " 0 R");
             }
-            objects[1] = "<< /Type /Pages /Kids [" + string.Join(" ", kids) + "] /Count " + kids.Count + " >>";
-            var ms = new MemoryStream();
-            var offsets = new List<long>();
-            Action<string> write = s => { var b = Latin.GetBytes(s); ms.Write(b, 0, b.Length); };
-            write("%PDF-1.4\n");
-            for (int i = 0; i < objects.Count; i++)
-            {
-                offsets.Add(ms.Length);
-                write((i + 1) + " 0 obj\n" + objects[i] + "\nendobj\n");
-            }
-            long xref = ms.Length;
-            write("xref\n0 " + (objects.Count + 1) + "\n0000000000 65535 f \n");
-            foreach (var o in offsets) write(o.ToString("0000000000") + " 00000 n \n");
-            write("trailer\n<< /Size " + (objects.Count + 1) + " /Root 1 0 R >>\nstartxref\n" + xref + "\n%%EOF\n");
-            ms.WriteTo(stream);
+            byte[] file = PdfFile.Build(objects, kids);
+            stream.Write(file, 0, file.Length);
         }
-
-        private static readonly Encoding Latin = Encoding.GetEncoding(1252);
 
         private static string Num(double d) { return d.ToString("0.##", System.Globalization.CultureInfo.InvariantCulture); }
 
