@@ -98,24 +98,7 @@ namespace BioStar2SDK
 
         static List<string> Exchange(BS2Context context, string request)
         {
-            var answers = new List<string>();
-            using (var udp = new UdpClient(new IPEndPoint(IPAddress.Any, 0)))
-            {
-                byte[] data = Encoding.UTF8.GetBytes(request);
-                udp.Send(data, data.Length, context.SearchAddress);
-                udp.Client.ReceiveTimeout = 1000;
-                try
-                {
-                    while (true)
-                    {
-                        var from = new IPEndPoint(IPAddress.Any, 0);
-                        answers.Add(Encoding.UTF8.GetString(udp.Receive(ref from)));
-                        udp.Client.ReceiveTimeout = 200;
-                    }
-                }
-                catch (SocketException) { }
-            }
-            return answers;
+            return UdpExchange.Send(context.SearchAddress, request);
         }
     }
 
@@ -129,41 +112,30 @@ namespace BioStar2SDK
             DeviceId = deviceId; Config = config;
             udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, port));
             Port = ((IPEndPoint)udp.Client.LocalEndPoint).Port;
-            new Thread(Serve) { IsBackground = true }.Start();
+            UdpExchange.Serve(udp, Answer);
         }
 
         public int Port { get; }
         public uint DeviceId { get; }
         public BS2IpConfig Config { get; private set; }
 
-        void Serve()
+        string Answer(string text)
         {
-            try
+            string[] request = text.Split(' ');
+            string answer = null;
+            if (request[0] == "SEARCH") answer = DeviceId.ToString();
+            else if (request.Length > 1 && request[1] == DeviceId.ToString())
             {
-                while (true)
+                if (request[0] == "GETIP") answer = Config.Join();
+                else if (request[0] == "SETIP" && request.Length > 2)
                 {
-                    var from = new IPEndPoint(IPAddress.Any, 0);
-                    string[] request = Encoding.UTF8.GetString(udp.Receive(ref from)).Split(' ');
-                    string answer = null;
-                    if (request[0] == "SEARCH") answer = DeviceId.ToString();
-                    else if (request.Length > 1 && request[1] == DeviceId.ToString())
-                    {
-                        if (request[0] == "GETIP") answer = Config.Join();
-                        else if (request[0] == "SETIP" && request.Length > 2)
-                        {
-                            BS2IpConfig config = BS2IpConfig.Split(request[2]);
-                            IPAddress ignored;
-                            if (config.useDHCP || IPAddress.TryParse(config.ipAddress, out ignored)) { Config = config; answer = "OK"; }
-                            else answer = "ERROR";
-                        }
-                    }
-                    if (answer == null) continue;
-                    byte[] data = Encoding.UTF8.GetBytes(answer);
-                    udp.Send(data, data.Length, from);
+                    BS2IpConfig config = BS2IpConfig.Split(request[2]);
+                    IPAddress ignored;
+                    if (config.useDHCP || IPAddress.TryParse(config.ipAddress, out ignored)) { Config = config; answer = "OK"; }
+                    else answer = "ERROR";
                 }
             }
-            catch (SocketException) { }
-            catch (ObjectDisposedException) { }
+            return answer;
         }
 
         public void Dispose() => udp.Close();

@@ -99,22 +99,7 @@ namespace BioStarSDK
             IPEndPoint to;
             lock (handles)
                 if (!handles.TryGetValue(handle, out to)) return BS_ERR_INVALID_PARAM;
-            using (var udp = new UdpClient(new IPEndPoint(IPAddress.Any, 0)))
-            {
-                byte[] data = Encoding.UTF8.GetBytes(request);
-                udp.Send(data, data.Length, to);
-                udp.Client.ReceiveTimeout = 1000;
-                try
-                {
-                    while (true)
-                    {
-                        var from = new IPEndPoint(IPAddress.Any, 0);
-                        answers.Add(Encoding.UTF8.GetString(udp.Receive(ref from)));
-                        udp.Client.ReceiveTimeout = 200;
-                    }
-                }
-                catch (SocketException) { }
-            }
+            answers = UdpExchange.Send(to, request);
             return BS_SUCCESS;
         }
     }
@@ -129,7 +114,7 @@ namespace BioStarSDK
             DeviceID = deviceID; DeviceType = deviceType; Config = config;
             udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, port));
             Port = ((IPEndPoint)udp.Client.LocalEndPoint).Port;
-            new Thread(Serve) { IsBackground = true }.Start();
+            UdpExchange.Serve(udp, Answer);
         }
 
         public int Port { get; }
@@ -137,34 +122,23 @@ namespace BioStarSDK
         public int DeviceType { get; }
         public BSIPConfig Config { get; private set; }
 
-        void Serve()
+        string Answer(string text)
         {
-            try
+            string[] request = text.Split(' ');
+            string answer = null;
+            if (request[0] == "SEARCH") answer = DeviceID + " " + DeviceType;
+            else if (request.Length > 1 && request[1] == DeviceID.ToString())
             {
-                while (true)
+                if (request[0] == "READ") answer = Config.Join();
+                else if (request[0] == "WRITE" && request.Length > 2)
                 {
-                    var from = new IPEndPoint(IPAddress.Any, 0);
-                    string[] request = Encoding.UTF8.GetString(udp.Receive(ref from)).Split(' ');
-                    string answer = null;
-                    if (request[0] == "SEARCH") answer = DeviceID + " " + DeviceType;
-                    else if (request.Length > 1 && request[1] == DeviceID.ToString())
-                    {
-                        if (request[0] == "READ") answer = Config.Join();
-                        else if (request[0] == "WRITE" && request.Length > 2)
-                        {
-                            BSIPConfig config = BSIPConfig.Split(request[2]);
-                            IPAddress ignored;
-                            if (config.useDHCP || IPAddress.TryParse(config.ipAddr, out ignored)) { Config = config; answer = "OK"; }
-                            else answer = "ERROR";
-                        }
-                    }
-                    if (answer == null) continue;
-                    byte[] data = Encoding.UTF8.GetBytes(answer);
-                    udp.Send(data, data.Length, from);
+                    BSIPConfig config = BSIPConfig.Split(request[2]);
+                    IPAddress ignored;
+                    if (config.useDHCP || IPAddress.TryParse(config.ipAddr, out ignored)) { Config = config; answer = "OK"; }
+                    else answer = "ERROR";
                 }
             }
-            catch (SocketException) { }
-            catch (ObjectDisposedException) { }
+            return answer;
         }
 
         public void Dispose() => udp.Close();

@@ -44,24 +44,7 @@ namespace PullSDK
             string[] hostPort = address.Split(':');
             IPAddress ip;
             if (!IPAddress.TryParse(hostPort[0], out ip)) return null;
-            var answers = new List<string>();
-            using (var udp = new UdpClient(new IPEndPoint(IPAddress.Any, 0)))
-            {
-                byte[] data = Encoding.ASCII.GetBytes(request);
-                udp.Send(data, data.Length, new IPEndPoint(ip, hostPort.Length > 1 ? int.Parse(hostPort[1]) : DefaultPort));
-                udp.Client.ReceiveTimeout = 1000;
-                try
-                {
-                    while (true)
-                    {
-                        var from = new IPEndPoint(IPAddress.Any, 0);
-                        answers.Add(Encoding.ASCII.GetString(udp.Receive(ref from)));
-                        udp.Client.ReceiveTimeout = 200;
-                    }
-                }
-                catch (SocketException) { }
-            }
-            return answers;
+            return UdpExchange.Send(new IPEndPoint(ip, hostPort.Length > 1 ? int.Parse(hostPort[1]) : DefaultPort), request);
         }
     }
 
@@ -76,7 +59,7 @@ namespace PullSDK
             NetMask = "255.255.255.0"; Gateway = "0.0.0.0";
             udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, port));
             Port = ((IPEndPoint)udp.Client.LocalEndPoint).Port;
-            new Thread(Serve) { IsBackground = true }.Start();
+            UdpExchange.Serve(udp, Answer);
         }
 
         public int Port { get; }
@@ -86,23 +69,6 @@ namespace PullSDK
         public string IP { get; private set; }
         public string NetMask { get; private set; }
         public string Gateway { get; private set; }
-
-        void Serve()
-        {
-            try
-            {
-                while (true)
-                {
-                    var from = new IPEndPoint(IPAddress.Any, 0);
-                    string answer = Answer(Encoding.ASCII.GetString(udp.Receive(ref from)));
-                    if (answer == null) continue;
-                    byte[] data = Encoding.ASCII.GetBytes(answer);
-                    udp.Send(data, data.Length, from);
-                }
-            }
-            catch (SocketException) { }
-            catch (ObjectDisposedException) { }
-        }
 
         string Answer(string request)
         {
