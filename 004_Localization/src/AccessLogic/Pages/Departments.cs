@@ -31,18 +31,8 @@ namespace AccessLogic
         /// <returns>The new id; "-1" on error.</returns>
         public string AddDepartment(string idFather, string name, string description, string css)
         {
-            try
-            {
-                string id = Guid.NewGuid().ToString();
-                Db.ExecuteNonQuery("INSERT INTO Departments (idDepartment, idFather, name, description, css) VALUES (@p0, @p1, @p2, @p3, @p4)",
-                    id, string.IsNullOrEmpty(idFather) ? null : idFather, name, description, css);
-                return id;
-            }
-            catch (Exception ex)
-            {
-                AccessUtils.AccessUtils.Log.Error("AddDepartment: ", ex);
-                return "-1";
-            }
+            return Roles.Add(id => Db.ExecuteNonQuery("INSERT INTO Departments (idDepartment, idFather, name, description, css) VALUES (@p0, @p1, @p2, @p3, @p4)",
+                id, string.IsNullOrEmpty(idFather) ? null : idFather, name, description, css), "AddDepartment");
         }
 
         /// <summary>Moves and renames a department; 0 when changed, -1 on error.</summary>

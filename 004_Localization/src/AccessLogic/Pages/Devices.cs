@@ -315,18 +315,8 @@ namespace AccessLogic.AccessDevices
         /// <returns>The new id; "-1" on error.</returns>
         public string AddAuthenticationPath(string name, int type, bool validateEnable, bool validateIdentityTicketDate, bool validateAptitudeExams, bool validateA1)
         {
-            try
-            {
-                string id = Guid.NewGuid().ToString();
-                Db.ExecuteNonQuery("INSERT INTO AuthenticationPath (idAuthenticationPath, name, type, validateEnable, validateIdentityTicketDate, validateAptitudeExams, validateA1) " +
-                    "VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6)", id, name, type, validateEnable, validateIdentityTicketDate, validateAptitudeExams, validateA1);
-                return id;
-            }
-            catch (Exception ex)
-            {
-                AccessUtils.AccessUtils.Log.Error("AddAuthenticationPath: ", ex);
-                return "-1";
-            }
+            return Roles.Add(id => Db.ExecuteNonQuery("INSERT INTO AuthenticationPath (idAuthenticationPath, name, type, validateEnable, validateIdentityTicketDate, validateAptitudeExams, validateA1) " +
+                "VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6)", id, name, type, validateEnable, validateIdentityTicketDate, validateAptitudeExams, validateA1), "AddAuthenticationPath");
         }
 
         /// <returns>0 when changed; -1 on error.</returns>

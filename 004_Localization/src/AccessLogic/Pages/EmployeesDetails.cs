@@ -272,18 +272,8 @@ namespace AccessLogic
         /// <summary>Adds an employee's user account; its id, "-1" on error (e.g. the username is taken).</summary>
         public string AddUsers(string name, string email, string username, string password, bool enable, string phone, string idEmployees)
         {
-            try
-            {
-                string id = Guid.NewGuid().ToString();
-                this.acTrack.DataLayer.ExecuteNonQuery("INSERT INTO Users (idUsers, username, password, name, email, active, enable, phone, idEmployees) " +
-                    "VALUES (@p0, @p1, @p2, @p3, @p4, 1, @p5, @p6, @p7)", id, username, HashPassword(password), name, email, enable, phone, idEmployees);
-                return id;
-            }
-            catch (Exception ex)
-            {
-                AccessUtils.AccessUtils.Log.Error("AddUsers: ", ex);
-                return "-1";
-            }
+            return Roles.Add(id => this.acTrack.DataLayer.ExecuteNonQuery("INSERT INTO Users (idUsers, username, password, name, email, active, enable, phone, idEmployees) " +
+                "VALUES (@p0, @p1, @p2, @p3, @p4, 1, @p5, @p6, @p7)", id, username, HashPassword(password), name, email, enable, phone, idEmployees), "AddUsers");
         }
 
         /// <summary>Changes a user's name, e-mail, username, state and employee (number, the employee's number, is not kept: idEmployees ties them); the rows changed, -1 on error.</summary>

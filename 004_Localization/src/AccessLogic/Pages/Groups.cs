@@ -69,18 +69,8 @@ namespace AccessLogic
         /// <returns>The new id; "-1" on error.</returns>
         public string AddGroup(string code, string name, string description, bool enable, int daillyEntries, int weekEntries)
         {
-            try
-            {
-                string id = Guid.NewGuid().ToString();
-                Db.ExecuteNonQuery("INSERT INTO `Groups` (idGroups, code, name, description, enable, daillyEntries, weekEntries) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6)",
-                    id, code, name, description, enable, daillyEntries, weekEntries);
-                return id;
-            }
-            catch (Exception ex)
-            {
-                AccessUtils.AccessUtils.Log.Error("AddGroup: ", ex);
-                return "-1";
-            }
+            return Roles.Add(id => Db.ExecuteNonQuery("INSERT INTO `Groups` (idGroups, code, name, description, enable, daillyEntries, weekEntries) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6)",
+                id, code, name, description, enable, daillyEntries, weekEntries), "AddGroup");
         }
 
         /// <returns>The rows changed; -1 on error.</returns>

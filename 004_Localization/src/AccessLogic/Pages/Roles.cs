@@ -15,17 +15,7 @@ namespace AccessLogic
         /// <summary>Adds a role (the two flags callers pass as true have no column); the new id, "-1" on error.</summary>
         public string AddRoles(string name, string description, bool flag1, bool flag2, bool onlyIsData)
         {
-            try
-            {
-                string id = Guid.NewGuid().ToString();
-                this.acTrack.DataLayer.ExecuteNonQuery("INSERT INTO Roles (idRoles, name, description, onlyIsData) VALUES (@p0, @p1, @p2, @p3)", id, name, description, onlyIsData);
-                return id;
-            }
-            catch (Exception ex)
-            {
-                AccessUtils.AccessUtils.Log.Error("AddRoles: ", ex);
-                return "-1";
-            }
+            return Roles.Add(id => this.acTrack.DataLayer.ExecuteNonQuery("INSERT INTO Roles (idRoles, name, description, onlyIsData) VALUES (@p0, @p1, @p2, @p3)", id, name, description, onlyIsData), "AddRoles");
         }
 
         /// <returns>The rows changed; -1 on error.</returns>
@@ -62,6 +52,13 @@ namespace AccessLogic
                 AccessUtils.AccessUtils.Log.Error(name + ": ", ex);
                 return -1;
             }
+        }
+
+        /// <summary>Runs insert with a new id: the id, or "-1" (logged under name) on error.</summary>
+        internal static string Add(Action<string> insert, string name)
+        {
+            string id = Guid.NewGuid().ToString();
+            return Run(() => { insert(id); return 0; }, name) == 0 ? id : "-1";
         }
     }
 

@@ -87,18 +87,8 @@ namespace AccessLogic.AccessEntities
         /// <returns>The new id; "-1" on error.</returns>
         public string AddAccessSchedule(string code, string name, string description, bool enable, DateTime start, DateTime stop)
         {
-            try
-            {
-                string id = Guid.NewGuid().ToString();
-                dataLayer.ExecuteNonQuery("INSERT INTO AccessSchedules (idAccessSchedules, code, name, description, enable, start, stop) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6)",
-                    id, code, name, description, enable, start, stop);
-                return id;
-            }
-            catch (Exception ex)
-            {
-                AccessUtils.AccessUtils.Log.Error("AddAccessSchedule: ", ex);
-                return "-1";
-            }
+            return Roles.Add(id => dataLayer.ExecuteNonQuery("INSERT INTO AccessSchedules (idAccessSchedules, code, name, description, enable, start, stop) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6)",
+                id, code, name, description, enable, start, stop), "AddAccessSchedule");
         }
 
         /// <returns>The rows changed; -1 on error.</returns>

@@ -31,20 +31,10 @@ namespace AccessLogic
         public string AddSportClasses(string code, string name, string description, bool enable, DateTime start, DateTime stop, string days, int maxUsers,
             string idAccessZones, string idEmployees)
         {
-            try
-            {
-                string id = Guid.NewGuid().ToString();
-                this.acTrack.DataLayer.ExecuteNonQuery(
-                    "INSERT INTO SportClasses (idSportClasses, code, name, description, enable, start, stop, daysWeek, maxUsers, idAccessZones, idEmployees) " +
-                    "VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, @p10)",
-                    id, code, name, description, enable, start, stop, days, maxUsers, idAccessZones, idEmployees);
-                return id;
-            }
-            catch (Exception ex)
-            {
-                AccessUtils.AccessUtils.Log.Error("AddSportClasses: ", ex);
-                return "-1";
-            }
+            return Roles.Add(id => this.acTrack.DataLayer.ExecuteNonQuery(
+                "INSERT INTO SportClasses (idSportClasses, code, name, description, enable, start, stop, daysWeek, maxUsers, idAccessZones, idEmployees) " +
+                "VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, @p10)",
+                id, code, name, description, enable, start, stop, days, maxUsers, idAccessZones, idEmployees), "AddSportClasses");
         }
 
         /// <returns>The rows changed; -1 on error.</returns>
@@ -139,17 +129,7 @@ namespace AccessLogic
         /// <returns>The new id; "-1" on error.</returns>
         public string AddSportTeamClasses(string code, string name, bool enable)
         {
-            try
-            {
-                string id = Guid.NewGuid().ToString();
-                this.acTrack.DataLayer.ExecuteNonQuery("INSERT INTO SportTeamClasses (idSportTeamClasses, code, name, enable) VALUES (@p0, @p1, @p2, @p3)", id, code, name, enable);
-                return id;
-            }
-            catch (Exception ex)
-            {
-                AccessUtils.AccessUtils.Log.Error("AddSportTeamClasses: ", ex);
-                return "-1";
-            }
+            return Roles.Add(id => this.acTrack.DataLayer.ExecuteNonQuery("INSERT INTO SportTeamClasses (idSportTeamClasses, code, name, enable) VALUES (@p0, @p1, @p2, @p3)", id, code, name, enable), "AddSportTeamClasses");
         }
 
         /// <summary>Changes a team and clears its week (the caller then adds the slots again); the rows changed, -1 on error.</summary>

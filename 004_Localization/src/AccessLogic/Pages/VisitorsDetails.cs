@@ -374,18 +374,8 @@ namespace AccessLogic
         /// <summary>Adds a visitor's user account; its id, "-1" on error.</summary>
         public string AddUserVisitor(string name, string email, string username, string password, bool enable, string phone, string idVisitors)
         {
-            try
-            {
-                string id = Guid.NewGuid().ToString();
-                this.acTrack.DataLayer.ExecuteNonQuery("INSERT INTO Users (idUsers, username, password, name, email, active, enable, phone, idVisitors) " +
-                    "VALUES (@p0, @p1, @p2, @p3, @p4, 1, @p5, @p6, @p7)", id, username, HashPassword(password), name, email, enable, phone, idVisitors);
-                return id;
-            }
-            catch (Exception ex)
-            {
-                AccessUtils.AccessUtils.Log.Error("AddUserVisitor: ", ex);
-                return "-1";
-            }
+            return Roles.Add(id => this.acTrack.DataLayer.ExecuteNonQuery("INSERT INTO Users (idUsers, username, password, name, email, active, enable, phone, idVisitors) " +
+                "VALUES (@p0, @p1, @p2, @p3, @p4, 1, @p5, @p6, @p7)", id, username, HashPassword(password), name, email, enable, phone, idVisitors), "AddUserVisitor");
         }
 
         public int ChangeUserVisitor(string name, string email, string username, string password, string phone, string idUsers)

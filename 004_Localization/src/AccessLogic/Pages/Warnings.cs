@@ -113,18 +113,8 @@ namespace AccessLogic
         /// <returns>The new id; "-1" on error.</returns>
         public string AddNews(string name, string description, string idNewsType, DateTime start, DateTime stop)
         {
-            try
-            {
-                string id = Guid.NewGuid().ToString();
-                Db.ExecuteNonQuery("INSERT INTO News (idNews, name, description, idNewsType, start, stop) VALUES (@p0, @p1, @p2, @p3, @p4, @p5)",
-                    id, name, description, idNewsType, start, stop);
-                return id;
-            }
-            catch (Exception ex)
-            {
-                AccessUtils.AccessUtils.Log.Error("AddNews: ", ex);
-                return "-1";
-            }
+            return Roles.Add(id => Db.ExecuteNonQuery("INSERT INTO News (idNews, name, description, idNewsType, start, stop) VALUES (@p0, @p1, @p2, @p3, @p4, @p5)",
+                id, name, description, idNewsType, start, stop), "AddNews");
         }
 
         /// <returns>0 when changed; -1 on error or when there is no such news.</returns>
