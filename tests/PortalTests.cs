@@ -33,6 +33,9 @@ public class TestLicenceModule : System.Web.IHttpModule
             acTrack.AppVersionType = (AccessLogic.AccessTrack.VersionType)Enum.Parse(typeof(AccessLogic.AccessTrack.VersionType), state);
             acTrack.ModulePortal = true;
             acTrack.ExpirationDate = DateTime.Today.AddYears(1);
+            acTrack.NumberUsers = int.Parse(context.Request.Headers[""X-Test-Users""] ?? ""1000"");
+            foreach (string module in (context.Request.Headers[""X-Test-Modules""] ?? """").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+                typeof(AccessLogic.AccessTrack).GetProperty(""Module"" + module).SetValue(acTrack, true, null);
             context.Session[""DataLayer""] = dataLayer;
             context.Session[""AcTrack""] = acTrack;
         };
@@ -87,9 +90,38 @@ public class TestLicenceModule : System.Web.IHttpModule
         foreach (string d in Directory.GetDirectories(from)) Copy(d, Path.Combine(to, Path.GetFileName(d)));
     }
 
+    public string ConnectionString { get { return Admin.ConnectionString + ";Database=" + Database; } }
+
     public void Sql(string sql)
     {
-        new DataLayerAccess("", false) { SqlConnectionString = Admin.ConnectionString + ";Database=" + Database }.ExecuteNonQuery(sql);
+        new DataLayerAccess("", false) { SqlConnectionString = ConnectionString }.ExecuteNonQuery(sql);
+    }
+
+    public System.Data.DataTable Query(string sql)
+    {
+        return new DataLayerAccess("", false) { SqlConnectionString = ConnectionString }.ExecuteQuery(sql);
+    }
+
+    // A new user of the Administrator role, logged in behind the licence; modules ("Visitors,Sport") and the
+    // licence's number of users go to the AccessTrack the test module builds.
+    public PortalClient Administrator(string modules = "", int users = 1000)
+    {
+        string id = Guid.NewGuid().ToString(), login = "adm" + id.Substring(0, 8);
+        Sql("INSERT INTO Users (idUsers, username, password, name, active, enable) VALUES ('" + id + "', '" + login + "', SHA2('pass1', 256), '" + login + "', 1, 1);" +
+            "INSERT INTO UsersRoles VALUES ('" + id + "', 'd6368de2-7c4b-4ca1-a3a1-9f4d8b74ca2d');");
+        var browser = new PortalClient(this, "PROFESSIONAL", modules, users);
+        Assert.EndsWith("/Common/Dashboard.aspx", browser.LogIn(login, "pass1").Headers.Location.ToString());
+        return browser;
+    }
+
+    // The push server (009) in this process over the portal's database, on a free loopback port.
+    public PushServer.PushServer StartPushServer()
+    {
+        var acTrack = new AccessLogic.AccessTrack(new DataLayerAccess(ConnectionString)) { AppVersionType = AccessLogic.AccessTrack.VersionType.STANDARD,
+            ExpirationDate = DateTime.Now.AddDays(30), NumberUsers = 1000 };
+        var server = new PushServer.PushServer(0, ConnectionString, acTrack);
+        server.Start();
+        return server;
     }
 
     public void Dispose()
@@ -107,11 +139,13 @@ public class PortalClient
     readonly PortalSite site;
     string lastPage = "";
 
-    public PortalClient(PortalSite site, string licence)
+    public PortalClient(PortalSite site, string licence, string modules = "", int users = 1000)
     {
         this.site = site;
         http = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer(), AllowAutoRedirect = false }) { Timeout = TimeSpan.FromMinutes(3) };
         if (licence != null) http.DefaultRequestHeaders.Add("X-Test-Licence", licence);
+        http.DefaultRequestHeaders.Add("X-Test-Modules", modules);
+        http.DefaultRequestHeaders.Add("X-Test-Users", users.ToString());
     }
 
     public HttpResponseMessage Get(string path)

@@ -35,7 +35,12 @@ public class PushServerFixture : IDisposable
     // A request as ZK firmware sends it: the request line, five headers, the body.
     public string Send(string requestLine, string body = "")
     {
-        using (var client = new TcpClient("127.0.0.1", Server.Port))
+        return Send(Server.Port, requestLine, body);
+    }
+
+    public static string Send(int port, string requestLine, string body = "")
+    {
+        using (var client = new TcpClient("127.0.0.1", port))
         {
             NetworkStream stream = client.GetStream();
             byte[] request = Encoding.ASCII.GetBytes(requestLine + " HTTP/1.1\r\nHost: 127.0.0.1\r\nUser-Agent: iClock Proxy/1.09\r\nConnection: close\r\nAccept: */*\r\nContent-Length: "
