@@ -214,7 +214,9 @@ public class PortalTests : IClassFixture<PortalSite>
         // The seeded admin must change the password at the first login.
         var answer = browser.LogIn("admin", "admin");
         Assert.EndsWith("/Common/EditAcount.aspx", answer.Headers.Location.ToString());
-        string home = browser.Text(browser.Get("Common/Dashboard.aspx"));
+        var dashboard = browser.Get("Common/Dashboard.aspx");
+        Assert.Equal("utf-8", dashboard.Content.Headers.ContentType.CharSet);
+        string home = browser.Text(dashboard);
         Assert.Contains("Administrator", home);
         Assert.Contains("/Employees/ListEmployees.aspx", home);
         Assert.Contains("/Profiles/ListProfile.aspx", home);
@@ -248,16 +250,23 @@ public class PortalTests : IClassFixture<PortalSite>
         Assert.Contains("AlertSuccess(", browser.Text(changed));
 
         Assert.Contains("FormLogin.aspx", browser.Get("Common/LogOut.aspx").Headers.Location.ToString());
+        Assert.Equal(1, site.Query("SELECT * FROM SystemAudit WHERE idAuditType = '4a6e396f-1d89-4f5d-b315-097aa408b853' AND idUsers = '5d0f2a10-2222-4c1e-9f00-000000000003'").Rows.Count);
         Assert.Contains("FormLogin.aspx", browser.Get("Common/EditAcount.aspx").Headers.Location.ToString());
         Assert.Contains("AlertWarning(", browser.Text(new PortalClient(site, "PROFESSIONAL").LogIn("clerk", "old1")));
         Assert.EndsWith("/Common/Dashboard.aspx", new PortalClient(site, "PROFESSIONAL").LogIn("clerk", "new2pass").Headers.Location.ToString());
     }
 
     [Fact]
-    public void PageWithoutSessionGoesToTheLogin()
+    public void PageWithoutLoginGoesToTheLogin()
     {
-        var answer = new PortalClient(site, null).Get("Common/EditAcount.aspx");
-        Assert.Equal(HttpStatusCode.Redirect, answer.StatusCode);
-        Assert.Equal("/Common/FormLogin.aspx", answer.Headers.Location.OriginalString.Split('?')[0]);
+        // The login page puts an AccessTrack into the session (and sends a BLOCK application away): no ticket, no page.
+        var browser = new PortalClient(site, null);
+        browser.Get("Common/FormLogin.aspx");
+        foreach (string page in new[] { "Common/Dashboard.aspx", "Common/EditAcount.aspx", "Common/About.aspx" })
+        {
+            var answer = browser.Get(page);
+            Assert.Equal(HttpStatusCode.Redirect, answer.StatusCode);
+            Assert.Equal("/Common/FormLogin.aspx", answer.Headers.Location.OriginalString.Split('?')[0]);
+        }
     }
 }

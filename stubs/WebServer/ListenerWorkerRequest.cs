@@ -122,7 +122,9 @@ namespace WebServer
                         case "keep-alive":
                             break;
                         case "content-type":
-                            response.ContentType = h.Value;
+                            // With no charset, the encoding Web.config names (as IIS sends it).
+                            response.ContentType = h.Value.StartsWith("text/") && !h.Value.Contains("charset") ? h.Value + "; charset="
+                                + ((System.Web.Configuration.GlobalizationSection)System.Web.Configuration.WebConfigurationManager.GetSection("system.web/globalization")).ResponseEncoding.WebName : h.Value;
                             break;
                         case "location":
                             response.RedirectLocation = h.Value;

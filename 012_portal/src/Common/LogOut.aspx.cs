@@ -40,14 +40,14 @@ public partial class LogOut : System.Web.UI.Page
         string Username = "";
         string UserId = "";
 
-        if (Session["usernameLoggedUser"] != null)//Caso o timeOut do servidor seja o primeiro
+        if (Session["userDetail"] != null)//Caso o timeOut do servidor seja o primeiro
         {
-            Username = Session["usernameLoggedUser"].ToString();
+            Username = Session["userDetail"].ToString();
         }
 
-        if (Session["UserId"] != null)
+        if (Session["objAllAuxTables"] != null)
         {
-            UserId = Session["UserId"].ToString();
+            UserId = Session["objAllAuxTables"].ToString();
         }
 
         if (Username != "" && UserId != "")

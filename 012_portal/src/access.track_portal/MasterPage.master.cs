@@ -199,6 +199,8 @@ public partial class MasterPage : System.Web.UI.MasterPage
     #region Page events
     private void Page_Load(object sender, EventArgs e)
     {
+        setLanguageFromSelect();
+
         try
         {
             if (!IsPostBack)
@@ -226,8 +228,6 @@ public partial class MasterPage : System.Web.UI.MasterPage
         catch
         {
         }
-
-        setLanguageFromSelect();
 
         titleAddMoviments = Localization.Resx.AddMovement;
         titleAbout = Localization.Resx.About;
