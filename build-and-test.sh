@@ -11,12 +11,16 @@ flock 9
 dotnet build AccessControl.sln -v q -nologo
 PACKAGES=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 RUNNER="$PACKAGES/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
+rm -f tests/bin/results.xml
 set +e
 MONO_IOMAP=all mono "$RUNNER" tests/bin/Debug/net48/Tests.dll -parallel none -noshadow -xml tests/bin/results.xml "$@"
 status=$?
 set -e
 python3 - <<'PY'
-import xml.etree.ElementTree as ET
+import os, xml.etree.ElementTree as ET
+if not os.path.exists("tests/bin/results.xml"):  # the runner died before writing its results
+    print("0 passed, 1 failed")
+    raise SystemExit
 r = ET.parse("tests/bin/results.xml").getroot()
 total = sum(int(a.get("total")) for a in r.iter("assembly"))
 failed = sum(int(a.get("failed")) + int(a.get("errors", 0)) for a in r.iter("assembly"))

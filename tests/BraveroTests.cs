@@ -10,8 +10,25 @@ using Bravero;
 using Xunit;
 
 // 015: every peer (node, module, terminal) is started by the test on 127.0.0.1.
-public class BraveroTests
+public class BraveroTests : IDisposable
 {
+    // KSP, SLK and DataFIFO tick a 100 ms timer that nothing in 015 stops: one left running ticks into the test
+    // domain while the runner unloads it, and Mono aborts the whole run. Each test stops the timers it started.
+    readonly List<object> ticking = new List<object>();
+
+    T Ticking<T>(T owner)
+    {
+        ticking.Add(owner);
+        return owner;
+    }
+
+    public void Dispose()
+    {
+        foreach (object owner in ticking)
+            ((System.Timers.Timer)owner.GetType().GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .First(f => f.FieldType == typeof(System.Timers.Timer)).GetValue(owner)).Dispose();
+    }
+
     static readonly Encoding Latin1 = Encoding.GetEncoding(28591);
 
     static int Port(UdpClient peer) => ((IPEndPoint)peer.Client.LocalEndPoint).Port;
@@ -97,7 +114,7 @@ public class BraveroTests
     {
         using (UdpClient node = Peer())
         {
-            var ksp = new KSP();
+            var ksp = Ticking(new KSP());
             Assert.Equal(0, ksp.OpenPortUDP("127.0.0.1", 0)); // remote port stays 6000: the node listens elsewhere
             try
             {
@@ -124,7 +141,7 @@ public class BraveroTests
     {
         using (UdpClient node = Peer())
         {
-            var ksp = new KSP();
+            var ksp = Ticking(new KSP());
             var timedOut = new BlockingCollection<string>();
             ksp.NodeTimeOut += (app, id) => timedOut.Add(app + "/" + id);
             ksp.SetConfigOCX("KSP_RETRY_TOUT", 2);
@@ -153,7 +170,7 @@ public class BraveroTests
         free.Start();
         int port = ((IPEndPoint)free.LocalEndpoint).Port;
         free.Stop();
-        var ksp = new KSP();
+        var ksp = Ticking(new KSP());
         var connected = new BlockingCollection<string>();
         ksp.NodeConnected += (app, id, c1, c2) => connected.Add(app + "/" + id + " " + c1 + "," + c2);
         Assert.Equal(0, ksp.OpenServerTCP(port));
@@ -227,7 +244,7 @@ public class BraveroTests
         using (UdpClient module = new UdpClient(new IPEndPoint(IPAddress.Loopback, 2000)))
         {
             new Thread(() => Module(module, mac)) { IsBackground = true }.Start();
-            var slk = new SLK();
+            var slk = Ticking(new SLK());
             var found = new BlockingCollection<string>();
             var configured = new BlockingCollection<string>();
             slk.AnsSearch += (model, ver, can, des, fab, ip, hw, local, remote) => found.Add(string.Join("|", model, ver, ip, hw, local, remote));
@@ -254,11 +271,37 @@ public class BraveroTests
     }
 
     [Fact]
+    public void SlkSearchThatNobodyAnswersTimesOutAndFreesTheNextSearch()
+    {
+        using (UdpClient silent = new UdpClient(new IPEndPoint(IPAddress.Loopback, 2000)))
+        {
+            var slk = Ticking(new SLK());
+            var timedOut = new ManualResetEventSlim();
+            slk.NodeTimeOut += timedOut.Set;
+            Assert.Equal(0, slk.OpenPort("127.0.0.1", 0));
+            try
+            {
+                Assert.Equal(0, slk.Search());
+                Assert.Equal(10, slk.Search());
+                Assert.True(timedOut.Wait(10000));
+                Assert.Equal(0, slk.Search());
+            }
+            finally
+            {
+                slk.ClosePort();
+            }
+        }
+    }
+
+    [Fact]
     public void FpBuildsAnFdaCommandAndParsesAGenericReplyWithData()
     {
         string frame = "";
         Assert.True(FP.FPTX1_BuildStream("05", "", ref frame));
         Assert.Equal(new byte[] { 0, 5, 0, 0, 0, 0, 0, 0, 0, 0, 0, 5 }, Latin1.GetBytes(frame));
+        // the generic command's length counts data bytes: AA BB is 2
+        Assert.True(FP.FPTX1_BuildStream("FF", "00991234" + "0000" + "AABB", ref frame));
+        Assert.Equal(new byte[] { 0, 0x99, 0x34, 0x12, 0, 0, 2, 0, 0, 0, 0 }, Latin1.GetBytes(frame).Take(11).ToArray());
         // command 99 (none the codec names), param1 1234, two data bytes, check sum E1
         byte[] reply = { 0x00, 0x99, 0x34, 0x12, 0x00, 0x00, 0x02, 0x00, 0x00, 0x00, 0x00, 0xE1, 0xAB, 0xCD };
         string ins = "", data = "";
@@ -270,7 +313,7 @@ public class BraveroTests
     [Fact]
     public void DataFifoRetriesTheHeadThenDropsItAndSendsTheNext()
     {
-        var fifo = new DataFIFO(4, 8) { m_iParRetryTOut = 1 };
+        var fifo = Ticking(new DataFIFO(4, 8) { m_iParRetryTOut = 1 });
         var sent = new BlockingCollection<string>();
         var timedOut = new BlockingCollection<int>();
         fifo.EnviaTrama += (node, data, etb) => sent.Add(node + ":" + data);

@@ -155,6 +155,7 @@ namespace Bravero
             this.arrNode.intTicLocal = new int[6];
             this.arrNode.strLts = new string[6];
             this.m_oTimer = new Timer();
+            this.m_oTimer.Elapsed += m_oTimer_Elapsed;
             this.m_oTimer.Interval = 100.0;
             this.m_oTimer.Start();
         }

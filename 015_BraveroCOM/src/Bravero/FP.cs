@@ -442,7 +442,7 @@ namespace Bravero
 					string text51 = "";
 					string text52 = text51;
 					text51 = text52 + Strings.Mid(DataHL, 1, 2) + Strings.Mid(DataHL, 3, 2) + Strings.Mid(DataHL, 5, 4) + Strings.Mid(DataHL, 9, 4);
-					int num4 = checked((int)Math.Round(Conversion.Val(Strings.Len(DataHL) - 12)));
+					int num4 = checked((int)Math.Round(Conversion.Val(Strings.Len(DataHL) - 12) / 2.0));
 					string text53 = Conversion.Hex(num4);
 					while (Strings.Len(text53) < 8)
 					{
