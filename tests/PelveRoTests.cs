@@ -1,5 +1,7 @@
 using System;
 using System.Data;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -51,6 +53,26 @@ public class PelveRoTests
 
     static string Status(Control tool) => Named<LabelControl>(tool, "labelStatus").Text;
 
+    /// <summary>Starts stubs/Devices as its own program ("zk port key", "pull port count" ...), once it answers.</summary>
+    static Process Devices(string arguments)
+    {
+        string dir = AppDomain.CurrentDomain.BaseDirectory;
+        while (!Directory.Exists(Path.Combine(dir, "stubs"))) dir = Path.GetDirectoryName(dir);
+        var program = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(dir, "stubs", "Devices", "bin", "Debug", "net48", "Devices.exe") + "\" " + arguments)
+            { UseShellExecute = false, RedirectStandardOutput = true });
+        program.StandardOutput.ReadLine();
+        return program;
+    }
+
+    static int FreePort()
+    {
+        var probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        return port;
+    }
+
     [Fact]
     public void FormOpensAndEachRibbonButtonShowsItsTool()
     {
@@ -89,6 +111,23 @@ public class PelveRoTests
             Named<SimpleButton>(tool, "simpleButtonSave").PerformClick();
             Assert.Equal("Configuração gravada.", Status(tool));
             Assert.Equal("192.168.1.50", controller.IP);
+        }
+    }
+
+    [Fact]
+    public void OneSearchListsEveryControllerOfTheDevicesProgram()
+    {
+        int port = FreePort();
+        Process controllers = Devices("pull " + port + " 2");
+        try
+        {
+            using (var form = Open())
+                Assert.Equal(new[] { "AJ7E201160001", "AJ7E201160002" },
+                    Search(ShowTool(form, "Terminais Inbio e MA500"), "127.0.0.1:" + port).Rows.Cast<DataRow>().Select(r => r[2]).OrderBy(n => n));
+        }
+        finally
+        {
+            controllers.Kill();
         }
     }
 
@@ -145,7 +184,38 @@ public class PelveRoTests
     }
 
     [Fact]
-    public void SetZKConnectsShowsTheTerminalAndSetsItsClock()
+    public void SetZKConnectsToATerminalProgramAndRestartsIt()
+    {
+        int port = FreePort();
+        Process terminal = Devices("zk " + port + " 1234");
+        try
+        {
+            using (var form = Open())
+            {
+                Control tool = ShowTool(form, "Terminais da ZK Software");
+                Named<TextEdit>(tool, "textEditIP").Text = "127.0.0.1";
+                Named<TextEdit>(tool, "textEditPort").Text = port.ToString();
+                Named<SimpleButton>(tool, "simpleButtonConnect").PerformClick();
+                Assert.StartsWith("Não foi possível ligar", Status(tool));
+
+                Named<TextEdit>(tool, "textEditCommKey").Text = "1234";
+                Named<SimpleButton>(tool, "simpleButtonConnect").PerformClick();
+                Assert.Contains("Ver 6.60 Simulated", Named<LabelControl>(tool, "labelInfo").Text);
+
+                Named<SimpleButton>(tool, "simpleButtonRestart").PerformClick();
+                Assert.Equal("Terminal reiniciado.", Status(tool));
+                Assert.Equal("", Named<LabelControl>(tool, "labelInfo").Text);
+                Assert.False(Named<SimpleButton>(tool, "simpleButtonRestart").Enabled);
+            }
+        }
+        finally
+        {
+            terminal.Kill();
+        }
+    }
+
+    [Fact]
+    public void SetZKSetsTheClockOfTheTimeZoneTyped()
     {
         using (var terminal = SimulatedTerminal.Start("127.0.0.1", 14370))
         using (var form = Open())
@@ -158,12 +228,11 @@ public class PelveRoTests
 
             Named<TextEdit>(tool, "textEditPort").Text = "14370";
             Named<SimpleButton>(tool, "simpleButtonConnect").PerformClick();
-            Assert.Contains(terminal.FirmwareVersion, Named<LabelControl>(tool, "labelInfo").Text);
-
             terminal.Clock = DateTime.Now.AddHours(-3);
+            Named<SpinEdit>(tool, "spinEditTimeZone").Text = (TimeZoneInfo.Local.BaseUtcOffset.Hours + 2).ToString();
             Named<SimpleButton>(tool, "simpleButtonSetTime").PerformClick();
             Assert.Equal("Data e hora acertadas.", Status(tool));
-            Assert.InRange((terminal.Clock - DateTime.Now).TotalSeconds, -5, 5);
+            Assert.InRange((terminal.Clock - DateTime.Now).TotalHours, 1.99, 2.01);
         }
     }
 }

@@ -105,14 +105,10 @@ namespace BioStar2SDK
     /// <summary>A stand-in BioStar 2 device answering on 127.0.0.1.</summary>
     public class BioStar2Device : IDisposable
     {
-        readonly UdpClient udp;
-
         public BioStar2Device(uint deviceId, BS2IpConfig config, int port = 0)
         {
             DeviceId = deviceId; Config = config;
-            udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, port));
-            Port = ((IPEndPoint)udp.Client.LocalEndPoint).Port;
-            UdpExchange.Serve(udp, Answer);
+            Port = UdpExchange.Serve(port, Answer);
         }
 
         public int Port { get; }
@@ -138,6 +134,6 @@ namespace BioStar2SDK
             return answer;
         }
 
-        public void Dispose() => udp.Close();
+        public void Dispose() => UdpExchange.Stop(Port, Answer);
     }
 }

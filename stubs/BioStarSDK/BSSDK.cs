@@ -107,14 +107,10 @@ namespace BioStarSDK
     /// <summary>A stand-in BioStar 1 reader answering on 127.0.0.1.</summary>
     public class BioStarReader : IDisposable
     {
-        readonly UdpClient udp;
-
         public BioStarReader(uint deviceID, int deviceType, BSIPConfig config, int port = 0)
         {
             DeviceID = deviceID; DeviceType = deviceType; Config = config;
-            udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, port));
-            Port = ((IPEndPoint)udp.Client.LocalEndPoint).Port;
-            UdpExchange.Serve(udp, Answer);
+            Port = UdpExchange.Serve(port, Answer);
         }
 
         public int Port { get; }
@@ -141,6 +137,6 @@ namespace BioStarSDK
             return answer;
         }
 
-        public void Dispose() => udp.Close();
+        public void Dispose() => UdpExchange.Stop(Port, Answer);
     }
 }

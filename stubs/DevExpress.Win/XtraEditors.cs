@@ -101,6 +101,13 @@ namespace DevExpress.XtraEditors
         public RepositoryItemSpinEdit Properties { get; }
         public IStyleController StyleController { get; set; }
         public object EditValue { get { return Value; } set { Value = Convert.ToDecimal(value); } }
+
+        /// <summary>The value, with the text typed last (NumericUpDown takes it only when the focus leaves).</summary>
+        public new decimal Value
+        {
+            get { ValidateEditText(); return base.Value; }
+            set { base.Value = value; }
+        }
     }
 
     /// <summary>A drop-down list of the rows of Properties.DataSource: shows DisplayMember, EditValue is ValueMember.</summary>

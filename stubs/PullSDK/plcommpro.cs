@@ -51,15 +51,11 @@ namespace PullSDK
     /// <summary>A stand-in ZK access controller answering searches and IP changes on 127.0.0.1.</summary>
     public class ZKController : IDisposable
     {
-        readonly UdpClient udp;
-
         public ZKController(string mac, string ip, string serialNumber, string model, int port = 0)
         {
             MAC = mac; IP = ip; SerialNumber = serialNumber; Model = model;
             NetMask = "255.255.255.0"; Gateway = "0.0.0.0";
-            udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, port));
-            Port = ((IPEndPoint)udp.Client.LocalEndPoint).Port;
-            UdpExchange.Serve(udp, Answer);
+            Port = UdpExchange.Serve(port, Answer);
         }
 
         public int Port { get; }
@@ -85,6 +81,6 @@ namespace PullSDK
             return "OK";
         }
 
-        public void Dispose() => udp.Close();
+        public void Dispose() => UdpExchange.Stop(Port, Answer);
     }
 }

@@ -8,7 +8,7 @@ using System.Linq;
 
 namespace zkemkeeper
 {
-    public class CZKEM
+    public partial class CZKEM : MarshalByRefObject
     {
         public const int ErrorNone = 0;          // also "no data" when a read finds nothing
         public const int ErrorNotConnected = -1;
@@ -17,6 +17,7 @@ namespace zkemkeeper
         public const int ErrorNotFound = -4;     // no such user, template or record, or the end of a read
 
         SimulatedTerminal _terminal;
+        CZKEM _remote;      // the CZKEM of a terminal program (SimulatedTerminal.Serve) that this one forwards to
         int _boots, _commPassword, _lastError;
         string _card = "";
         List<SimulatedTerminal.User> _users = new List<SimulatedTerminal.User>();
@@ -47,28 +48,33 @@ namespace zkemkeeper
         public bool Connect_Net(string ip, int port)
         {
             SimulatedTerminal terminal = SimulatedTerminal.Find(ip, port);
-            if (terminal == null || (terminal.CommKey != 0 && terminal.CommKey != _commPassword))
+            _remote = null;
+            if (terminal == null)
+                return ConnectRemote(ip, port);
+            if (terminal.CommKey != 0 && terminal.CommKey != _commPassword)
                 return Fail(ErrorRefused);
             _terminal = terminal;
             _boots = terminal.Boots;
             return Ok();
         }
 
-        public void Disconnect() { _terminal = null; }
+        public void Disconnect() { if (_remote != null) { _remote.Disconnect(); _remote = null; return; } _terminal = null; }
 
-        public void GetLastError(ref int errorCode) { errorCode = _lastError; }
+        public void GetLastError(ref int errorCode) { if (_remote != null) { _remote.GetLastError(ref errorCode); return; } errorCode = _lastError; }
 
         public bool RestartDevice(int machineNumber)
         {
+            if (_remote != null) return _remote.RestartDevice(machineNumber);
             if (!Online()) return false;
             _terminal.Boots++;
             return Ok();
         }
 
-        public bool RefreshData(int machineNumber) { return Online(); }
+        public bool RefreshData(int machineNumber) { if (_remote != null) return _remote.RefreshData(machineNumber); return Online(); }
 
         public bool EnableDevice(int machineNumber, bool enable)
         {
+            if (_remote != null) return _remote.EnableDevice(machineNumber, enable);
             if (!Online()) return false;
             _terminal.Enabled = enable;
             return true;
@@ -76,6 +82,7 @@ namespace zkemkeeper
 
         public bool GetFirmwareVersion(int machineNumber, ref string version)
         {
+            if (_remote != null) return _remote.GetFirmwareVersion(machineNumber, ref version);
             if (!Online()) return false;
             version = _terminal.FirmwareVersion;
             return true;
@@ -83,12 +90,14 @@ namespace zkemkeeper
 
         public bool GetProductCode(int machineNumber, out string productCode)
         {
+            if (_remote != null) return _remote.GetProductCode(machineNumber, out productCode);
             productCode = Online() ? _terminal.ProductCode : "";
             return _lastError == ErrorNone;
         }
 
         public bool GetDeviceInfo(int machineNumber, int info, ref int value)
         {
+            if (_remote != null) return _remote.GetDeviceInfo(machineNumber, info, ref value);
             if (!Online()) return false;
             if (!_terminal.Info.ContainsKey(info)) return Fail(ErrorBadParameter);
             value = _terminal.Info[info];
@@ -98,6 +107,7 @@ namespace zkemkeeper
         /// <summary>Counts: 1 administrators, 2 users, 3 fingerprints, 4 passwords, 6 attendance records.</summary>
         public bool GetDeviceStatus(int machineNumber, int status, ref int value)
         {
+            if (_remote != null) return _remote.GetDeviceStatus(machineNumber, status, ref value);
             if (!Online()) return false;
             IEnumerable<SimulatedTerminal.User> users = _terminal.Users.Values;
             switch (status)
@@ -114,6 +124,7 @@ namespace zkemkeeper
 
         public bool SetDeviceTime(int machineNumber)
         {
+            if (_remote != null) return _remote.SetDeviceTime(machineNumber);
             if (!Online()) return false;
             _terminal.ClockOffset = TimeSpan.Zero;
             return true;
@@ -121,6 +132,7 @@ namespace zkemkeeper
 
         public bool SetDeviceTime2(int machineNumber, int year, int month, int day, int hour, int minute, int second)
         {
+            if (_remote != null) return _remote.SetDeviceTime2(machineNumber, year, month, day, hour, minute, second);
             if (!Online()) return false;
             try
             {
@@ -135,12 +147,13 @@ namespace zkemkeeper
 
         // Users, cards, fingerprints and faces
 
-        public bool SetStrCardNumber(string card) { _card = card ?? ""; return Ok(); }
+        public bool SetStrCardNumber(string card) { if (_remote != null) return _remote.SetStrCardNumber(card); _card = card ?? ""; return Ok(); }
 
-        public bool GetStrCardNumber(out string card) { card = _card; return Ok(); }
+        public bool GetStrCardNumber(out string card) { if (_remote != null) return _remote.GetStrCardNumber(out card); card = _card; return Ok(); }
 
         public bool SSR_SetUserInfo(int machineNumber, string enrollNumber, string name, string password, int privilege, bool enabled)
         {
+            if (_remote != null) return _remote.SSR_SetUserInfo(machineNumber, enrollNumber, name, password, privilege, enabled);
             if (!Online()) return false;
             if (string.IsNullOrEmpty(enrollNumber)) return Fail(ErrorBadParameter);
             SimulatedTerminal.User user;
@@ -156,6 +169,7 @@ namespace zkemkeeper
 
         public bool GetUserInfo(int machineNumber, int enrollNumber, ref string name, ref string password, ref int privilege, ref bool enabled)
         {
+            if (_remote != null) return _remote.GetUserInfo(machineNumber, enrollNumber, ref name, ref password, ref privilege, ref enabled);
             SimulatedTerminal.User user = FindUser(enrollNumber.ToString());
             if (user == null) return false;
             name = user.Name;
@@ -168,15 +182,17 @@ namespace zkemkeeper
 
         public bool ReadAllUserID(int machineNumber)
         {
+            if (_remote != null) return _remote.ReadAllUserID(machineNumber);
             if (!Online()) return false;
             _users = _terminal.Users.Values.ToList();
             return true;
         }
 
-        public bool ReadAllTemplate(int machineNumber) { return Online(); }
+        public bool ReadAllTemplate(int machineNumber) { if (_remote != null) return _remote.ReadAllTemplate(machineNumber); return Online(); }
 
         public bool SSR_GetAllUserInfo(int machineNumber, out string enrollNumber, out string name, out string password, out int privilege, out bool enabled)
         {
+            if (_remote != null) return _remote.SSR_GetAllUserInfo(machineNumber, out enrollNumber, out name, out password, out privilege, out enabled);
             enrollNumber = name = password = "";
             privilege = 0;
             enabled = false;
@@ -195,6 +211,7 @@ namespace zkemkeeper
 
         public bool EnableUser(int machineNumber, int enrollNumber, int enrollMachineNumber, int backupNumber, bool enable)
         {
+            if (_remote != null) return _remote.EnableUser(machineNumber, enrollNumber, enrollMachineNumber, backupNumber, enable);
             SimulatedTerminal.User user = FindUser(enrollNumber.ToString());
             if (user == null) return false;
             user.Enabled = enable;
@@ -203,6 +220,7 @@ namespace zkemkeeper
 
         public bool SetUserGroup(int machineNumber, int enrollNumber, int group)
         {
+            if (_remote != null) return _remote.SetUserGroup(machineNumber, enrollNumber, group);
             SimulatedTerminal.User user = FindUser(enrollNumber.ToString());
             if (user == null) return false;
             user.Group = group;
@@ -211,6 +229,7 @@ namespace zkemkeeper
 
         public bool SetUserTmpExStr(int machineNumber, string enrollNumber, int fingerIndex, int flag, string template)
         {
+            if (_remote != null) return _remote.SetUserTmpExStr(machineNumber, enrollNumber, fingerIndex, flag, template);
             SimulatedTerminal.User user = FindUser(enrollNumber);
             if (user == null) return false;
             if (fingerIndex < 0 || fingerIndex > 9 || string.IsNullOrEmpty(template)) return Fail(ErrorBadParameter);
@@ -220,6 +239,7 @@ namespace zkemkeeper
 
         public bool GetUserTmpExStr(int machineNumber, string enrollNumber, int fingerIndex, out int flag, out string template, out int length)
         {
+            if (_remote != null) return _remote.GetUserTmpExStr(machineNumber, enrollNumber, fingerIndex, out flag, out template, out length);
             flag = 0;
             template = "";
             length = 0;
@@ -233,6 +253,7 @@ namespace zkemkeeper
 
         public bool GetUserTmpStr(int machineNumber, int enrollNumber, int fingerIndex, ref string template, ref int length)
         {
+            if (_remote != null) return _remote.GetUserTmpStr(machineNumber, enrollNumber, fingerIndex, ref template, ref length);
             int flag;
             string found;
             if (!GetUserTmpExStr(machineNumber, enrollNumber.ToString(), fingerIndex, out flag, out found, out length)) return false;
@@ -243,6 +264,7 @@ namespace zkemkeeper
         /// <summary>Backup numbers: 0-9 a fingerprint, 10 the password.</summary>
         public bool GetEnrollDataStr(int machineNumber, int enrollNumber, int enrollMachineNumber, int backupNumber, ref int valid, ref string data, ref int length)
         {
+            if (_remote != null) return _remote.GetEnrollDataStr(machineNumber, enrollNumber, enrollMachineNumber, backupNumber, ref valid, ref data, ref length);
             SimulatedTerminal.User user = FindUser(enrollNumber.ToString());
             if (user == null) return false;
             string found;
@@ -257,6 +279,7 @@ namespace zkemkeeper
         /// <summary>Backup numbers: 0-9 one fingerprint, 10 the password, 11 all fingerprints, 12 the whole user.</summary>
         public bool SSR_DeleteEnrollData(int machineNumber, string enrollNumber, int backupNumber)
         {
+            if (_remote != null) return _remote.SSR_DeleteEnrollData(machineNumber, enrollNumber, backupNumber);
             SimulatedTerminal.User user = FindUser(enrollNumber);
             if (user == null) return false;
             if (backupNumber >= 0 && backupNumber <= 9)
@@ -272,6 +295,7 @@ namespace zkemkeeper
 
         public bool SetUserFaceStr(int machineNumber, string enrollNumber, int faceIndex, string faceData, int length)
         {
+            if (_remote != null) return _remote.SetUserFaceStr(machineNumber, enrollNumber, faceIndex, faceData, length);
             SimulatedTerminal.User user = FindUser(enrollNumber);
             if (user == null) return false;
             if (string.IsNullOrEmpty(faceData)) return Fail(ErrorBadParameter);
@@ -281,6 +305,7 @@ namespace zkemkeeper
 
         public bool GetUserFaceStr(int machineNumber, string enrollNumber, int faceIndex, ref string faceData, ref int length)
         {
+            if (_remote != null) return _remote.GetUserFaceStr(machineNumber, enrollNumber, faceIndex, ref faceData, ref length);
             SimulatedTerminal.User user = FindUser(enrollNumber);
             if (user == null) return false;
             string found;
@@ -292,6 +317,7 @@ namespace zkemkeeper
 
         public bool ClearAdministrators(int machineNumber)
         {
+            if (_remote != null) return _remote.ClearAdministrators(machineNumber);
             if (!Online()) return false;
             foreach (SimulatedTerminal.User user in _terminal.Users.Values)
                 user.Privilege = 0;
@@ -300,6 +326,7 @@ namespace zkemkeeper
 
         public bool ClearKeeperData(int machineNumber)
         {
+            if (_remote != null) return _remote.ClearKeeperData(machineNumber);
             if (!Online()) return false;
             _terminal.Users.Clear();
             _terminal.Logs.Clear();
@@ -318,12 +345,13 @@ namespace zkemkeeper
             return _logs.Count > 0 || Fail(ErrorNone);
         }
 
-        public bool ReadAllGLogData(int machineNumber) { return LoadLogs(); }
+        public bool ReadAllGLogData(int machineNumber) { if (_remote != null) return _remote.ReadAllGLogData(machineNumber); return LoadLogs(); }
 
-        public bool ReadGeneralLogData(int machineNumber) { return LoadLogs(); }
+        public bool ReadGeneralLogData(int machineNumber) { if (_remote != null) return _remote.ReadGeneralLogData(machineNumber); return LoadLogs(); }
 
         public bool SSR_GetGeneralLogData(int machineNumber, out string enrollNumber, out int verifyMode, out int attState, out int year, out int month, out int day, out int hour, out int minute, out int second, ref int workCode)
         {
+            if (_remote != null) return _remote.SSR_GetGeneralLogData(machineNumber, out enrollNumber, out verifyMode, out attState, out year, out month, out day, out hour, out minute, out second, ref workCode);
             SimulatedTerminal.LogRecord record = _logs.Count > 0 ? _logs[0] : new SimulatedTerminal.LogRecord { EnrollNumber = "" };
             enrollNumber = record.EnrollNumber;
             verifyMode = record.VerifyMode;
@@ -342,6 +370,7 @@ namespace zkemkeeper
 
         public bool ClearGLog(int machineNumber)
         {
+            if (_remote != null) return _remote.ClearGLog(machineNumber);
             if (!Online()) return false;
             _terminal.Logs.Clear();
             return true;
@@ -350,6 +379,7 @@ namespace zkemkeeper
         /// <summary>Deletes the records from start to end, both "yyyy-MM-dd HH:mm:ss".</summary>
         public bool DeleteAttlogBetweenTheDate(int machineNumber, string start, string end)
         {
+            if (_remote != null) return _remote.DeleteAttlogBetweenTheDate(machineNumber, start, end);
             if (!Online()) return false;
             DateTime from, to;
             if (!DateTime.TryParseExact(start, "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture, DateTimeStyles.None, out from)
@@ -361,6 +391,7 @@ namespace zkemkeeper
 
         public bool ReadRTLog(int machineNumber)
         {
+            if (_remote != null) return _remote.ReadRTLog(machineNumber);
             if (!Online()) return false;
             while (_terminal.RealTimeEvents.Count > 0)
                 _realTime.Enqueue(_terminal.RealTimeEvents.Dequeue());
@@ -369,6 +400,7 @@ namespace zkemkeeper
 
         public bool GetRTLog(int machineNumber)
         {
+            if (_remote != null) return _remote.GetRTLog(machineNumber);
             if (_realTime.Count == 0) return Fail(ErrorNone);
             _realTime.Dequeue();
             return Ok();
@@ -379,6 +411,7 @@ namespace zkemkeeper
         /// <summary>A time zone: 7 days (Sunday first) of HHmmHHmm, 56 digits.</summary>
         public bool SetTZInfo(int machineNumber, int timeZoneIndex, string timeZone)
         {
+            if (_remote != null) return _remote.SetTZInfo(machineNumber, timeZoneIndex, timeZone);
             if (!Online()) return false;
             if (timeZoneIndex < 1 || timeZone == null || timeZone.Length != 56 || !timeZone.All(char.IsDigit)) return Fail(ErrorBadParameter);
             _terminal.TimeZones[timeZoneIndex] = timeZone;
@@ -388,6 +421,7 @@ namespace zkemkeeper
         /// <summary>The user's time zones, e.g. "1:2:3".</summary>
         public bool SetUserTZStr(int machineNumber, int enrollNumber, string timeZones)
         {
+            if (_remote != null) return _remote.SetUserTZStr(machineNumber, enrollNumber, timeZones);
             SimulatedTerminal.User user = FindUser(enrollNumber.ToString());
             if (user == null) return false;
             int[] numbers = new int[0];
@@ -405,6 +439,7 @@ namespace zkemkeeper
 
         public bool SSR_SetGroupTZ(int machineNumber, int group, int tz1, int tz2, int tz3, int holidayValid, int verifyStyle)
         {
+            if (_remote != null) return _remote.SSR_SetGroupTZ(machineNumber, group, tz1, tz2, tz3, holidayValid, verifyStyle);
             if (!Online()) return false;
             if (group < 1) return Fail(ErrorBadParameter);
             _terminal.GroupTimeZones[group] = new[] { tz1, tz2, tz3 };
@@ -415,6 +450,7 @@ namespace zkemkeeper
 
         public bool SSR_SetWorkCode(int workCode, string name)
         {
+            if (_remote != null) return _remote.SSR_SetWorkCode(workCode, name);
             if (!Online()) return false;
             _terminal.WorkCodes[workCode] = name ?? "";
             return true;
@@ -422,6 +458,7 @@ namespace zkemkeeper
 
         public bool SSR_GetWorkCode(int workCode, out string name)
         {
+            if (_remote != null) return _remote.SSR_GetWorkCode(workCode, out name);
             name = "";
             if (!Online()) return false;
             return _terminal.WorkCodes.TryGetValue(workCode, out name) || Fail(ErrorNotFound);
@@ -429,12 +466,14 @@ namespace zkemkeeper
 
         public bool SSR_DeleteWorkCode(int workCode)
         {
+            if (_remote != null) return _remote.SSR_DeleteWorkCode(workCode);
             if (!Online()) return false;
             return _terminal.WorkCodes.Remove(workCode) || Fail(ErrorNotFound);
         }
 
         public bool SSR_ClearWorkCode()
         {
+            if (_remote != null) return _remote.SSR_ClearWorkCode();
             if (!Online()) return false;
             _terminal.WorkCodes.Clear();
             return true;
@@ -445,6 +484,7 @@ namespace zkemkeeper
         /// <summary>Opens the door for delay seconds.</summary>
         public bool ACUnlock(int machineNumber, int delay)
         {
+            if (_remote != null) return _remote.ACUnlock(machineNumber, delay);
             if (!Online()) return false;
             if (delay <= 0) return Fail(ErrorBadParameter);
             _terminal.DoorOpenUntil = DateTime.Now.AddSeconds(delay);
@@ -453,6 +493,7 @@ namespace zkemkeeper
 
         public bool Beep(int delay)
         {
+            if (_remote != null) return _remote.Beep(delay);
             if (!Online()) return false;
             _terminal.Beeps++;
             return true;
@@ -460,6 +501,7 @@ namespace zkemkeeper
 
         public bool PlayVoiceByIndex(int index)
         {
+            if (_remote != null) return _remote.PlayVoiceByIndex(index);
             if (!Online()) return false;
             if (index < 0 || index > 51) return Fail(ErrorBadParameter);
             _terminal.LastVoice = index;
@@ -468,6 +510,7 @@ namespace zkemkeeper
 
         public bool ClearLCD()
         {
+            if (_remote != null) return _remote.ClearLCD();
             if (!Online()) return false;
             _terminal.Lcd.Clear();
             return true;
@@ -475,6 +518,7 @@ namespace zkemkeeper
 
         public bool WriteLCD(int row, int column, string text)
         {
+            if (_remote != null) return _remote.WriteLCD(row, column, text);
             if (!Online()) return false;
             if (row < 0 || column < 0) return Fail(ErrorBadParameter);
             _terminal.Lcd[row] = new string(' ', column) + text;
@@ -483,6 +527,7 @@ namespace zkemkeeper
 
         public bool StartEnrollEx(string enrollNumber, int fingerIndex, int flag)
         {
+            if (_remote != null) return _remote.StartEnrollEx(enrollNumber, fingerIndex, flag);
             SimulatedTerminal.User user = FindUser(enrollNumber);
             if (user == null) return false;
             if (fingerIndex < 0 || fingerIndex > 9) return Fail(ErrorBadParameter);
@@ -492,6 +537,7 @@ namespace zkemkeeper
 
         public bool StartIdentify()
         {
+            if (_remote != null) return _remote.StartIdentify();
             if (!Online()) return false;
             _terminal.Mode = "identify";
             return true;
@@ -499,6 +545,7 @@ namespace zkemkeeper
 
         public bool CancelOperation()
         {
+            if (_remote != null) return _remote.CancelOperation();
             return StartIdentify();
         }
     }

@@ -1,12 +1,13 @@
 // Stand-in for a ZKTeco iFace terminal, the device that zkemkeeper's CZKEM reaches over the network.
 // One terminal's state is kept in memory. SimulatedTerminal.Start("127.0.0.1", 4370) makes a terminal answer on
-// that address for CZKEM.Connect_Net in the same process; Stop (or Dispose) takes it away again.
+// that address for CZKEM.Connect_Net in the same process; Stop (or Dispose) takes it away again. SimulatedTerminal.Serve
+// (RemoteTerminal.cs) serves one to other processes.
 using System;
 using System.Collections.Generic;
 
 namespace zkemkeeper
 {
-    public class SimulatedTerminal : IDisposable
+    public partial class SimulatedTerminal : IDisposable
     {
         static readonly Dictionary<string, SimulatedTerminal> running = new Dictionary<string, SimulatedTerminal>();
 

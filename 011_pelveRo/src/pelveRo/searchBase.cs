@@ -91,12 +91,12 @@ namespace pelveRo
 
         private void InitializeComponent(string saveCaption)
         {
-            textEditAddress = new TextEdit { Name = "textEditAddress", Location = new Point(130, 10), Size = new Size(200, 20) };
-            simpleButtonSearch = new SimpleButton { Name = "simpleButtonSearch", Text = "Pesquisar", Location = new Point(340, 8), Size = new Size(100, 24) };
+            textEditAddress = new TextEdit { Name = "textEditAddress", Location = new Point(150, 10), Size = new Size(200, 20) };
+            simpleButtonSearch = new SimpleButton { Name = "simpleButtonSearch", Text = "Pesquisar", Location = new Point(360, 8), Size = new Size(100, 24) };
             simpleButtonSave = new SimpleButton { Name = "simpleButtonSave", Text = saveCaption, Location = new Point(10, 8), Size = new Size(160, 24) };
             labelStatus = new LabelControl { Name = "labelStatus", Location = new Point(180, 12), AutoSize = true };
             gridDevices = new DataGridView { Name = "gridDevices", Dock = DockStyle.Fill, AllowUserToAddRows = false, AllowUserToDeleteRows = false,
-                SelectionMode = DataGridViewSelectionMode.FullRowSelect, MultiSelect = false };
+                SelectionMode = DataGridViewSelectionMode.FullRowSelect, MultiSelect = false, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells };
             simpleButtonSearch.Click += simpleButtonSearch_Click;
             simpleButtonSave.Click += simpleButtonSave_Click;
 

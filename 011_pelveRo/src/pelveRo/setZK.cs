@@ -94,7 +94,12 @@ namespace pelveRo
 
         private void simpleButtonRestart_Click(object sender, EventArgs e)
         {
-            runFunction(_device.Restart, "Terminal reiniciado.");
+            // A restarted terminal drops the connection: shown as after a failed connection.
+            labelStatus.Text = _device.Restart() ? "Terminal reiniciado." : "O terminal não executou a operação.";
+            _device.Disconnect();
+            _device = null;
+            labelInfo.Text = "";
+            enableFunctions(false);
         }
 
         private void simpleButtonClearLog_Click(object sender, EventArgs e)
