@@ -31,8 +31,14 @@ namespace AccessLogic.AccessDevices
             set { dtDevices = value; }
         }
 
-        /// <summary>The enabled devices of the last BuildDevicesList (their connections, not connected), by idDevices.</summary>
-        public Hashtable AllDevices { get; private set; } = new Hashtable();
+        private Hashtable allDevices;
+
+        /// <summary>The enabled devices of the last BuildDevicesList (their connections, not connected), by idDevices; every enabled device until then.</summary>
+        public Hashtable AllDevices
+        {
+            get { if (allDevices == null) BuildDevicesList(false, false, false, false, "", 0, "", ""); return allDevices; }
+            private set { allDevices = value; }
+        }
 
         public void LoadDtAllDevices()
         {

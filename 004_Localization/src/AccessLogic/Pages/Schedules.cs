@@ -73,10 +73,16 @@ namespace AccessLogic.AccessEntities
         }
 
         #region Access schedules
-        /// <summary>Every access schedule: [idAccessSchedules, code, name, description, enable, start, stop].</summary>
+        /// <summary>
+        /// Every access schedule: [idAccessSchedules, code, name, description, enable, start, stop], and as a daily plan
+        /// its hours (minWorkHours, the time from start to stop), entryHour (start), exitHour (stop) and isento (exempt: never).
+        /// </summary>
         public DataTable GetAllAccessSchedules()
         {
-            return dataLayer.ExecuteQuery("SELECT idAccessSchedules, code, name, description, enable, start, stop FROM AccessSchedules ORDER BY name");
+            DataTable dt = dataLayer.ExecuteQuery("SELECT idAccessSchedules, code, name, description, enable, start, stop, " +
+                "TIMESTAMP(DATE(start), TIMEDIFF(stop, start)) AS minWorkHours, start AS entryHour, stop AS exitHour FROM AccessSchedules ORDER BY name");
+            dt.Columns.Add(new DataColumn("isento", typeof(bool)) { DefaultValue = false });
+            return dt;
         }
 
         public DataTable GetAccessSchedules(string idAccessSchedules)

@@ -334,7 +334,7 @@ public partial class GroupsDetails : BasePage
                         this.AcTrack.Groups.AddGroupEmployee(m_idGroup, node.Key);
                     }
                 }
-                ShowAlertBox(Resources.Localization.Resx.Group + " " + m_code + " " + Resources.Localization.Resx.AddedSuccessfullyM, "Success", "AccessScheduleShow.aspx");
+                ShowAlertBox(Resources.Localization.Resx.Group + " " + m_code + " " + Resources.Localization.Resx.AddedSuccessfullyM, "Success", "GroupsShow.aspx");
             }
             else
                 ShowAlertBox(Resources.Localization.Resx.ErrorAddingGroup, "Error");

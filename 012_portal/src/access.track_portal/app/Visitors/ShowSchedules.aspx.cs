@@ -144,6 +144,7 @@ public partial class ShowSchedules : BasePage {
             dtContact = AcTrack.Groups.GetGroupsWithoutSchedule();
         }
 
+        dtContactEmployees = dtContact;
         ASPxGridView1.KeyFieldName = "idTimeZonesEmployeesSchedules";
         ASPxGridView1.DataSource = dtContact;
         ASPxGridView1.DataBind();
