@@ -21,7 +21,10 @@ public class PortalSchedulesTests : IClassFixture<PortalSite>
     static string In(string page, string tag, string text, string pattern)
     {
         foreach (Match element in Regex.Matches(page, "<" + tag + "[ >](?:(?!</" + tag + ">).)*</" + tag + ">", RegexOptions.Singleline))
-            if (element.Value.Contains(text) && Regex.IsMatch(element.Value, pattern)) return Regex.Match(element.Value, pattern).Groups[1].Value;
+        {
+            Match found = Regex.Match(element.Value, pattern);
+            if (element.Value.Contains(text) && found.Success) return found.Groups[1].Value;
+        }
         throw new Xunit.Sdk.XunitException(text + " not found in a <" + tag + ">");
     }
 
@@ -33,6 +36,14 @@ public class PortalSchedulesTests : IClassFixture<PortalSite>
     static Dictionary<string, string> Image(string name)
     {
         return new Dictionary<string, string> { { name + ".x", "1" }, { name + ".y", "1" } };
+    }
+
+    // The delete button of the row that shows text, with the answer the confirm box puts in confirm_value (Common/alerts.js).
+    static Dictionary<string, string> Delete(string list, string text)
+    {
+        var fields = Image(In(list, "tr", text, "name=\"([^\"]*ImageDeleteSchedule)\""));
+        fields["confirm_value"] = WebUtility.HtmlDecode(In(list, "tr", text, "Confirm\\(&quot;.*?&quot;, &quot;(.*?)&quot;\\)"));
+        return fields;
     }
 
     string NewId()
@@ -94,12 +105,7 @@ public class PortalSchedulesTests : IClassFixture<PortalSite>
         string id = NewId();
         site.Sql(string.Format(insert, id));
         var browser = site.Administrator();
-        string list = browser.Text(browser.Get(page));
-        string delete = In(list, "tr", "Gone", "name=\"([^\"]*ImageDeleteSchedule)\"");
-        string yes = WebUtility.HtmlDecode(In(list, "tr", "Gone", "Confirm\\(&quot;.*?&quot;, &quot;(.*?)&quot;\\)"));
-        var fields = Image(delete);
-        fields["confirm_value"] = yes;
-        Assert.DoesNotContain(">Gone<", browser.Text(browser.Post(page, fields)));
+        Assert.DoesNotContain(">Gone<", browser.Text(browser.Post(page, Delete(browser.Text(browser.Get(page)), "Gone"))));
         Assert.Equal(0, Count("SELECT 1 FROM " + where + " = '" + id + "'"));
     }
 
@@ -110,9 +116,7 @@ public class PortalSchedulesTests : IClassFixture<PortalSite>
         site.Sql("INSERT INTO TimeZones (idTimeZones, number, name) VALUES ('" + NewId() + "', 91, 'Uses busy'); INSERT INTO TimeZoneSchedules (idTimeZones, mon) SELECT idTimeZones, '" + id + "' FROM TimeZones WHERE number = 91");
         var browser = site.Administrator();
         string list = browser.Text(browser.Get("Schedules/AccessScheduleShow.aspx"));
-        var fields = Image(In(list, "tr", "Busy", "name=\"([^\"]*ImageDeleteSchedule)\""));
-        fields["confirm_value"] = WebUtility.HtmlDecode(In(list, "tr", "Busy", "Confirm\\(&quot;.*?&quot;, &quot;(.*?)&quot;\\)"));
-        Assert.Contains("AlertError(", browser.Text(browser.Post("Schedules/AccessScheduleShow.aspx", fields)));
+        Assert.Contains("AlertError(", browser.Text(browser.Post("Schedules/AccessScheduleShow.aspx", Delete(list, "Busy"))));
         Assert.Equal(1, Count("SELECT 1 FROM AccessSchedules WHERE idAccessSchedules = '" + id + "'"));
     }
 
@@ -211,7 +215,7 @@ public class PortalSchedulesTests : IClassFixture<PortalSite>
     }
 
     [Fact]
-    public void ShowSchedulesListsWhoHasAndWhoHasNotAWeekSchedule()
+    public void ShowSchedulesListsWhoHasAWeekScheduleAndWhoHasNotAndExportsIt()
     {
         site.Sql("INSERT INTO EmployeesTimeZones (idEmployees, idDevices, idTimeZones, startDate, endDate) VALUES ('" + Employee(3, "Eva Scheduled") + "', 'd', 't', NOW(), NOW())");
         Employee(4, "Ivo Unscheduled");
