@@ -24,9 +24,9 @@
                 <dx:ASPxComboBox ID="ASPxComboBoxTimezone" runat="server" />
                 <div><dx:ASPxDateEdit ID="ASPxDateEditStartDate" runat="server" /><dx:ASPxDateEdit ID="ASPxDateEditEndDate" runat="server" /></div>
                 <dx:ASPxCheckBox ID="ASPxCheckBoxWithoutEndDate" runat="server" />
-                <dx:ASPxButton ID="ASPxButtonConsult" runat="server" Text="?" OnClick="ASPxButtonConsult_Click" />
-                <dx:ASPxButton ID="ASPxButtonSave" runat="server" Text="OK" OnClick="ASPxButtonSave_Click" />
-                <dx:ASPxButton ID="Button1" runat="server" Text="Sync" OnClick="ButtonSync_Click" />
+                <dx:ASPxButton ID="ASPxButtonConsult" runat="server" Text="Consultar" OnClick="ASPxButtonConsult_Click" />
+                <dx:ASPxButton ID="ASPxButtonSave" runat="server" Text="Guardar" OnClick="ASPxButtonSave_Click" />
+                <dx:ASPxButton ID="Button1" runat="server" Text="Guardar e enviar aos terminais" OnClick="ButtonSync_Click" />
                 <dx:ASPxGridView ID="ASPxGridView1" runat="server" OnRowUpdating="ASPxGridView1_RowUpdating">
                     <Columns>
                         <dx:GridViewCommandColumn Caption="" ShowSelectCheckbox="true" SelectAllCheckboxMode="AllPages" />

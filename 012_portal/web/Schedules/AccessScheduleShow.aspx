@@ -3,7 +3,7 @@
     <asp:UpdatePanel ID="UpdatePanel1" runat="server">
         <ContentTemplate>
             <asp:Panel ID="MainPanel" runat="server">
-                <dx:ASPxButton ID="ButtonNew" runat="server" Text="+" OnClick="ButtonNew_Click" />
+                <dx:ASPxButton ID="ButtonNew" runat="server" Text="Novo" OnClick="ButtonNew_Click" />
                 <dx:ASPxGridView ID="ASPxGridView1" runat="server" OnHtmlRowCreated="ASPxGridView1_HtmlRowCreated">
                     <Columns>
                         <dx:GridViewDataTextColumn FieldName="code" Caption="Código" />

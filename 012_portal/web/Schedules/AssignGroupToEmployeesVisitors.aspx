@@ -17,9 +17,9 @@
                         </dx:ASPxTreeList>
                     </DropDownWindowTemplate>
                 </dx:ASPxDropDownEdit>
-                <dx:ASPxButton ID="ASPxButtonConsult" runat="server" Text="?" OnClick="ASPxButtonConsult_Click" />
+                <dx:ASPxButton ID="ASPxButtonConsult" runat="server" Text="Consultar" OnClick="ASPxButtonConsult_Click" />
                 <dx:ASPxComboBox ID="ASPxComboBoxGroup" runat="server" />
-                <dx:ASPxButton ID="ASPxButtonSave" runat="server" Text="OK" OnClick="ASPxButtonSave_Click" />
+                <dx:ASPxButton ID="ASPxButtonSave" runat="server" Text="Guardar" OnClick="ASPxButtonSave_Click" />
                 <dx:ASPxGridView ID="ASPxGridView1" runat="server" OnRowUpdating="ASPxGridView1_RowUpdating">
                     <Columns>
                         <dx:GridViewCommandColumn Caption="" ShowSelectCheckbox="true" SelectAllCheckboxMode="AllPages" />

@@ -12,6 +12,6 @@
             </dx:ASPxTreeList>
         </DropDownWindowTemplate>
     </dx:ASPxDropDownEdit>
-    <dx:ASPxButton ID="ButtonBack" runat="server" Text="&lt;" OnClick="ButtonBack_Click" />
-    <dx:ASPxButton ID="ButtonSave" runat="server" Text="OK" OnClick="ButtonSave_Click" />
+    <dx:ASPxButton ID="ButtonBack" runat="server" Text="Voltar" OnClick="ButtonBack_Click" />
+    <dx:ASPxButton ID="ButtonSave" runat="server" Text="Guardar" OnClick="ButtonSave_Click" />
 </asp:Content>

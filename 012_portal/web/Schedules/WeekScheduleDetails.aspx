@@ -16,7 +16,7 @@
                 <dx:ASPxDropDownEdit ID="ASPxDropDownEditHoliday" runat="server"><DropDownWindowTemplate><dx:ASPxListBox ID="listBoxHoliday" runat="server" SelectionMode="CheckColumn" /></DropDownWindowTemplate></dx:ASPxDropDownEdit>
                 <dx:ASPxButton ID="ButtonBack" runat="server" OnClick="ButtonBack_Click" />
                 <dx:ASPxButton ID="ButtonSave" runat="server" OnClick="ButtonSave_Click" />
-                <dx:ASPxButton ID="ASPxButtonSaveAndSync" runat="server" Text="Sync" OnClick="ASPxButtonSaveAndSync_Click" />
+                <dx:ASPxButton ID="ASPxButtonSaveAndSync" runat="server" Text="Guardar e enviar aos terminais" OnClick="ASPxButtonSaveAndSync_Click" />
             </asp:Panel>
         </ContentTemplate>
     </asp:UpdatePanel>
