@@ -96,7 +96,7 @@ namespace pelveRo
             simpleButtonSave = new SimpleButton { Name = "simpleButtonSave", Text = saveCaption, Location = new Point(10, 8), Size = new Size(160, 24) };
             labelStatus = new LabelControl { Name = "labelStatus", Location = new Point(180, 12), AutoSize = true };
             gridDevices = new DataGridView { Name = "gridDevices", Dock = DockStyle.Fill, AllowUserToAddRows = false, AllowUserToDeleteRows = false,
-                SelectionMode = DataGridViewSelectionMode.FullRowSelect, MultiSelect = false, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells };
+                SelectionMode = DataGridViewSelectionMode.FullRowSelect, MultiSelect = false, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill };
             simpleButtonSearch.Click += simpleButtonSearch_Click;
             simpleButtonSave.Click += simpleButtonSave_Click;
 
