@@ -54,7 +54,7 @@ public class PortalTablesTests : IClassFixture<PortalSite>
         page = browser.Text(browser.Get(list));
         Assert.DoesNotContain(name + "<", page);
         Assert.Contains("/AuxiliaryTables/" + table + ".aspx\"", page);
-        Assert.Contains("window.open(", browser.Text(browser.Post(list, new Dictionary<string, string> { { Content + "ImageButtonXLS.x", "1" }, { Content + "ImageButtonXLS.y", "1" } })));
+        Assert.Contains("window.open(", browser.Text(browser.Post(list, Fields("ImageButtonXLS.x", "1", "ImageButtonXLS.y", "1"))));
         Assert.NotEmpty(Directory.GetFiles(Path.Combine(site.Root, "Downloads", "Excel")));
         Assert.Contains("AlertSuccess(", browser.Text(browser.Post(list, Click(page, name + "b", delete))));
         Assert.DoesNotContain(name, browser.Text(browser.Get(list)));
@@ -68,5 +68,43 @@ public class PortalTablesTests : IClassFixture<PortalSite>
         browser.Get("AuxiliaryTables/CitiesDetails.aspx");
         Assert.Contains("AlertSuccess(", browser.Text(browser.Post("AuxiliaryTables/CitiesDetails.aspx", fields)));
         Assert.Contains("AlertWarning(", browser.Text(browser.Post("AuxiliaryTables/CitiesDetails.aspx", fields)));
+    }
+
+    [Fact]
+    public void HolidaysFixedOrOfOneYearAreListedByYear()
+    {
+        var browser = site.Administrator();
+        string name = "H" + Guid.NewGuid().ToString("N").Substring(0, 8), next = (DateTime.Today.Year + 1) + "-05-03";
+        browser.Get("Configurations/AddHoliday.aspx");
+        Assert.Contains("AlertSuccess(", browser.Text(browser.Post("Configurations/AddHoliday.aspx",
+            Fields("ASPxTextBoxName", name + "fixed", "ASPxDate", next, "ASPxCheckBoxFilter", "on", "ButtonSave", ""))));
+        Assert.Contains("AlertSuccess(", browser.Text(browser.Post("Configurations/AddHoliday.aspx",
+            Fields("ASPxTextBoxName", name + "once", "ASPxDate", next, "ButtonSave", ""))));
+
+        string page = browser.Text(browser.Get("Configurations/EditHoliday.aspx"));
+        Assert.Contains(name + "fixed<", page);
+        Assert.DoesNotContain(name + "once<", page);
+        page = browser.Text(browser.Post("Configurations/EditHoliday.aspx", Fields("ASPxComboBoxYear", "11")));
+        Assert.Contains(name + "fixed<", page);
+        Assert.Contains(name + "once<", page);
+    }
+
+    [Fact]
+    public void HolidayIsChangedExportedAndDeleted()
+    {
+        var browser = site.Administrator();
+        string name = "H" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        site.Sql("INSERT INTO Holidays (idHolidays, day, month, year, fixed, name) VALUES (UUID(), 1, 12, 0, 1, '" + name + "')");
+        string page = browser.Text(browser.Get("Configurations/EditHoliday.aspx"));
+        string details = browser.Post("Configurations/EditHoliday.aspx", Click(page, name, "ImageEditHoliday")).Headers.Location.OriginalString.TrimStart('/');
+        Assert.Contains("value=\"" + name + "\"", browser.Text(browser.Get(details)));
+        Assert.Contains("window.location='EditHoliday.aspx'", browser.Text(browser.Post(details,
+            Fields("ASPxTextBoxName", name + "b", "ASPxDate", DateTime.Today.Year + "-12-08", "ButtonSave", ""))));
+        Assert.Equal("8 12 " + DateTime.Today.Year + " False", string.Join(" ", site.Query("SELECT day, month, year, fixed FROM Holidays WHERE name = '" + name + "b'").Rows[0].ItemArray));
+
+        page = browser.Text(browser.Get("Configurations/EditHoliday.aspx"));
+        Assert.Contains("window.open(", browser.Text(browser.Post("Configurations/EditHoliday.aspx", Fields("ImageButtonXLS.x", "1", "ImageButtonXLS.y", "1"))));
+        Assert.Contains("AlertSuccess(", browser.Text(browser.Post("Configurations/EditHoliday.aspx", Click(page, name + "b", "ImageDeleteHoliday"))));
+        Assert.Empty(site.Query("SELECT * FROM Holidays WHERE name = '" + name + "b'").Rows);
     }
 }
