@@ -25,6 +25,13 @@ public class PortalTablesTests : IClassFixture<PortalSite>
         return new Dictionary<string, string> { { name + ".x", "1" }, { name + ".y", "1" }, { "confirm_value", yes } };
     }
 
+    // The value of the tree view's check box of a function (found by its caption).
+    static string Function(string page, string idFunctions)
+    {
+        string caption = AccessLogic.Resources.Localization.Resx.ResourceManager.GetString(idFunctions, new System.Globalization.CultureInfo("pt-PT"));
+        return Regex.Match(WebUtility.HtmlDecode(page), "value=\"(\\d+)\"[^>]*><span>" + caption + "<").Groups[1].Value;
+    }
+
     static Dictionary<string, string> Fields(params string[] pairs)
     {
         var fields = new Dictionary<string, string>();
@@ -106,5 +113,47 @@ public class PortalTablesTests : IClassFixture<PortalSite>
         Assert.Contains("window.open(", browser.Text(browser.Post("Configurations/EditHoliday.aspx", Fields("ImageButtonXLS.x", "1", "ImageButtonXLS.y", "1"))));
         Assert.Contains("AlertSuccess(", browser.Text(browser.Post("Configurations/EditHoliday.aspx", Click(page, name + "b", "ImageDeleteHoliday"))));
         Assert.Empty(site.Query("SELECT * FROM Holidays WHERE name = '" + name + "b'").Rows);
+    }
+
+    [Fact]
+    public void ProfileAddedWithItsFunctionsGivesItsUsersOnlyTheirPages()
+    {
+        var browser = site.Administrator();
+        string name = "P" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        browser.Get("Profiles/ListProfile.aspx");
+        Assert.Equal("/Profiles/Profile.aspx", browser.Post("Profiles/ListProfile.aspx", Fields("ButtonNew", "")).Headers.Location.OriginalString);
+        string page = browser.Text(browser.Get("Profiles/Profile.aspx"));
+        var fields = Fields("TextBoxName", name, "TextBoxDescription", "desk", "ButtonAdd", "");
+        fields[Content + "ASPxTreeView1"] = Function(page, "6ed1555a-481d-41e7-aee1-a5eea3c4b760");
+        Assert.Contains("window.location='ListProfile.aspx'", browser.Text(browser.Post("Profiles/Profile.aspx", fields)));
+        Assert.Contains(name + "<", browser.Text(browser.Get("Profiles/ListProfile.aspx")));
+
+        string idRoles = site.Query("SELECT idRoles FROM Roles WHERE name = '" + name + "'").Rows[0][0].ToString();
+        site.Sql("INSERT INTO Users (idUsers, username, password, name) VALUES ('" + idRoles + "', '" + name + "', SHA2('desk1', 256), 'Desk');" +
+                 "INSERT INTO UsersRoles VALUES ('" + idRoles + "', '" + idRoles + "')");
+        var desk = new PortalClient(site, "PROFESSIONAL");
+        desk.LogIn(name, "desk1");
+        string home = desk.Text(desk.Get("Common/Dashboard.aspx"));
+        Assert.Contains("/Visitors/VisitorsList.aspx", home);
+        Assert.DoesNotContain("/Profiles/ListProfile.aspx", home);
+    }
+
+    [Fact]
+    public void ProfileIsChangedFromTheListAndExported()
+    {
+        var browser = site.Administrator();
+        string name = "P" + Guid.NewGuid().ToString("N").Substring(0, 8), idRoles = Guid.NewGuid().ToString();
+        site.Sql("INSERT INTO Roles (idRoles, name) VALUES ('" + idRoles + "', '" + name + "');" +
+                 "INSERT INTO RolesFunctions VALUES ('" + idRoles + "', '6ed1555a-481d-41e7-aee1-a5eea3c4b740')");
+        string page = browser.Text(browser.Get("Profiles/ListProfile.aspx"));
+        Assert.Contains("window.open(", browser.Text(browser.Post("Profiles/ListProfile.aspx", Fields("ImageButtonXLS.x", "1", "ImageButtonXLS.y", "1"))));
+        string details = browser.Post("Profiles/ListProfile.aspx", Click(page, name, "ImageEditProfile")).Headers.Location.OriginalString.TrimStart('/');
+        Assert.Equal("Profiles/Profile.aspx?idRoles=" + idRoles, details);
+        page = browser.Text(browser.Get(details));
+        Assert.Contains("value=\"" + Function(page, "6ed1555a-481d-41e7-aee1-a5eea3c4b740") + "\" checked", page);
+        var fields = Fields("TextBoxName", name + "b", "ButtonAdd", "");
+        fields[Content + "ASPxTreeView1"] = Function(page, "6ed1555a-481d-41e7-aee1-a5eea3c4b770");
+        Assert.Contains("AlertSuccess(", browser.Text(browser.Post(details, fields)));
+        Assert.Equal("6ed1555a-481d-41e7-aee1-a5eea3c4b770", site.Query("SELECT f.idFunctions FROM RolesFunctions f JOIN Roles r USING (idRoles) WHERE r.name = '" + name + "b'").Rows[0][0]);
     }
 }

@@ -99,6 +99,7 @@ public partial class ListProfile : BasePage
     {
         try
         {
+            LoadListProfiles();
             if (_listProfiles != null && _listProfiles.Rows.Count > 0)
             {
                 string strPath = Server.MapPath("~");
