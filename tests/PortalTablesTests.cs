@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
+using System.Net.Http;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -30,6 +31,18 @@ public class PortalTablesTests : IClassFixture<PortalSite>
     {
         string caption = AccessLogic.Resources.Localization.Resx.ResourceManager.GetString(idFunctions, new System.Globalization.CultureInfo("pt-PT"));
         return Regex.Match(WebUtility.HtmlDecode(page), "value=\"(\\d+)\"[^>]*><span>" + caption + "<").Groups[1].Value;
+    }
+
+    // A control's own post back (what the page's __doPostBack sends): the page's hidden fields, the target and argument.
+    static HttpResponseMessage Event(PortalClient browser, string path, string page, string argument, params string[] pairs)
+    {
+        var fields = Fields(pairs);
+        foreach (Match m in Regex.Matches(page, "<input type=\"hidden\" name=\"(__\\w+)\" id=\"\\w+\" value=\"([^\"]*)\""))
+            fields[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value);
+        fields["__EVENTTARGET"] = Content + "ASPxTreeList1";
+        fields["__EVENTARGUMENT"] = argument;
+        browser.Get("Common/alerts.js"); // a last page without hidden fields, so these go as they are
+        return browser.Post(path, fields);
     }
 
     static Dictionary<string, string> Fields(params string[] pairs)
@@ -155,5 +168,42 @@ public class PortalTablesTests : IClassFixture<PortalSite>
         fields[Content + "ASPxTreeView1"] = Function(page, "6ed1555a-481d-41e7-aee1-a5eea3c4b770");
         Assert.Contains("AlertSuccess(", browser.Text(browser.Post(details, fields)));
         Assert.Equal("6ed1555a-481d-41e7-aee1-a5eea3c4b770", site.Query("SELECT f.idFunctions FROM RolesFunctions f JOIN Roles r USING (idRoles) WHERE r.name = '" + name + "b'").Rows[0][0]);
+    }
+
+    [Fact]
+    public void DepartmentIsRenamedAndMovedInTheTreeThenSaved()
+    {
+        string parent = Guid.NewGuid().ToString(), child = Guid.NewGuid().ToString(), name = "D" + child.Substring(0, 8);
+        site.Sql("INSERT INTO Departments (idDepartment, idFather, name) VALUES ('" + parent + "', '623e6c22-5f51-469d-851e-818b95d5bf33', '" + name + "p')," +
+                 " ('" + child + "', '623e6c22-5f51-469d-851e-818b95d5bf33', '" + name + "')");
+        var browser = site.Administrator();
+        const string path = "Configurations/EditDepartment.aspx";
+        string page = browser.Text(browser.Get(path));
+        page = browser.Text(Event(browser, path, page, "edit:" + child));
+        page = browser.Text(Event(browser, path, page, "update", "ASPxTreeList1$edit$name", name + "b", "ASPxTreeList1$edit$description", "moved"));
+        Event(browser, path, page, "drag:" + child + ":" + parent);
+        Assert.Contains("AlertSuccess(", browser.Text(browser.Post(path, Fields("ButtonSave", ""))));
+        Assert.Equal(parent + " " + name + "b moved", string.Join(" ", site.Query("SELECT idFather, name, description FROM Departments WHERE idDepartment = '" + child + "'").Rows[0].ItemArray));
+    }
+
+    [Fact]
+    public void DepartmentIsAddedUnderAParentAndChanged()
+    {
+        string parent = Guid.NewGuid().ToString(), name = "D" + parent.Substring(0, 8);
+        site.Sql("INSERT INTO Departments (idDepartment, idFather, name) VALUES ('" + parent + "', '623e6c22-5f51-469d-851e-818b95d5bf33', '" + name + "p')");
+        var browser = site.Administrator();
+        browser.Get("Configurations/EditDepartment.aspx");
+        Assert.Equal("/Configurations/AddDepartment.aspx", browser.Post("Configurations/EditDepartment.aspx", Fields("ButtonNew", "")).Headers.Location.OriginalString);
+        browser.Get("Configurations/AddDepartment.aspx");
+        Assert.Contains("AlertSuccess(", browser.Text(browser.Post("Configurations/AddDepartment.aspx",
+            Fields("ASPxTextBoxName", name, "ASPxTextBoxDescription", "new", "ddNodes$TreeDeps$focus", parent, "ButtonSave", ""))));
+        Assert.Equal(parent, site.Query("SELECT idFather FROM Departments WHERE name = '" + name + "'").Rows[0][0]);
+
+        string page = browser.Text(browser.Get("Configurations/EditDepartment.aspx"));
+        string details = browser.Post("Configurations/EditDepartment.aspx", Click(page, name, "ImageEditDepartment")).Headers.Location.OriginalString.TrimStart('/');
+        Assert.Contains("value=\"" + name + "\"", browser.Text(browser.Get(details)));
+        Assert.Contains("window.location='EditDepartment.aspx'", browser.Text(browser.Post(details,
+            Fields("ASPxTextBoxName", name + "b", "ddNodes$TreeDeps$focus", "623e6c22-5f51-469d-851e-818b95d5bf33", "ButtonSave", ""))));
+        Assert.Equal("623e6c22-5f51-469d-851e-818b95d5bf33 new", string.Join(" ", site.Query("SELECT idFather, description FROM Departments WHERE name = '" + name + "b'").Rows[0].ItemArray));
     }
 }

@@ -136,6 +136,20 @@ namespace DevExpress.Web
         protected ASPxDataWebControl(HtmlTextWriterTag tag) : base(tag) { }
 
         public object DataSource { get; set; }
+
+        private bool loaded;
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            loaded = true;
+        }
+
+        /// <summary>On a post back controls made from templates take their post data after Load, which may bind the data again.</summary>
+        protected override Control FindControl(string id, int pathOffset)
+        {
+            return loaded || Page == null || !Page.IsPostBack ? base.FindControl(id, pathOffset) : null;
+        }
     }
 
     /// <summary>Common part of the list editors: items, data binding, selection kept in the view state.</summary>

@@ -342,20 +342,6 @@ namespace DevExpress.Web
             CreateCells(null);
         }
 
-        private bool loaded;
-
-        protected override void OnLoad(EventArgs e)
-        {
-            base.OnLoad(e);
-            loaded = true;
-        }
-
-        /// <summary>On a post back the template controls take their post data after Load, which may bind the rows again.</summary>
-        protected override Control FindControl(string id, int pathOffset)
-        {
-            return loaded || Page == null || !Page.IsPostBack ? base.FindControl(id, pathOffset) : null;
-        }
-
         /// <summary>Instantiates the template cells of every row; bound to the data items when given.</summary>
         private void CreateCells(List<object> dataItems)
         {

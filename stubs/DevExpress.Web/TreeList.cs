@@ -2,11 +2,14 @@
 // event types of its handlers): builds its nodes from a key/parent table or from AppendNode, renders them as nested
 // lists with selection check boxes, keeps them and their values in the view state, reads the checked boxes back on
 // post back and raises HtmlRowPrepared for each node it renders, NodeUpdating/NodeDeleting from its edit and delete
-// links and ProcessDragNode on a post back "drag:key:newParentKey".
+// links and ProcessDragNode on a post back "drag:key:newParentKey". Template columns (DataCellTemplate) render in
+// each node; with SettingsBehavior.AllowFocusedNode a radio box per node chooses the focused node. A node bound to
+// a table row writes the values set on it into that row.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.ComponentModel;
 using System.Data;
 using System.Web.UI;
 using System.Web.UI.WebControls;
@@ -47,6 +50,8 @@ namespace DevExpress.Web.ASPxTreeList
     {
         internal readonly Dictionary<string, object> Values = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
         internal ASPxTreeList Tree;
+        /// <summary>The row the node was bound to (none when made from the view state).</summary>
+        internal DataRowView Row;
 
         public string Key { get; internal set; }
         public TreeListNode ParentNode { get; internal set; }
@@ -59,10 +64,41 @@ namespace DevExpress.Web.ASPxTreeList
         public object this[string fieldName]
         {
             get { object v; return Values.TryGetValue(fieldName, out v) ? v : null; }
-            set { Values[fieldName] = value; }
+            set
+            {
+                Values[fieldName] = value;
+                if (Row != null && Row.Row.Table.Columns.Contains(fieldName)) Row.Row[fieldName] = value ?? DBNull.Value;
+            }
         }
 
         public void Focus() { Tree.FocusedNode = this; }
+    }
+
+    [ParseChildren(true), PersistChildren(false)]
+    public class TreeListDataColumn
+    {
+        public string FieldName { get; set; }
+        public string Caption { get; set; }
+
+        [PersistenceMode(PersistenceMode.InnerProperty), TemplateContainer(typeof(TreeListDataCellTemplateContainer)), Browsable(false)]
+        public ITemplate DataCellTemplate { get; set; }
+    }
+
+    /// <summary>Holds one template cell of a node: its data item is the row the node was bound to.</summary>
+    public class TreeListDataCellTemplateContainer : Control, INamingContainer, IDataItemContainer
+    {
+        internal TreeListDataCellTemplateContainer(TreeListNode node, int index) { Node = node; DataItemIndex = index; }
+
+        public TreeListNode Node { get; private set; }
+        public string NodeKey { get { return Node.Key; } }
+        public object DataItem { get { return Node.Row; } }
+        public int DataItemIndex { get; private set; }
+        public int DisplayIndex { get { return DataItemIndex; } }
+    }
+
+    public class TreeListSettingsBehavior
+    {
+        public bool AllowFocusedNode { get; set; }
     }
 
     public class TreeListSettingsSelection
@@ -71,14 +107,18 @@ namespace DevExpress.Web.ASPxTreeList
         public bool Recursive { get; set; }
     }
 
-    public class ASPxTreeList : WebControl, IPostBackDataHandler, IPostBackEventHandler
+    [ParseChildren(true), PersistChildren(false)]
+    public class ASPxTreeList : ASPxDataWebControl, INamingContainer, IPostBackDataHandler, IPostBackEventHandler
     {
         private readonly List<TreeListNode> roots = new List<TreeListNode>();
         private readonly Dictionary<string, TreeListNode> byKey = new Dictionary<string, TreeListNode>();
+        private readonly Dictionary<TreeListNode, List<Control>> cells = new Dictionary<TreeListNode, List<Control>>();
 
         public ASPxTreeList() : base(HtmlTextWriterTag.Div) { }
 
-        public object DataSource { get; set; }
+        [PersistenceMode(PersistenceMode.InnerProperty)]
+        public List<TreeListDataColumn> Columns { get; } = new List<TreeListDataColumn>();
+        public TreeListSettingsBehavior SettingsBehavior { get; } = new TreeListSettingsBehavior();
         public string KeyFieldName { get; set; }
         public string ParentFieldName { get; set; }
         /// <summary>The field shown as the node text (the tree's first column).</summary>
@@ -117,7 +157,10 @@ namespace DevExpress.Web.ASPxTreeList
 
         public void CancelEdit() { EditingNodeKey = null; }
 
-        /// <summary>Builds the nodes from the table; the selection and the focused node are kept by key.</summary>
+        /// <summary>
+        /// Builds the nodes from the table (without a key field each row is a root keyed by its index); the selection
+        /// and the focused node are kept by key.
+        /// </summary>
         public override void DataBind()
         {
             base.OnDataBinding(EventArgs.Empty);
@@ -127,8 +170,8 @@ namespace DevExpress.Web.ASPxTreeList
             foreach (var n in GetSelectedNodes()) selected.Add(n.Key);
             string focused = FocusedNode == null ? null : FocusedNode.Key;
             ClearNodes();
-            var pending = new List<DataRow>();
-            foreach (DataRow row in table.Rows) pending.Add(row);
+            var pending = new List<DataRowView>();
+            foreach (DataRowView row in table.DefaultView) pending.Add(row);
             // Parents first: add rows whose parent is known (or absent from the table) until none is left.
             while (pending.Count > 0)
             {
@@ -136,17 +179,47 @@ namespace DevExpress.Web.ASPxTreeList
                 for (int i = 0; i < pending.Count; i++)
                 {
                     var row = pending[i];
-                    string parent = Convert.ToString(row[ParentFieldName]);
+                    string parent = ParentFieldName == null ? "" : Convert.ToString(row[ParentFieldName]);
                     bool parentInTable = parent != "" && table.Select(KeyFieldName + " = '" + parent.Replace("'", "''") + "'").Length > 0;
                     if (parentInTable && FindNodeByKeyValue(parent) == null) continue;
-                    var node = AppendNode(row[KeyFieldName], parentInTable ? FindNodeByKeyValue(parent) : null);
-                    foreach (DataColumn c in table.Columns) node[c.ColumnName] = row[c];
+                    var node = AppendNode(KeyFieldName == null ? table.Rows.IndexOf(row.Row) : row[KeyFieldName], parentInTable ? FindNodeByKeyValue(parent) : null);
+                    foreach (DataColumn c in table.Columns) node[c.ColumnName] = row[c.ColumnName];
+                    node.Row = row;
                     node.Selected = selected.Contains(node.Key);
                     pending.RemoveAt(i--);
                 }
                 if (pending.Count == before) break;
             }
             FocusedNode = FindNodeByKeyValue(focused);
+            CreateCells(true);
+            ChildControlsCreated = true;
+        }
+
+        protected override void CreateChildControls()
+        {
+            CreateCells(false);
+        }
+
+        /// <summary>Instantiates the template cells of every node; binds them when the nodes come from data.</summary>
+        private void CreateCells(bool bind)
+        {
+            Controls.Clear();
+            cells.Clear();
+            int i = 0;
+            Walk(roots, n =>
+            {
+                cells[n] = new List<Control>();
+                for (int k = 0; k < Columns.Count; k++)
+                {
+                    if (Columns[k].DataCellTemplate == null) continue;
+                    var cell = new TreeListDataCellTemplateContainer(n, i) { ID = "n" + i + "c" + k };
+                    Columns[k].DataCellTemplate.InstantiateIn(cell);
+                    Controls.Add(cell);
+                    cells[n].Add(cell);
+                    if (bind) cell.DataBind();
+                }
+                i++;
+            });
         }
 
         public void ExpandAll() { foreach (var n in byKey.Values) n.Expanded = true; }
@@ -192,6 +265,7 @@ namespace DevExpress.Web.ASPxTreeList
 
         public bool LoadPostData(string postDataKey, NameValueCollection postCollection)
         {
+            if (SettingsBehavior.AllowFocusedNode && postCollection[UniqueID + "$focus"] != null) FocusedNode = FindNodeByKeyValue(postCollection[UniqueID + "$focus"]);
             if (!SettingsSelection.Enabled) return false;
             var chosen = new HashSet<string>(postCollection.GetValues(UniqueID) ?? new string[0]);
             Walk(roots, n => n.Selected = chosen.Contains(n.Key));
@@ -295,8 +369,19 @@ namespace DevExpress.Web.ASPxTreeList
                     writer.RenderBeginTag(HtmlTextWriterTag.Input);
                     writer.RenderEndTag();
                 }
+                if (SettingsBehavior.AllowFocusedNode)
+                {
+                    writer.AddAttribute(HtmlTextWriterAttribute.Type, "radio");
+                    writer.AddAttribute(HtmlTextWriterAttribute.Name, UniqueID + "$focus");
+                    writer.AddAttribute(HtmlTextWriterAttribute.Value, n.Key);
+                    if (n == FocusedNode) writer.AddAttribute(HtmlTextWriterAttribute.Checked, "checked");
+                    writer.RenderBeginTag(HtmlTextWriterTag.Input);
+                    writer.RenderEndTag();
+                }
                 writer.WriteEncodedText(Convert.ToString(n[TextFieldName]));
                 writer.RenderEndTag();
+                List<Control> nodeCells;
+                if (cells.TryGetValue(n, out nodeCells)) foreach (var cell in nodeCells) cell.RenderControl(writer);
                 if (n.Key == EditingNodeKey)
                 {
                     foreach (string f in EditableFields(n))

@@ -8,13 +8,17 @@ namespace AccessLogic
     {
         private DataLayer.DataLayerAccess Db { get { return this.acTrack.DataLayer; } }
 
-        /// <summary>The departments the logged-in user sees, as the department pages last loaded them (GetAllDepartments).</summary>
-        public DataTable DtUserDeparments { get; set; }
+        /// <summary>The departments the logged-in user sees, as the department pages last loaded them: Users.Departments' table.</summary>
+        public DataTable DtUserDeparments
+        {
+            get { return this.acTrack.Users.Departments.DtUserDeparments; }
+            set { this.acTrack.Users.Departments.DtUserDeparments = value; }
+        }
 
-        /// <summary>[idDepartment, idFather, name, description, css].</summary>
+        /// <summary>[idDepartment, idFather, name, description, css, code] (no department keeps a code: "").</summary>
         public DataTable GetDepartmentsDetails(string idDepartment)
         {
-            return Db.ExecuteQuery("SELECT idDepartment, IFNULL(idFather, '') AS idFather, name, description, css FROM Departments WHERE idDepartment = @p0", idDepartment);
+            return Db.ExecuteQuery("SELECT idDepartment, IFNULL(idFather, '') AS idFather, name, description, css, '' AS code FROM Departments WHERE idDepartment = @p0", idDepartment);
         }
 
         public DataTable GetDepartmentByName(string name)

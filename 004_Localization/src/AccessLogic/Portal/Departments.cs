@@ -16,7 +16,7 @@ namespace AccessLogic
         }
 
         /// <summary>
-        /// The departments a user sees: [idDepartment, idFather, name]. An administrator sees them all; any other
+        /// The departments a user sees: [idDepartment, idFather, name, description]. An administrator sees them all; any other
         /// user the ones of UsersDepartments and every department below them.
         /// </summary>
         public DataTable GetAllDepartments(string idUser)
@@ -26,7 +26,7 @@ namespace AccessLogic
                 " SELECT d.idDepartment FROM Departments d WHERE EXISTS (SELECT 1 FROM UsersRoles ur WHERE ur.idUsers = @p0 AND ur.idRoles = @p1)" +
                 "  OR d.idDepartment IN (SELECT ud.idDepartment FROM UsersDepartments ud WHERE ud.idUsers = @p0)" +
                 " UNION SELECT c.idDepartment FROM Departments c JOIN seen s ON c.idFather = s.idDepartment)" +
-                " SELECT d.idDepartment, IFNULL(d.idFather, '') AS idFather, d.name FROM Departments d" +
+                " SELECT d.idDepartment, IFNULL(d.idFather, '') AS idFather, d.name, d.description FROM Departments d" +
                 " WHERE d.idDepartment IN (SELECT idDepartment FROM seen) ORDER BY d.name", idUser, AdminRole);
         }
     }
@@ -34,7 +34,7 @@ namespace AccessLogic
     /// <summary>The department part of the logged-in user.</summary>
     public class UserDepartments
     {
-        /// <summary>The user's departments: [idDepartment, idFather, name] (Departments.GetAllDepartments).</summary>
+        /// <summary>The user's departments: [idDepartment, idFather, name, description] (Departments.GetAllDepartments).</summary>
         public DataTable DtUserDeparments { get; set; }
     }
 
