@@ -206,4 +206,23 @@ public class PortalTablesTests : IClassFixture<PortalSite>
             Fields("ASPxTextBoxName", name + "b", "ddNodes$TreeDeps$focus", "623e6c22-5f51-469d-851e-818b95d5bf33", "ButtonSave", ""))));
         Assert.Equal("623e6c22-5f51-469d-851e-818b95d5bf33 new", string.Join(" ", site.Query("SELECT idFather, description FROM Departments WHERE name = '" + name + "b'").Rows[0].ItemArray));
     }
+
+    [Fact]
+    public void DepartmentIsDeletedThroughThePageMethodUnlessUsersAndEmployeesAreInIt()
+    {
+        string kept = Guid.NewGuid().ToString(), gone = Guid.NewGuid().ToString();
+        site.Sql("INSERT INTO Departments (idDepartment, idFather, name) VALUES ('" + kept + "', '623e6c22-5f51-469d-851e-818b95d5bf33', 'Kept')," +
+                 " ('" + gone + "', '623e6c22-5f51-469d-851e-818b95d5bf33', 'Gone');" +
+                 "INSERT INTO Employees (idEmployees, number, name, idDepartment) VALUES (UUID(), 901, 'Rui', '" + kept + "'), (UUID(), 902, 'Ana', '" + gone + "');" +
+                 "INSERT INTO UsersDepartments (idUsers, idDepartment) SELECT idUsers, '" + kept + "' FROM Users LIMIT 1");
+        var browser = site.Administrator();
+        browser.Get("Configurations/EditDepartment.aspx");
+        var http = (HttpClient)typeof(PortalClient).GetField("http", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(browser);
+        Func<string, string> delete = id => http.PostAsync(site.Url + "Configurations/EditDepartment.aspx/DeleteDepartment",
+            new StringContent("{\"idDepartment\":\"" + id + "\",\"departmentName\":\"x\"}", System.Text.Encoding.UTF8, "application/json")).Result.Content.ReadAsStringAsync().Result;
+        Assert.Equal("{\"d\":-2}", delete(kept));
+        Assert.Equal("{\"d\":0}", delete(gone));
+        Assert.Equal("1 0 1", string.Join(" ", site.Query("SELECT (SELECT COUNT(*) FROM Departments WHERE idDepartment = '" + kept + "'), " +
+            "(SELECT COUNT(*) FROM Departments WHERE idDepartment = '" + gone + "'), (SELECT COUNT(*) FROM Employees WHERE number = 902 AND idDepartment IS NULL)").Rows[0].ItemArray));
+    }
 }

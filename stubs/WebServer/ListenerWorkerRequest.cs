@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Web;
 using System.Web.Hosting;
@@ -35,8 +36,10 @@ namespace WebServer
         public override string GetHttpVersion() { return "HTTP/1.0"; }
         public override string GetRawUrl() { return context.Request.RawUrl; }
         public override string GetUriPath() { return context.Request.Url.AbsolutePath; }
-        public override string GetFilePath() { return context.Request.Url.AbsolutePath; }
-        public override string GetPathInfo() { return ""; }
+        public override string GetFilePath() { return PagePath.Match(context.Request.Url.AbsolutePath).Groups[1].Value; }
+        // What follows the page in the path (the name of a page method: Page.aspx/Method).
+        public override string GetPathInfo() { return PagePath.Match(context.Request.Url.AbsolutePath).Groups[2].Value; }
+        private static readonly Regex PagePath = new Regex(@"^(.*?\.as[hmp]x(?=/)|.*)(.*)$", RegexOptions.IgnoreCase);
         public override string GetFilePathTranslated() { return MapPath(GetFilePath()); }
         public override string GetQueryString() { return context.Request.Url.Query.TrimStart('?'); }
         public override string GetRemoteAddress() { return context.Request.RemoteEndPoint.Address.ToString(); }
