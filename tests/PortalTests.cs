@@ -157,7 +157,7 @@ public class PortalClient
     {
         var form = new Dictionary<string, string>(fields);
         foreach (Match m in Regex.Matches(lastPage, "<input type=\"hidden\" name=\"(__\\w+)\" id=\"\\w+\" value=\"([^\"]*)\""))
-            form[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value);
+            if (!fields.ContainsKey(m.Groups[1].Value)) form[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value);
         return Keep(http.PostAsync(site.Url + path, new FormUrlEncodedContent(form)).Result);
     }
 
