@@ -148,8 +148,16 @@ namespace DevExpress.Web
 
         [PersistenceMode(PersistenceMode.InnerProperty)]
         public ListEditItemCollection Items { get { return items; } }
-        public string ValueField { get; set; }
-        public string TextField { get; set; }
+        public string ValueField
+        {
+            get { return (string)ViewState["ValueField"]; }
+            set { ViewState["ValueField"] = value; }
+        }
+        public string TextField
+        {
+            get { return (string)ViewState["TextField"]; }
+            set { ViewState["TextField"] = value; }
+        }
         public string ImageUrlField { get; set; }
         public Type ValueType { get; set; }
         public bool AutoPostBack { get; set; }
@@ -193,12 +201,16 @@ namespace DevExpress.Web
         {
             base.OnDataBinding(EventArgs.Empty);
             if (DataSource == null) return;
+            // Binding again keeps the chosen values that the new items still have.
+            var chosen = new HashSet<string>();
+            foreach (var item in items) if (item.Selected) chosen.Add(Convert.ToString(item.Value));
             items.Clear();
             IEnumerable rows = DataSource is DataTable ? ((DataTable)DataSource).DefaultView : DataSource as IEnumerable;
             foreach (object row in rows)
             {
                 object value = Field(row, ValueField);
                 var item = items.Add(ItemText(row) ?? Convert.ToString(value), value);
+                item.Selected = chosen.Contains(Convert.ToString(value));
                 if (!string.IsNullOrEmpty(ImageUrlField)) item.ImageUrl = Convert.ToString(Field(row, ImageUrlField));
             }
         }

@@ -71,7 +71,7 @@ namespace DevExpress.Web
         public ASPxGridView Grid { get; private set; }
         public GridViewDataColumn Column { get; private set; }
         public int VisibleIndex { get; private set; }
-        public object DataItem { get; private set; }
+        public object DataItem { get; internal set; }
         public object KeyValue { get { return Grid.GetRowValues(VisibleIndex, Grid.KeyFieldName); } }
         int IDataItemContainer.DataItemIndex { get { return VisibleIndex; } }
         int IDataItemContainer.DisplayIndex { get { return VisibleIndex; } }
@@ -345,6 +345,12 @@ namespace DevExpress.Web
         /// <summary>Instantiates the template cells of every row; bound to the data items when given.</summary>
         private void CreateCells(List<object> dataItems)
         {
+            // Bound again to as many rows: the cells made from the view state stay, so that the events their controls posted reach them.
+            if (dataItems != null && cells.Count > 0 && cells.Count == rows.Count * columns.FindAll(c => c is GridViewDataColumn && ((GridViewDataColumn)c).DataItemTemplate != null).Count)
+            {
+                foreach (var cell in cells.Values) { cell.DataItem = dataItems[cell.VisibleIndex]; cell.DataBind(); }
+                return;
+            }
             Controls.Clear();
             cells.Clear();
             for (int i = 0; i < rows.Count; i++)
