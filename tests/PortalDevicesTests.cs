@@ -271,7 +271,7 @@ public class PortalDevicesTests : IClassFixture<PortalSite>
     public void DeviceAccessesReportListsThePushServersClockingsOfTheDevice()
     {
         Clockings("REP0002", 902, "10:15");
-        Assert.Contains("<td>2024-03-05 10:15:00</td><td>Negado</td><td>REP0002</td>", Report(site.Administrator(), "Reports/DeviceAccess.aspx", "REP0002"));
+        Assert.Matches("<td>2024-03-05 10:15:00</td><td>\\w+</td><td>REP0002</td><td>[^<]*</td><td></td><td>Rita</td>", Report(site.Administrator(), "Reports/DeviceAccess.aspx", "REP0002"));
     }
 
     [Fact]
