@@ -86,6 +86,7 @@ public class PortalDevicesTests : IClassFixture<PortalSite>
         return new KeyValuePair<string, string>(m.Groups[1].Value, m.Groups[2].Value);
     }
 
+    // The fields posted: names and values; a name ending in "!" is an image button clicked.
     static Dictionary<string, string> Form(params string[] fields)
     {
         var form = new Dictionary<string, string>();
@@ -117,8 +118,11 @@ public class PortalDevicesTests : IClassFixture<PortalSite>
     public async Task OpenDoorAsksTheAccessServerToOpenIt()
     {
         string id = Device("DOOR0001");
+        var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
         var listener = new HttpListener();
-        int port = new Random().Next(30000, 40000);
         listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
         listener.Start();
         site.Sql("UPDATE Parameters SET value = '" + port + "' WHERE name = 'serverPort'");
