@@ -345,6 +345,7 @@ namespace DevExpress.Web
         /// <summary>Instantiates the template cells of every row; bound to the data items when given.</summary>
         private void CreateCells(List<object> dataItems)
         {
+            var made = new Dictionary<string, GridViewDataItemTemplateContainer>(cells);
             Controls.Clear();
             cells.Clear();
             for (int i = 0; i < rows.Count; i++)
@@ -353,7 +354,10 @@ namespace DevExpress.Web
                     var column = columns[k] as GridViewDataColumn;
                     if (column == null || column.DataItemTemplate == null) continue;
                     var cell = new GridViewDataItemTemplateContainer(this, column, i, dataItems == null ? rows[i] : dataItems[i]) { ID = CellId(i, k) };
-                    column.DataItemTemplate.InstantiateIn(cell);
+                    // A cell made before (by a post back, its button the event's source) keeps its controls, bound again: the page raises the event on them.
+                    GridViewDataItemTemplateContainer before;
+                    if (made.TryGetValue(cell.ID, out before) && before.Column == column) while (before.Controls.Count > 0) cell.Controls.Add(before.Controls[0]);
+                    else column.DataItemTemplate.InstantiateIn(cell);
                     Controls.Add(cell);
                     cells[cell.ID] = cell;
                     if (dataItems != null) cell.DataBind();

@@ -253,14 +253,15 @@ namespace AccessLogic
 
         /// <summary>
         /// The visitor holding a card (not returned): [idVisitor, visitorNumber, visitorName, company, allowMasterAssociation, underVisitor ("1" when the
-        /// card's holder is under another visitor), idVisitorCardRequisition, cardNumber]. onlyEnabled: only enabled visitors.
+        /// card's holder is under another visitor), idVisitorCardRequisition, cardNumber, number, name] (number and name: the holder's, for the export).
+        /// onlyEnabled: only enabled visitors.
         /// </summary>
         public DataTable GetVisitorUnreturnedCard(string cardNumber, bool onlyEnabled)
         {
             return Db.ExecuteQuery(
                 "SELECT v.idVisitors AS idVisitor, v.number AS visitorNumber, v.name AS visitorName, v.company, v.allowMasterAssociation, " +
                 "IF(EXISTS (SELECT 1 FROM VisitorsAssociations a WHERE a.idVisitorsUnder = v.idVisitors), '1', '0') AS underVisitor, " +
-                "c.idVisitorCardRequisition, c.cardNumber FROM VisitorCardRequisition c JOIN Visitors v ON v.idVisitors = c.idVisitors " +
+                "c.idVisitorCardRequisition, c.cardNumber, v.number, v.name FROM VisitorCardRequisition c JOIN Visitors v ON v.idVisitors = c.idVisitors " +
                 "WHERE c.cardNumber = @p0 AND c.returned = 0 AND (@p1 = 0 OR v.enable = 1)", cardNumber, onlyEnabled);
         }
     }
