@@ -25,11 +25,11 @@ public class PortalVisitorsSportTests : IClassFixture<PortalSite>
         return form;
     }
 
-    // The click of an image button: the grid cell holding the button next to the text given (an id or a name), or a button of the page.
+    // The click of an image button: of the page, or in the grid's row that shows the text given (a name, or an id the row carries).
     static Dictionary<string, string> Click(string html, string button, string near = null)
     {
-        string name = near == null ? P + button : Regex.Match(html, "name=\"([^\"]*\\$r\\d+c)\\d+\\$\\w+\"[^>]*" + near).Groups[1].Value;
-        if (near != null) name = Regex.Match(html, Regex.Escape(name) + "\\d+\\$" + button).Value;
+        string row = near == null ? "name=\"" + P + button + "\"" : Array.Find(html.Split(new[] { "<tr" }, StringSplitOptions.None), r => r.Contains(near));
+        string name = Regex.Match(row, "name=\"([^\"]*\\$" + Regex.Escape(button) + ")\"").Groups[1].Value;
         return Form(name + ".x", "1", name + ".y", "1");
     }
 
@@ -37,6 +37,12 @@ public class PortalVisitorsSportTests : IClassFixture<PortalSite>
     static string Option(string html, string text)
     {
         return Regex.Match(html, "<option value=\"(\\d+)\">\\s*" + text + "\\s*</option>").Groups[1].Value;
+    }
+
+    // The value a list box's check box posts for an item's text.
+    static string Index(string html, string list, string text)
+    {
+        return Regex.Match(html, "name=\"[^\"]*\\$" + list + "\" value=\"(\\d+)\"[^>]*>\\s*" + text).Groups[1].Value;
     }
 
     object Scalar(string sql)
@@ -161,5 +167,96 @@ public class PortalVisitorsSportTests : IClassFixture<PortalSite>
         string page = full.Text(full.Get("Visitors/VisitorsDetails.aspx"));
         Assert.Contains("window.location='VisitorsList.aspx'", page);
         Assert.Matches("name=\"" + Regex.Escape(P + "ButtonSave") + "\"[^>]*disabled", page);
+    }
+
+    [Fact]
+    public void ReturnCardTakesTheCardBackAndTheVisitorOffTheDevices()
+    {
+        string id = Insert("Visitors", "number, name, enable", "7201, 'Hugo Cartao', 1");
+        string card = Insert("VisitorCardRequisition", "cardNumber, idVisitors", "'777201', '" + id + "'");
+        string device = Insert("Devices", "name, enable", "'Porta 7201', 1");
+        site.Sql("UPDATE Visitors SET idVisitorCardRequisition = '" + card + "' WHERE idVisitors = '" + id + "';" +
+            "INSERT INTO VisitorsInDevice (idVisitors, idDevices, number) VALUES ('" + id + "', '" + device + "', 7201)");
+        var browser = site.Administrator("Visitors");
+        browser.Get("Visitors/Administrative/ReturnCard.aspx");
+        string t1 = browser.Text(browser.Post("Visitors/Administrative/ReturnCard.aspx", Form(P + "ASPxTextBoxCard", "777201", P + "ASPxButtonConsult", "")));
+        Assert.Contains("Hugo Cartao", t1);
+        Assert.True(File.Exists(Excel(browser.Text(browser.Post("Visitors/Administrative/ReturnCard.aspx", Click(null, "ImageButtonXLS"))))));
+        Assert.Contains("AlertSuccess(", browser.Text(browser.Post("Visitors/Administrative/ReturnCard.aspx", Form(P + "ASPxCheckBoxRemoveFromDevices", "on", P + "ButtonReturn", ""))));
+        Assert.True((bool)Scalar("SELECT returned FROM VisitorCardRequisition WHERE idVisitorCardRequisition = '" + card + "'"));
+        Assert.Equal(DBNull.Value, Scalar("SELECT idVisitorCardRequisition FROM Visitors WHERE idVisitors = '" + id + "'"));
+        Assert.Equal("7201", Scalar("SELECT parameters FROM CommandsDevices WHERE idDevices = '" + device + "' AND idCommandsDevicesType = '81cc691b-22a2-4b42-8e55-370511a927bb'"));
+        Assert.Null(Scalar("SELECT idVisitors FROM VisitorsInDevice WHERE idVisitors = '" + id + "'"));
+    }
+
+    [Fact]
+    public void SportClassesShowExportsXls()
+    {
+        Insert("SportClasses", "name, start, stop", "'Yoga', '2026-01-01 10:00', '2026-01-01 11:30'");
+        var browser = site.Administrator("Sport");
+        Assert.Contains("Yoga", browser.Text(browser.Get("Sport/SportClassesShow.aspx")));
+        Assert.True(File.Exists(Excel(browser.Text(browser.Post("Sport/SportClassesShow.aspx", Click(null, "ImageButtonXLS"))))));
+    }
+
+    [Fact]
+    public void SportClassesDetailsAddsAClass()
+    {
+        Insert("AccessZones", "name, enable", "'Sala 1', 1");
+        var browser = site.Administrator("Sport");
+        string list = browser.Text(browser.Get("Sport/SportClassesShow.aspx"));
+        Assert.EndsWith("/Sport/SportClassesDetails.aspx", browser.Post("Sport/SportClassesShow.aspx", Form(P + "ButtonNew", "")).Headers.Location.ToString());
+        string page = browser.Text(browser.Get("Sport/SportClassesDetails.aspx"));
+        string days = Resx.ResourceManager.GetString("Monday", Pt) + "; " + Resx.ResourceManager.GetString("Wednesday", Pt) + "; ";
+        Assert.Contains("SportClassesShow.aspx", browser.Text(browser.Post("Sport/SportClassesDetails.aspx", Form(P + "ASPxTextBoxCode", "P1", P + "ASPxTextBoxName", "Pilates",
+            P + "ASPxTimeEditStart", "18:00", P + "ASPxTimeEditStop", "19:00", P + "ASPxDropDownEdit1", days, P + "ASPxSpinEditMax", "12",
+            P + "ASPxComboBoxAccessZones", Option(page, "Sala 1"), P + "ASPxCheckBoxAtive", "on", P + "ButtonSave", ""))));
+        var row = site.Query("SELECT s.daysWeek, TIME(s.start), TIME(s.stop), s.maxUsers, z.name, s.enable FROM SportClasses s JOIN AccessZones z ON z.idAccessZones = s.idAccessZones WHERE s.code = 'P1'").Rows[0];
+        Assert.Equal(new object[] { "2;4;", new TimeSpan(18, 0, 0), new TimeSpan(19, 0, 0), 12, "Sala 1", true }, row.ItemArray);
+    }
+
+    [Fact]
+    public void SportClassesDetailsChangesAClass()
+    {
+        string id = Insert("SportClasses", "code, name, start, stop, maxUsers, daysWeek", "'Z1', 'Zumba', '2026-01-01 20:00', '2026-01-01 21:00', 8, '6;'");
+        var browser = site.Administrator("Sport");
+        string list = browser.Text(browser.Get("Sport/SportClassesShow.aspx"));
+        Assert.EndsWith("/Sport/SportClassesDetails.aspx?idSportClasses=" + id, browser.Post("Sport/SportClassesShow.aspx", Click(list, "ImageEdit", "Zumba")).Headers.Location.ToString());
+        Assert.Contains("Zumba", browser.Text(browser.Get("Sport/SportClassesDetails.aspx?idSportClasses=" + id)));
+        browser.Post("Sport/SportClassesDetails.aspx?idSportClasses=" + id, Form(P + "ASPxTextBoxCode", "Z1", P + "ASPxTextBoxName", "Zumba Forte",
+            P + "ASPxDropDownEdit1", Resx.ResourceManager.GetString("Friday", Pt) + "; ", P + "ASPxSpinEditMax", "20", P + "ASPxCheckBoxAtive", "on", P + "ButtonSave", ""));
+        Assert.Equal(new object[] { "Zumba Forte", 20, "6;", new TimeSpan(20, 0, 0) }, site.Query("SELECT name, maxUsers, daysWeek, TIME(start) FROM SportClasses WHERE idSportClasses = '" + id + "'").Rows[0].ItemArray);
+    }
+
+    [Fact]
+    public void SportTeamClassesShowExportsTheList()
+    {
+        Insert("SportTeamClasses", "name, enable", "'Juniores', 1");
+        var browser = site.Administrator("Sport");
+        string home = browser.Text(browser.Get("Common/Dashboard.aspx"));
+        Assert.Contains("/Sport/SportClassesShow.aspx", home);
+        Assert.Contains("/Sport/SportTeamClassesShow.aspx", home);
+        Assert.Contains("Juniores", browser.Text(browser.Get("Sport/SportTeamClassesShow.aspx")));
+        var answer = browser.Post("Sport/SportTeamClassesShow.aspx", Click(null, "btnExport$ImageButtonXLS"));
+        Assert.Equal("application/vnd.ms-excel", answer.Content.Headers.ContentType.MediaType);
+        Assert.Contains("<Data ss:Type=\"String\">Juniores</Data>", browser.Text(answer));
+    }
+
+    [Fact]
+    public void SportTeamClassesDetailsAddsAndChangesAWeekOfClasses()
+    {
+        string monday = Insert("SportClasses", "name, start, stop", "'Futebol', '2026-01-01 17:00', '2026-01-01 18:00'");
+        string friday = Insert("SportClasses", "name, start, stop", "'Basquete', '2026-01-01 17:00', '2026-01-01 18:00'");
+        var browser = site.Administrator("Sport");
+        string page = browser.Text(browser.Get("Sport/SportTeamClassesDetails.aspx"));
+        Assert.Contains("SportTeamClassesShow.aspx", browser.Text(browser.Post("Sport/SportTeamClassesDetails.aspx", Form(P + "ASPxTextBoxName", "Equipa A",
+            P + "ASPxDropDownEditMonday$listBoxMonday", Index(page, "listBoxMonday", "Futebol"), P + "ButtonSave", ""))));
+        string id = (string)Scalar("SELECT idSportTeamClasses FROM SportTeamClasses WHERE name = 'Equipa A'");
+        Assert.Equal(monday, Scalar("SELECT mon FROM SportTeamClassesSportClasses WHERE idSportTeamClasses = '" + id + "'"));
+
+        page = browser.Text(browser.Get("Sport/SportTeamClassesDetails.aspx?idSportTeamClasses=" + id));
+        browser.Post("Sport/SportTeamClassesDetails.aspx?idSportTeamClasses=" + id, Form(P + "ASPxTextBoxName", "Equipa B",
+            P + "ASPxDropDownEditMonday$listBoxMonday", Index(page, "listBoxMonday", "Futebol"), P + "ASPxDropDownEditFriday$listBoxFriday", Index(page, "listBoxFriday", "Basquete"), P + "ButtonSave", ""));
+        Assert.Equal(new object[] { "Equipa B", monday, friday }, site.Query("SELECT t.name, w.mon, w.fri FROM SportTeamClasses t JOIN SportTeamClassesSportClasses w " +
+            "ON w.idSportTeamClasses = t.idSportTeamClasses WHERE t.idSportTeamClasses = '" + id + "'").Rows[0].ItemArray);
     }
 }

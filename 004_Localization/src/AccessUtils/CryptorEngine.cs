@@ -25,6 +25,8 @@ namespace AccessUtils
 
         public static string Decrypt(string cipherString)
         {
+            if (cipherString == "")
+                return cipherString;
             byte[] bytes = Convert.FromBase64String(cipherString);
             using (TripleDESCryptoServiceProvider tdes = CreateProvider())
             using (ICryptoTransform transform = tdes.CreateDecryptor())

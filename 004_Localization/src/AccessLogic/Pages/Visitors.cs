@@ -13,10 +13,16 @@ namespace AccessLogic
             this.acTrack = acTrack;
         }
 
-        /// <summary>[idSportClasses, code, name, description, enable, start, stop, maxUsers, idAccessZones, idEmployees, daysWeek].</summary>
+        /// <summary>
+        /// [idSportClasses, code, name, description, enable, start, stop, maxUsers, idAccessZones, idEmployees, daysWeek] and, as the list's export
+        /// reads them, entryHour (start), exitHour (stop), minWorkHours (the class's length as a time of day) and isento (a class is never exempt: false).
+        /// </summary>
         public DataTable GetAllSportClasses()
         {
-            return this.acTrack.DataLayer.ExecuteQuery("SELECT * FROM SportClasses ORDER BY name");
+            DataTable dt = this.acTrack.DataLayer.ExecuteQuery("SELECT *, start AS entryHour, stop AS exitHour, TIMESTAMP(DATE(start), TIMEDIFF(stop, start)) AS minWorkHours " +
+                "FROM SportClasses ORDER BY name");
+            dt.Columns.Add("isento", typeof(bool), "false");
+            return dt;
         }
 
         /// <summary>One class, with its instructor's name: the columns of GetAllSportClasses and employeeName.</summary>
