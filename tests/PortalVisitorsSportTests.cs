@@ -202,16 +202,18 @@ public class PortalVisitorsSportTests : IClassFixture<PortalSite>
     public void SportClassesDetailsAddsAClass()
     {
         Insert("AccessZones", "name, enable", "'Sala 1', 1");
+        string trainer = Insert("Employees", "number, name, idDepartment", "7301, 'Rui Treinador', '623e6c22-5f51-469d-851e-818b95d5bf33'");
         var browser = site.Administrator("Sport");
         string list = browser.Text(browser.Get("Sport/SportClassesShow.aspx"));
         Assert.EndsWith("/Sport/SportClassesDetails.aspx", browser.Post("Sport/SportClassesShow.aspx", Form(P + "ButtonNew", "")).Headers.Location.ToString());
         string page = browser.Text(browser.Get("Sport/SportClassesDetails.aspx"));
         string days = Resx.ResourceManager.GetString("Monday", Pt) + "; " + Resx.ResourceManager.GetString("Wednesday", Pt) + "; ";
-        Assert.Contains("SportClassesShow.aspx", browser.Text(browser.Post("Sport/SportClassesDetails.aspx", Form(P + "ASPxTextBoxCode", "P1", P + "ASPxTextBoxName", "Pilates",
+        Assert.Contains("Rui Treinador", page);
+        Assert.Contains("SportClassesShow.aspx", browser.Text(browser.Post("Sport/SportClassesDetails.aspx", Form(P + "ASPxTextBoxCode", "P1", P + "ASPxTextBoxName", "Pilates", P + "ddNodes$TreeDeps$focus", trainer,
             P + "ASPxTimeEditStart", "18:00", P + "ASPxTimeEditStop", "19:00", P + "ASPxDropDownEdit1", days, P + "ASPxSpinEditMax", "12",
             P + "ASPxComboBoxAccessZones", Option(page, "Sala 1"), P + "ASPxCheckBoxAtive", "on", P + "ButtonSave", ""))));
-        var row = site.Query("SELECT s.daysWeek, TIME(s.start), TIME(s.stop), s.maxUsers, z.name, s.enable FROM SportClasses s JOIN AccessZones z ON z.idAccessZones = s.idAccessZones WHERE s.code = 'P1'").Rows[0];
-        Assert.Equal(new object[] { "2;4;", new TimeSpan(18, 0, 0), new TimeSpan(19, 0, 0), 12, "Sala 1", true }, row.ItemArray);
+        var row = site.Query("SELECT s.daysWeek, TIME(s.start), TIME(s.stop), s.maxUsers, z.name, s.enable, s.idEmployees FROM SportClasses s JOIN AccessZones z ON z.idAccessZones = s.idAccessZones WHERE s.code = 'P1'").Rows[0];
+        Assert.Equal(new object[] { "2;4;", new TimeSpan(18, 0, 0), new TimeSpan(19, 0, 0), 12, "Sala 1", true, trainer }, row.ItemArray);
     }
 
     [Fact]

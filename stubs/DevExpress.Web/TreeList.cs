@@ -65,6 +65,12 @@ namespace DevExpress.Web.ASPxTreeList
         public void Focus() { Tree.FocusedNode = this; }
     }
 
+    /// <summary>AllowFocusedNode: each node gets a radio button that posts the focused node.</summary>
+    public class TreeListSettingsBehavior
+    {
+        public bool AllowFocusedNode { get; set; }
+    }
+
     public class TreeListSettingsSelection
     {
         public bool Enabled { get; set; }
@@ -84,6 +90,7 @@ namespace DevExpress.Web.ASPxTreeList
         /// <summary>The field shown as the node text (the tree's first column).</summary>
         public string TextFieldName { get; set; } = "name";
         public TreeListSettingsSelection SettingsSelection { get; } = new TreeListSettingsSelection();
+        public TreeListSettingsBehavior SettingsBehavior { get; } = new TreeListSettingsBehavior();
         public TreeListNode FocusedNode { get; set; }
         public List<TreeListNode> Nodes { get { return roots; } }
 
@@ -192,6 +199,8 @@ namespace DevExpress.Web.ASPxTreeList
 
         public bool LoadPostData(string postDataKey, NameValueCollection postCollection)
         {
+            string focused = postCollection[UniqueID + "$focus"];
+            if (SettingsBehavior.AllowFocusedNode && focused != null) FocusedNode = FindNodeByKeyValue(focused);
             if (!SettingsSelection.Enabled) return false;
             var chosen = new HashSet<string>(postCollection.GetValues(UniqueID) ?? new string[0]);
             Walk(roots, n => n.Selected = chosen.Contains(n.Key));
@@ -292,6 +301,15 @@ namespace DevExpress.Web.ASPxTreeList
                     writer.AddAttribute(HtmlTextWriterAttribute.Name, UniqueID);
                     writer.AddAttribute(HtmlTextWriterAttribute.Value, n.Key);
                     if (n.Selected) writer.AddAttribute(HtmlTextWriterAttribute.Checked, "checked");
+                    writer.RenderBeginTag(HtmlTextWriterTag.Input);
+                    writer.RenderEndTag();
+                }
+                if (SettingsBehavior.AllowFocusedNode)
+                {
+                    writer.AddAttribute(HtmlTextWriterAttribute.Type, "radio");
+                    writer.AddAttribute(HtmlTextWriterAttribute.Name, UniqueID + "$focus");
+                    writer.AddAttribute(HtmlTextWriterAttribute.Value, n.Key);
+                    if (n == FocusedNode) writer.AddAttribute(HtmlTextWriterAttribute.Checked, "checked");
                     writer.RenderBeginTag(HtmlTextWriterTag.Input);
                     writer.RenderEndTag();
                 }

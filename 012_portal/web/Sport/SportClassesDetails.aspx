@@ -19,7 +19,7 @@
                     <div><dx:ASPxLabel ID="ASPxLabelAccessZones" runat="server" /><dx:ASPxComboBox ID="ASPxComboBoxAccessZones" runat="server" /></div>
                     <div><dx:ASPxLabel ID="ASPxLabel1" runat="server" />
                         <dx:ASPxDropDownEdit ID="ddNodes" runat="server">
-                            <DropDownWindowTemplate><dx:ASPxTreeList ID="TreeDeps" runat="server" KeyFieldName="id" ParentFieldName="idFather" /></DropDownWindowTemplate>
+                            <DropDownWindowTemplate><dx:ASPxTreeList ID="TreeDeps" runat="server" KeyFieldName="id" ParentFieldName="idFather" SettingsBehavior-AllowFocusedNode="true" /></DropDownWindowTemplate>
                         </dx:ASPxDropDownEdit></div>
                     <dx:ASPxCheckBox ID="ASPxCheckBoxAtive" runat="server" />
                     <dx:ASPxTextBox ID="ASPxTextBoxHidden" runat="server" Visible="false" />
