@@ -1,7 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
+using System.Net;
+using System.Net.Http;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using AccessLogic.Resources.Localization;
 using Xunit;
@@ -260,5 +265,25 @@ public class PortalVisitorsSportTests : IClassFixture<PortalSite>
             P + "ASPxDropDownEditMonday$listBoxMonday", Index(page, "listBoxMonday", "Futebol"), P + "ASPxDropDownEditFriday$listBoxFriday", Index(page, "listBoxFriday", "Basquete"), P + "ButtonSave", ""));
         Assert.Equal(new object[] { "Equipa B", monday, friday }, site.Query("SELECT t.name, w.mon, w.fri FROM SportTeamClasses t JOIN SportTeamClassesSportClasses w " +
             "ON w.idSportTeamClasses = t.idSportTeamClasses WHERE t.idSportTeamClasses = '" + id + "'").Rows[0].ItemArray);
+    }
+
+    [Fact]
+    public void VisitorsDetailsUploadsAPhoto()
+    {
+        Directory.CreateDirectory(Path.Combine(site.Root, "images"));
+        var browser = site.Administrator("Visitors");
+        string page = browser.Text(browser.Get("Visitors/VisitorsDetails.aspx"));
+        // A file goes in a multipart form, which PortalClient does not post: its HttpClient (with the session cookie) sends it.
+        var http = (HttpClient)typeof(PortalClient).GetField("http", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(browser);
+        var form = new MultipartFormDataContent();
+        foreach (Match m in Regex.Matches(page, "<input type=\"hidden\" name=\"(__\\w+)\" id=\"\\w+\" value=\"([^\"]*)\""))
+            form.Add(new StringContent(WebUtility.HtmlDecode(m.Groups[2].Value)), m.Groups[1].Value);
+        var image = new MemoryStream();
+        new Bitmap(4, 4).Save(image, ImageFormat.Png);
+        form.Add(new ByteArrayContent(image.ToArray()), P + "FileUpload1", "face.png");
+        form.Add(new StringContent(""), P + "btnUpload");
+        string answer = http.PostAsync(site.Url + "Visitors/VisitorsDetails.aspx", form).Result.Content.ReadAsStringAsync().Result;
+        Assert.Matches("src=\"../images/emp.face.png\\?r=", answer);
+        Assert.True(File.Exists(Path.Combine(site.Root, "images", "emp.face.png")));
     }
 }
