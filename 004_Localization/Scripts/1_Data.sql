@@ -125,6 +125,10 @@ INSERT INTO Parameters (idParameters, name, value) VALUES
 INSERT INTO NewsType (idNewsType, name) VALUES
 ('3f2b7a61-0c1d-4e55-8a0b-000000000001', 'News'),
 ('3f2b7a61-0c1d-4e55-8a0b-000000000002', 'Announcement');
+-- Kinds of scheduled service (AddService).
+INSERT INTO CloudServiceType (idCloudServiceType, description) VALUES
+('5b8e2c40-7d1a-4f63-9c2e-000000000001', 'Import clockings'),
+('5b8e2c40-7d1a-4f63-9c2e-000000000002', 'Process attendance');
 -- The defaults the visitor page selects (VisitorsDetails).
 INSERT INTO CardProfiles (idCardProfile, name) VALUES ('2c795b56-1eb4-4a72-b8b3-e4e489b0c05a', 'Normal');
 INSERT INTO Documents (idDocuments, name) VALUES ('751555e7-8331-42e8-ab82-f13a9ec54684', 'Identity card');

@@ -195,6 +195,8 @@ namespace DevExpress.Web.ASPxTreeList
             if (!SettingsSelection.Enabled) return false;
             var chosen = new HashSet<string>(postCollection.GetValues(UniqueID) ?? new string[0]);
             Walk(roots, n => n.Selected = chosen.Contains(n.Key));
+            // Recursive selection: a chosen node chooses its whole branch.
+            if (SettingsSelection.Recursive) Walk(roots, n => n.Selected |= n.ParentNode != null && n.ParentNode.Selected);
             return false;
         }
 
