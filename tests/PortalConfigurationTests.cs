@@ -215,4 +215,79 @@ public class PortalConfigurationTests : IClassFixture<PortalSite>
         Assert.Contains("AlertSuccess(", browser.Text(browser.Post("News/ListNews.aspx", Press(list, "Parking works", "ImageDeleteNews"))));
         Assert.Equal(0, site.Query("SELECT * FROM News WHERE name = 'Parking works'").Rows.Count);
     }
+
+    // A department under the root with two employees (e-mails stored encrypted, as the employee page keeps them) and a
+    // warning for the first; then an administrator logs in (the login keeps the employees and the department tree).
+    PortalClient WarningsFixture(string tag)
+    {
+        Func<string, string> e = AccessUtils.CryptorEngine.Encrypt;
+        site.Sql("INSERT INTO Departments (idDepartment, idFather, name) VALUES ('" + tag + "0-0000-0000-0000-000000000000', '623e6c22-5f51-469d-851e-818b95d5bf33', 'Workshop " + tag + "');" +
+                 "INSERT INTO Employees (idEmployees, number, name, idDepartment, companyEmail, personalEmail) VALUES " +
+                 "('" + tag + "0-0000-0000-0000-000000000001', 1, 'Ana', '" + tag + "0-0000-0000-0000-000000000000', '" + e("ana@acme.test") + "', '" + e("") + "')," +
+                 "('" + tag + "0-0000-0000-0000-000000000002', 2, 'Rui', '" + tag + "0-0000-0000-0000-000000000000', '" + e("") + "', '" + e("rui@home.test") + "');" +
+                 "INSERT INTO Warnings (idWarnings, title, description, publishDate) VALUES ('" + tag + "0-0000-0000-0000-00000000000a', 'Fire drill " + tag + "', 'At 10', '2026-04-01');" +
+                 "INSERT INTO WarningsEmployees VALUES ('" + tag + "0-0000-0000-0000-00000000000a', '" + tag + "0-0000-0000-0000-000000000001')");
+        return site.Administrator();
+    }
+
+    [Fact]
+    public void WarningsAreListedExportedAndDeleted()
+    {
+        var browser = WarningsFixture("b100000");
+        string list = browser.Text(browser.Get("Warnings/EditWarning.aspx"));
+        Assert.Contains("Fire drill b100000", list);
+        Assert.Contains("Fire drill b100000", Workbook(Opened(browser, browser.Post("Warnings/EditWarning.aspx", Form("ImageButtonXLS.x", "1", "ImageButtonXLS.y", "1")))));
+        browser.Get("Warnings/EditWarning.aspx");
+        Assert.EndsWith("/Warnings/AddWarning.aspx?idWarning=b1000000-0000-0000-0000-00000000000a",
+            browser.Post("Warnings/EditWarning.aspx", Press(list, "Fire drill b100000", "ImageButtonView")).Headers.Location.ToString());
+        browser.Get("Warnings/EditWarning.aspx");
+        Assert.Contains("AlertSuccess(", browser.Text(browser.Post("Warnings/EditWarning.aspx", Press(list, "Fire drill b100000", "ImageButtonDelete"))));
+        Assert.Equal(0, site.Query("SELECT * FROM WarningsEmployees WHERE idWarnings = 'b1000000-0000-0000-0000-00000000000a'").Rows.Count);
+    }
+
+    [Fact]
+    public void WarningForADepartmentGoesToItsEmployeesAndRecordsTheirEmails()
+    {
+        var browser = WarningsFixture("b200000");
+        browser.Get("Warnings/AddWarning.aspx");
+        var fields = Form("ASPxTextBoxTitle", "Lift out of order", "ASPxMemo1", "Use the stairs", "ASPxDateEditDatePublish", "2026-05-02",
+            "ASPxCheckBoxSendEmail", "on", "ButtonAddNewWarning", "");
+        Assert.Contains("AlertWarning(", browser.Text(browser.Post("Warnings/AddWarning.aspx", fields)));
+        fields[F("ddNodes$TreeDeps")] = "b2000000-0000-0000-0000-000000000000";
+        Assert.Contains("AlertSuccess(", browser.Text(browser.Post("Warnings/AddWarning.aspx", fields)));
+        Assert.Equal(new object[] { "b2000000-0000-0000-0000-000000000001", "b2000000-0000-0000-0000-000000000002" }, site.Query(
+            "SELECT we.idEmployees FROM WarningsEmployees we JOIN Warnings w USING (idWarnings) WHERE w.title = 'Lift out of order' ORDER BY 1").Rows.Cast<System.Data.DataRow>().Select(r => r[0]));
+        Assert.Equal(new object[] { "ana@acme.test", "rui@home.test" }, site.Query(
+            "SELECT destination FROM AlertsEmail WHERE subject = 'Lift out of order' ORDER BY 1").Rows.Cast<System.Data.DataRow>().Select(r => r[0]));
+    }
+
+    [Fact]
+    public void WarningIsChanged()
+    {
+        var browser = WarningsFixture("b300000");
+        const string path = "Warnings/AddWarning.aspx?idWarning=b3000000-0000-0000-0000-00000000000a";
+        string page = browser.Text(browser.Get(path));
+        Assert.Contains("value=\"Fire drill b300000\"", page);
+        Assert.Contains("value=\"b3000000-0000-0000-0000-000000000001\" checked=\"checked\"", page);
+        var changed = browser.Post(path, Form("ASPxTextBoxTitle", "Fire drill moved", "ddNodes$TreeDeps", "b3000000-0000-0000-0000-000000000002", "ButtonAddNewWarning", ""));
+        Assert.Contains("AlertSuccess(", browser.Text(changed));
+        Assert.Equal("Fire drill moved", site.Query("SELECT title FROM Warnings WHERE idWarnings = 'b3000000-0000-0000-0000-00000000000a'").Rows[0][0]);
+        Assert.Equal("b3000000-0000-0000-0000-000000000002", site.Query("SELECT idEmployees FROM WarningsEmployees WHERE idWarnings = 'b3000000-0000-0000-0000-00000000000a'").Rows[0][0]);
+    }
+
+    [Fact]
+    public void UploadedDocumentDownloadsWithTheSameBytesAndIsDeleted()
+    {
+        var browser = WarningsFixture("b400000");
+        const string path = "Warnings/AddWarning.aspx?idWarning=b4000000-0000-0000-0000-00000000000a";
+        byte[] document = new byte[] { 0x25, 0x50, 0x44, 0x46, 0x00, 0xff, 0x10, 0x80, 0x0a };
+        Upload(browser, path, browser.Text(browser.Get(path)), "", "plan.pdf", document);
+        Assert.Contains("AlertSuccess(", browser.Text(browser.Post(path, Form("ddNodes$TreeDeps", "b4000000-0000-0000-0000-000000000001", "ButtonAddNewWarning", ""))));
+
+        string page = browser.Text(browser.Get(path));
+        Assert.Equal(document, Opened(browser, browser.Post(path, Press(page, "plan.pdf", "ImageButtonDownload"))));
+        browser.Get(path);
+        browser.Post(path, Press(page, "plan.pdf", "ImageButtonDelete"));
+        Assert.Equal(0, site.Query("SELECT * FROM WarningsDocuments WHERE idWarnings = 'b4000000-0000-0000-0000-00000000000a'").Rows.Count);
+    }
 }
