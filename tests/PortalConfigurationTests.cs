@@ -170,10 +170,10 @@ public class PortalConfigurationTests : IClassFixture<PortalSite>
         var browser = site.Administrator();
         browser.Get("News/AddEditNews.aspx");
         var added = browser.Post("News/AddEditNews.aspx", Form("ASPxTextBoxName", "Opening hours", "ASPxComboBoxType", "1", "ASPxDateEditStart", "2026-01-05",
-            "ASPxDateEditStop", "2026-01-09", "DemoHtmlEditor", "Open from 8 to 18", "ButtonSave", ""));
+            "ASPxDateEditStop", "2026-01-09", "DemoHtmlEditor", WebUtility.HtmlEncode("<p>Open from <b>8</b> to 18</p>"), "ButtonSave", ""));
         Assert.Contains("AlertSuccess(", browser.Text(added));
         var row = site.Query("SELECT * FROM News WHERE name = 'Opening hours'").Rows[0];
-        Assert.Equal(new object[] { "Open from 8 to 18", "3f2b7a61-0c1d-4e55-8a0b-000000000001", new DateTime(2026, 1, 5), new DateTime(2026, 1, 9, 23, 59, 59) },
+        Assert.Equal(new object[] { "<p>Open from <b>8</b> to 18</p>", "3f2b7a61-0c1d-4e55-8a0b-000000000001", new DateTime(2026, 1, 5), new DateTime(2026, 1, 9, 23, 59, 59) },
             new[] { row["description"], row["idNewsType"], row["start"], row["stop"] });
     }
 
