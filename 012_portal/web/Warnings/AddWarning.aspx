@@ -14,7 +14,7 @@
             </dx:ASPxDropDownEdit>
             <div><dx:ASPxCheckBox ID="ASPxCheckBoxSendEmail" runat="server" /></div>
             <asp:FileUpload ID="FileUpload1" runat="server" />
-            <asp:Button ID="btnUpload" runat="server" OnClick="UploadFile" />
+            <asp:Button ID="btnUpload" runat="server" Text="&#8593;" OnClick="UploadFile" />
             <asp:Label ID="lblMessage" runat="server" Text="OK" Visible="false" />
             <dx:ASPxGridView ID="ASPxGridView1" runat="server">
                 <Columns>
