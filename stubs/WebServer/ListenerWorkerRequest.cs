@@ -35,10 +35,11 @@ namespace WebServer
         // HTTP/1.0 keeps ASP.NET from chunking the body itself; HttpListener frames the answer.
         public override string GetHttpVersion() { return "HTTP/1.0"; }
         public override string GetRawUrl() { return context.Request.RawUrl; }
-        public override string GetUriPath() { return context.Request.Url.AbsolutePath; }
-        public override string GetFilePath() { return PagePath.Match(context.Request.Url.AbsolutePath).Groups[1].Value; }
+        // The path decoded, as a web server gives it (a file name with "í" comes as %C3%AD).
+        public override string GetUriPath() { return context.Request.Url.LocalPath; }
+        public override string GetFilePath() { return PagePath.Match(GetUriPath()).Groups[1].Value; }
         // What follows the page in the path (the name of a page method: Page.aspx/Method).
-        public override string GetPathInfo() { return PagePath.Match(context.Request.Url.AbsolutePath).Groups[2].Value; }
+        public override string GetPathInfo() { return PagePath.Match(GetUriPath()).Groups[2].Value; }
         private static readonly Regex PagePath = new Regex(@"^(.*?\.as[hmp]x(?=/)|.*)(.*)$", RegexOptions.IgnoreCase);
         public override string GetFilePathTranslated() { return MapPath(GetFilePath()); }
         public override string GetQueryString() { return context.Request.Url.Query.TrimStart('?'); }
