@@ -114,10 +114,21 @@ namespace AccessLogic
             return dt;
         }
 
-        /// <summary>The employees of the departments a user sees (only enabled ones when onlyEnabled), every column, with depName, decrypted.</summary>
+        /// <summary>
+        /// The employees of the departments a user sees (only enabled ones when onlyEnabled), every column, with depName (also as department),
+        /// the active card, the QR code text, the portal username and the latest aptitude exam (aptitudeExam, exameDate, expirationDate), decrypted.
+        /// maritalStatus, nib, rhEmployeeNumber, workCity and publicFunctionJoinDate are kept by no column (the Excel import reads them and stores
+        /// them nowhere): 0, "" and null.
+        /// </summary>
         public DataTable GetAllEmployeesToExport(string idUser, bool onlyEnabled)
         {
-            DataTable all = Db.ExecuteQuery("SELECT e.*, IFNULL(d.name, '') AS depName FROM Employees e LEFT JOIN Departments d ON d.idDepartment = e.idDepartment " +
+            DataTable all = Db.ExecuteQuery("SELECT e.*, IFNULL(d.name, '') AS depName, IFNULL(d.name, '') AS department, " +
+                "IFNULL((SELECT c.number FROM RfidCards c WHERE c.idEmployees = e.idEmployees AND c.active = 1 LIMIT 1), '') AS card, IFNULL(q.text, '') AS qrcode, " +
+                "IFNULL((SELECT u.username FROM Users u WHERE u.idEmployees = e.idEmployees LIMIT 1), '') AS username, IFNULL(x.name, '') AS aptitudeExam, " +
+                "a.exameDate, a.expirationDate, 0 AS maritalStatus, '' AS nib, '' AS rhEmployeeNumber, '' AS workCity, NULL AS publicFunctionJoinDate " +
+                "FROM Employees e LEFT JOIN Departments d ON d.idDepartment = e.idDepartment LEFT JOIN EmployeesQRCode q ON q.idEmployees = e.idEmployees " +
+                "LEFT JOIN EmployeesAptitudeExams a ON a.idAptitudeExamsEmployee = (SELECT l.idAptitudeExamsEmployee FROM EmployeesAptitudeExams l " +
+                "WHERE l.idEmployees = e.idEmployees ORDER BY l.exameDate DESC LIMIT 1) LEFT JOIN AptitudeExams x ON x.idAptitudeExams = a.idAptitudeExams " +
                 "WHERE (@p0 = 0 OR e.enable = 1) ORDER BY e.number", onlyEnabled);
             return Decrypted(InUserDepartments(all, idUser), true);
         }
