@@ -47,23 +47,49 @@ public class PortalImportsAndSyncTests : IClassFixture<PortalSite>
         return (HttpResponseMessage)typeof(PortalClient).GetMethod("Keep", flags).Invoke(browser, new object[] { answer });
     }
 
-    // The template of the page with one employee written at the columns of its import, uploaded and imported.
-    string Import(PortalClient browser, string path, int numberColumn, int number, string name)
+    // The page's template, with the cells of row written in its second row when given, uploaded and imported.
+    string Import(PortalClient browser, string path, params object[] row)
     {
         string page = browser.Text(browser.Get(path));
         var template = Download(browser, browser.Post(path, new Dictionary<string, string> { { P + "ASPxButtonExportTemplate", "" } }));
-        template.Cell(2, numberColumn).Value = number;
-        template.Cell(2, numberColumn + 1).Value = name;
-        Assert.Contains(name, browser.Text(Upload(browser, path, page, Save(template))));
+        for (int c = 0; c < row.Length; c++) template.Cell(2, c + 1).Value = row[c];
+        Upload(browser, path, page, Save(template));
         return browser.Text(browser.Post(path, new Dictionary<string, string> {
             { P + "ASPxGridView1$sel", "1" }, { P + "ASPxCheckBoxAddEmployee", "on" }, { P + "ButtonImport", "" } }));
+    }
+
+    // The value a check box of the page posts for the item (list) or the grid row (tr) that shows text.
+    static string Pick(string page, string text)
+    {
+        return Regex.Match(page, "value=\"(\\d+)\" />(?:(?!</tr>|<br).)*?" + text + "<", RegexOptions.Singleline).Groups[1].Value;
+    }
+
+    // The person shown as name sent to (or deleted from) a new v2 terminal from the sync page; what the push server then gives the terminal.
+    string Sync(PortalClient browser, string path, string name, bool delete)
+    {
+        string serial = "G5" + Regex.Replace(name, "\\W", "");
+        site.Sql("INSERT INTO Devices (idDevices, name, serialNumber, type, isAdms, updatedAt) VALUES (UUID(), '" + serial + "', '" + serial + "', 'ef7d0dac-8a14-409a-9ea6-55cbafc80aa2', 1, NOW())");
+        var server = site.StartPushServer();
+        try
+        {
+            string page = browser.Text(browser.Get(path));
+            var fields = new Dictionary<string, string> { { P + "ASPxDropDownEdit1$listBox", Pick(page, serial) }, { P + "ASPxGridView1$sel", Pick(page, name) }, { P + "Button1", "" } };
+            if (delete) fields[P + "ASPxCheckBoxDelete"] = "on";
+            Assert.Contains("AlertSuccess(", browser.Text(browser.Post(path, fields)));
+            PushServerFixture.Send(server.Port, "GET /iclock/cdata?SN=" + serial + "&options=all&pushver=2.4.1");
+            return PushServerFixture.Send(server.Port, "GET /iclock/getrequest?SN=" + serial);
+        }
+        finally
+        {
+            server.Stop();
+        }
     }
 
     [Fact]
     public void TemplateFilledInIsImportedAndItsEmployeeListed()
     {
         var browser = site.Administrator();
-        Assert.Contains("AlertSuccess(", Import(browser, "IntegrationExcel.aspx", 1, 701, "Ana Excel"));
+        Assert.Contains("AlertSuccess(", Import(browser, "IntegrationExcel.aspx", 701, "Ana Excel"));
         Assert.Contains("Ana Excel", browser.Text(browser.Get("EmployeesDeviceSync.aspx")));
     }
 
@@ -71,7 +97,7 @@ public class PortalImportsAndSyncTests : IClassFixture<PortalSite>
     public void LcTemplateFilledInAtItsOwnColumnsIsImported()
     {
         var browser = site.Administrator();
-        Assert.Contains("AlertSuccess(", Import(browser, "Private/IntegrationExcelLC.aspx", 2, 702, "Rui Lc"));
+        Assert.Contains("AlertSuccess(", Import(browser, "Private/IntegrationExcelLC.aspx", "", 702, "Rui Lc"));
         Assert.Contains("Rui Lc", browser.Text(browser.Get("EmployeesDeviceSync.aspx")));
     }
 
@@ -79,12 +105,73 @@ public class PortalImportsAndSyncTests : IClassFixture<PortalSite>
     public void ExportHoldsTheImportedEmployees()
     {
         var browser = site.Administrator();
-        Import(browser, "IntegrationExcel.aspx", 1, 703, "Eva Export");
+        Import(browser, "IntegrationExcel.aspx", 703, "Eva Export");
         foreach (string path in new[] { "IntegrationExcel.aspx", "Private/IntegrationExcelLC.aspx" })
         {
             browser.Get(path);
             var sheet = Download(browser, browser.Post(path, new Dictionary<string, string> { { P + "ASPxButtonExportCurrentExcel", "" } }));
             Assert.Contains(sheet.RowsUsed(), r => r.Cell(1).GetString() == "703" && r.Cell(2).GetString() == "Eva Export");
+        }
+    }
+
+    [Fact]
+    public void TemplateWithoutEmployeesIsRefused()
+    {
+        string answer = Import(site.Administrator(), "IntegrationExcel.aspx");
+        Assert.Contains("AlertError(\"<div>Não existem utilizadores para importar", answer);
+    }
+
+    [Fact]
+    public void LicenceNumberOfUsersReachedStopsTheImport()
+    {
+        site.Sql("INSERT INTO Employees (idEmployees, number, name) VALUES (UUID(), 704, 'Licence')");
+        string answer = Import(site.Administrator("", 1), "Private/IntegrationExcelLC.aspx", "", 705, "Over Limit");
+        Assert.Contains("só suporta 1 colaboradores", answer);
+        Assert.Equal(0, site.Query("SELECT idEmployees FROM Employees WHERE number = 705").Rows.Count);
+    }
+
+    [Fact]
+    public void EmployeeSentFromThePageReachesTheTerminal()
+    {
+        site.Sql("INSERT INTO Employees (idEmployees, number, name) VALUES (UUID(), 11, 'Rui Sync')");
+        Assert.Contains("DATA UPDATE USERINFO PIN=11\tName=Rui Sync", Sync(site.Administrator(), "EmployeesDeviceSync.aspx", "Rui Sync", false));
+    }
+
+    [Fact]
+    public void EmployeeDeletedFromThePageIsDeletedFromTheTerminal()
+    {
+        site.Sql("INSERT INTO Employees (idEmployees, number, name) VALUES (UUID(), 12, 'Ida Sync')");
+        Assert.Contains("DELETE USERINFO PIN=12", Sync(site.Administrator(), "EmployeesDeviceSync.aspx", "Ida Sync", true));
+    }
+
+    [Fact]
+    public void VisitorSentFromThePageReachesTheTerminal()
+    {
+        site.Sql("INSERT INTO Visitors (idVisitors, number, name) VALUES (UUID(), 13, 'Vera Visit')");
+        Assert.Contains("DATA UPDATE USERINFO PIN=13\tName=Vera Visit", Sync(site.Administrator("Visitors"), "Visitors/VisitorsDeviceSync.aspx", "Vera Visit", false));
+    }
+
+    [Fact]
+    public void VisitorsSyncWithoutTheModuleIsRefused()
+    {
+        var browser = site.Administrator();
+        Assert.Contains("AlertWarning(\"<div>Módulo não adquirido", browser.Text(browser.Get("Visitors/VisitorsDeviceSync.aspx")));
+    }
+
+    [Fact]
+    public void SyncPagesExportTheirListsToXlsAndPdf()
+    {
+        site.Sql("INSERT INTO Employees (idEmployees, number, name) VALUES (UUID(), 14, 'Xana Export'); INSERT INTO Visitors (idVisitors, number, name) VALUES (UUID(), 15, 'Xavi Export')");
+        var browser = site.Administrator("Visitors");
+        foreach (string[] page in new[] { new[] { "EmployeesDeviceSync.aspx", "Xana Export" }, new[] { "Visitors/VisitorsDeviceSync.aspx", "Xavi Export" } })
+        {
+            browser.Get(page[0]);
+            var sheet = Download(browser, browser.Post(page[0], new Dictionary<string, string> { { P + "ImageButtonXLS.x", "1" }, { P + "ImageButtonXLS.y", "1" } }));
+            Assert.Contains(sheet.RowsUsed(), r => r.Cell(2).GetString() == page[1]);
+            browser.Get(page[0]);
+            var pdf = browser.Post(page[0], new Dictionary<string, string> { { P + "btnExport$ImageButtonPDF.x", "1" }, { P + "btnExport$ImageButtonPDF.y", "1" } });
+            Assert.Equal("application/pdf", pdf.Content.Headers.ContentType.MediaType);
+            Assert.Contains(page[1], browser.Text(pdf));
         }
     }
 }

@@ -34,8 +34,8 @@ namespace WebServer
         // HTTP/1.0 keeps ASP.NET from chunking the body itself; HttpListener frames the answer.
         public override string GetHttpVersion() { return "HTTP/1.0"; }
         public override string GetRawUrl() { return context.Request.RawUrl; }
-        public override string GetUriPath() { return context.Request.Url.AbsolutePath; }
-        public override string GetFilePath() { return context.Request.Url.AbsolutePath; }
+        public override string GetUriPath() { return context.Request.Url.LocalPath; }
+        public override string GetFilePath() { return context.Request.Url.LocalPath; }
         public override string GetPathInfo() { return ""; }
         public override string GetFilePathTranslated() { return MapPath(GetFilePath()); }
         public override string GetQueryString() { return context.Request.Url.Query.TrimStart('?'); }

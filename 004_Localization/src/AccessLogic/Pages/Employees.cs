@@ -29,7 +29,7 @@ namespace AccessLogic
         /// </summary>
         public DataTable GetEmployeesDetailAccess(string condition)
         {
-            return Db.ExecuteQuery(
+            return Booleans(Db.ExecuteQuery(
                 "SELECT e.idEmployees, e.number, e.name, e.idDepartment, e.privilege, " +
                 "IFNULL(e.password, '') <> '' AS password, " +
                 "EXISTS (SELECT 1 FROM RfidCards c WHERE c.idEmployees = e.idEmployees AND c.active = 1) AS card, " +
@@ -38,7 +38,19 @@ namespace AccessLogic
                 "EXISTS (SELECT 1 FROM FaceVisibleLight f WHERE f.idEmployees = e.idEmployees AND f.enable = 1) AS faceVisibleLight, " +
                 "EXISTS (SELECT 1 FROM BioPhoto b WHERE b.idEmployees = e.idEmployees) AS bioPhoto, " +
                 "EXISTS (SELECT 1 FROM Palm p WHERE p.idEmployees = e.idEmployees AND p.enable = 1) AS palm " +
-                "FROM Employees e" + (string.IsNullOrEmpty(condition) ? "" : " WHERE " + condition) + " ORDER BY e.number");
+                "FROM Employees e" + (string.IsNullOrEmpty(condition) ? "" : " WHERE " + condition) + " ORDER BY e.number"),
+                "password", "card", "fingerPrint", "faces", "faceVisibleLight", "bioPhoto", "palm");
+        }
+
+        /// <summary>dt with the columns given as true or false (MariaDB gives a condition as a number).</summary>
+        internal static DataTable Booleans(DataTable dt, params string[] columns)
+        {
+            DataTable result = dt.Clone();
+            foreach (string column in columns)
+                result.Columns[column].DataType = typeof(bool);
+            foreach (DataRow row in dt.Rows)
+                result.Rows.Add(row.ItemArray);
+            return result;
         }
 
         /// <summary>The contacts of the employees of the departments in quotedIdDepartments ("'id1', 'id2'"): [idEmployees, initials, number, name, companyPhone, companyMobilePhone, companyEmail].</summary>

@@ -68,14 +68,16 @@ namespace AccessLogic
 
         /// <summary>
         /// The enabled visitors with their credentials: [idVisitors, number, name, privilege, hasPassword, password, card, fingerPrint,
-        /// faces, faceVisibleLight, bioPhoto, palm, allowAcess]. Visitors carry a PIN and a card only; the biometric flags are false.
+        /// faces, faceVisibleLight, bioPhoto, palm, allowAcess], all but the first four true or false (hasPassword and password: it has a PIN).
+        /// Visitors carry a PIN and a card only; the biometric flags are false.
         /// </summary>
         public DataTable GetVisitorsDetailAccess()
         {
-            return this.acTrack.DataLayer.ExecuteQuery(
-                "SELECT v.idVisitors, v.number, v.name, v.privilege, IFNULL(v.password, '') <> '' AS hasPassword, IFNULL(v.password, '') AS password, " +
+            return Employees.Booleans(this.acTrack.DataLayer.ExecuteQuery(
+                "SELECT v.idVisitors, v.number, v.name, v.privilege, IFNULL(v.password, '') <> '' AS hasPassword, IFNULL(v.password, '') <> '' AS password, " +
                 "v.idVisitorCardRequisition IS NOT NULL AS card, FALSE AS fingerPrint, FALSE AS faces, FALSE AS faceVisibleLight, FALSE AS bioPhoto, FALSE AS palm, " +
-                "v.allowAcess FROM Visitors v WHERE v.enable = 1 ORDER BY v.number");
+                "v.allowAcess FROM Visitors v WHERE v.enable = 1 ORDER BY v.number"),
+                "hasPassword", "password", "card", "fingerPrint", "faces", "faceVisibleLight", "bioPhoto", "palm");
         }
     
         /// <summary>The enabled visitors with (without) a week schedule on some device: [idTimeZonesEmployeesSchedules, number, name, initials, phone, mobile, email].</summary>
