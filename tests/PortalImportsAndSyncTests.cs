@@ -174,4 +174,27 @@ public class PortalImportsAndSyncTests : IClassFixture<PortalSite>
             Assert.Contains(page[1], browser.Text(pdf));
         }
     }
+
+    [Fact]
+    public void ConsultListsTheEmployeesOfTheChosenDepartment()
+    {
+        site.Sql("INSERT INTO Departments (idDepartment, idFather, name) VALUES ('d5a00000-0000-0000-0000-000000000016', '623e6c22-5f51-469d-851e-818b95d5bf33', 'Depot');" +
+                 "INSERT INTO Employees (idEmployees, number, name) VALUES (UUID(), 17, 'Nuno Fora')");
+        var browser = site.Administrator();
+        Import(browser, "IntegrationExcel.aspx", 16, "Dina Depot", "", "", "", "", "Depot");
+        Assert.Contains("Nuno Fora", browser.Text(browser.Get("EmployeesDeviceSync.aspx")));
+        string answer = browser.Text(browser.Post("EmployeesDeviceSync.aspx", new Dictionary<string, string> {
+            { P + "ddNodes$TreeDeps", "d5a00000-0000-0000-0000-000000000016" }, { P + "ASPxButtonConsult", "" } }));
+        Assert.Contains("<td>16</td><td>Dina Depot</td>", answer);
+        Assert.DoesNotContain("Nuno Fora", answer);
+    }
+
+    [Fact]
+    public void MenuLeadsToThePages()
+    {
+        var browser = site.Administrator();
+        string home = browser.Text(browser.Get("Common/Dashboard.aspx"));
+        foreach (string link in new[] { "/IntegrationExcel.aspx\">Integração Excel<", "/Private/IntegrationExcelLC.aspx\">", "/EmployeesDeviceSync.aspx\">", "/Visitors/VisitorsDeviceSync.aspx\">" })
+            Assert.Contains(link, WebUtility.HtmlDecode(home));
+    }
 }
