@@ -6,7 +6,6 @@ using System.IO.Compression;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
-using System.Reflection;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -60,18 +59,9 @@ public class PortalConfigurationTests : IClassFixture<PortalSite>
             return string.Concat(zip.Entries.Select(e => new StreamReader(e.Open()).ReadToEnd()));
     }
 
-    // PortalClient posts url-encoded forms; a file goes multipart through its client (its cookies), with the hidden
-    // fields of the page got last, and the answer becomes the page got last.
-    HttpResponseMessage Upload(PortalClient browser, string path, string page, string container, string fileName, byte[] bytes)
+    HttpResponseMessage Upload(PortalClient browser, string path, string container, string fileName, byte[] bytes)
     {
-        var form = new MultipartFormDataContent();
-        foreach (Match m in Regex.Matches(page, "<input type=\"hidden\" name=\"(__\\w+)\" id=\"\\w+\" value=\"([^\"]*)\""))
-            form.Add(new StringContent(WebUtility.HtmlDecode(m.Groups[2].Value)), m.Groups[1].Value);
-        form.Add(new StringContent(""), F(container + "btnUpload"));
-        form.Add(new ByteArrayContent(bytes), F(container + "FileUpload1"), fileName);
-        const BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
-        var answer = ((HttpClient)typeof(PortalClient).GetField("http", flags).GetValue(browser)).PostAsync(site.Url + path, form).Result;
-        return (HttpResponseMessage)typeof(PortalClient).GetMethod("Keep", flags).Invoke(browser, new object[] { answer });
+        return browser.Upload(path, new Dictionary<string, string> { { F(container + "btnUpload"), "" } }, F(container + "FileUpload1"), fileName, bytes);
     }
 
     [Fact]
@@ -96,8 +86,8 @@ public class PortalConfigurationTests : IClassFixture<PortalSite>
         var png = new MemoryStream();
         using (var logo = new Bitmap(3, 2)) { logo.SetPixel(1, 1, Color.Red); logo.Save(png, System.Drawing.Imaging.ImageFormat.Png); }
         var browser = site.Administrator();
-        string page = browser.Text(browser.Get("Configurations/Configuration.aspx"));
-        Assert.Equal(HttpStatusCode.OK, Upload(browser, "Configurations/Configuration.aspx", page, "ASPxPageControl1$", "acme.png", png.ToArray()).StatusCode);
+        browser.Get("Configurations/Configuration.aspx");
+        Assert.Equal(HttpStatusCode.OK, Upload(browser, "Configurations/Configuration.aspx", "ASPxPageControl1$", "acme.png", png.ToArray()).StatusCode);
         Assert.Contains("AlertSuccess(", browser.Text(browser.Post("Configurations/Configuration.aspx", Form("ButtonSave", ""))));
 
         string next = browser.Text(site.Administrator().Get("Configurations/Configuration.aspx"));
@@ -281,7 +271,8 @@ public class PortalConfigurationTests : IClassFixture<PortalSite>
         var browser = WarningsFixture("b400000");
         const string path = "Warnings/AddWarning.aspx?idWarning=b4000000-0000-0000-0000-00000000000a";
         byte[] document = new byte[] { 0x25, 0x50, 0x44, 0x46, 0x00, 0xff, 0x10, 0x80, 0x0a };
-        Upload(browser, path, browser.Text(browser.Get(path)), "", "plan.pdf", document);
+        browser.Get(path);
+        Upload(browser, path, "", "plan.pdf", document);
         Assert.Contains("AlertSuccess(", browser.Text(browser.Post(path, Form("ddNodes$TreeDeps", "b4000000-0000-0000-0000-000000000001", "ButtonAddNewWarning", ""))));
 
         string page = browser.Text(browser.Get(path));

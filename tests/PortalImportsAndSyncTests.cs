@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Http;
-using System.Reflection;
 using System.Text.RegularExpressions;
 using ClosedXML.Excel;
 using Xunit;
@@ -33,26 +32,20 @@ public class PortalImportsAndSyncTests : IClassFixture<PortalSite>
         return file.ToArray();
     }
 
-    // The page's file box and its Load button posted as the browser does: multipart, with the hidden fields of page.
-    HttpResponseMessage Upload(PortalClient browser, string path, string page, byte[] file)
+    // The page's file box and its Load button posted as the browser does, on the page got anew.
+    HttpResponseMessage Upload(PortalClient browser, string path, byte[] file)
     {
-        var form = new MultipartFormDataContent();
-        foreach (Match m in Regex.Matches(page, "<input type=\"hidden\" name=\"(__\\w+)\" id=\"\\w+\" value=\"([^\"]*)\""))
-            form.Add(new StringContent(WebUtility.HtmlDecode(m.Groups[2].Value)), m.Groups[1].Value);
-        form.Add(new StringContent(""), P + "ButtonUploadDocument");
-        form.Add(new ByteArrayContent(file), P + "FileUploadDocument", "employees.xlsx");
-        var flags = BindingFlags.NonPublic | BindingFlags.Instance;
-        var answer = ((HttpClient)typeof(PortalClient).GetField("http", flags).GetValue(browser)).PostAsync(site.Url + path, form).Result;
-        return (HttpResponseMessage)typeof(PortalClient).GetMethod("Keep", flags).Invoke(browser, new object[] { answer });
+        browser.Get(path);
+        return browser.Upload(path, new Dictionary<string, string> { { P + "ButtonUploadDocument", "" } }, P + "FileUploadDocument", "employees.xlsx", file);
     }
 
     // The page's template, with the cells of row written in its second row when given, uploaded and imported.
     string Import(PortalClient browser, string path, params object[] row)
     {
-        string page = browser.Text(browser.Get(path));
+        browser.Get(path);
         var template = Download(browser, browser.Post(path, new Dictionary<string, string> { { P + "ASPxButtonExportTemplate", "" } }));
         for (int c = 0; c < row.Length; c++) template.Cell(2, c + 1).Value = row[c];
-        Upload(browser, path, page, Save(template));
+        Upload(browser, path, Save(template));
         return browser.Text(browser.Post(path, new Dictionary<string, string> {
             { P + "ASPxGridView1$sel", "1" }, { P + "ASPxCheckBoxAddEmployee", "on" }, { P + "ButtonImport", "" } }));
     }

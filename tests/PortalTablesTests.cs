@@ -217,9 +217,8 @@ public class PortalTablesTests : IClassFixture<PortalSite>
                  "INSERT INTO UsersDepartments (idUsers, idDepartment) SELECT idUsers, '" + kept + "' FROM Users LIMIT 1");
         var browser = site.Administrator();
         browser.Get("Configurations/EditDepartment.aspx");
-        var http = (HttpClient)typeof(PortalClient).GetField("http", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(browser);
-        Func<string, string> delete = id => http.PostAsync(site.Url + "Configurations/EditDepartment.aspx/DeleteDepartment",
-            new StringContent("{\"idDepartment\":\"" + id + "\",\"departmentName\":\"x\"}", System.Text.Encoding.UTF8, "application/json")).Result.Content.ReadAsStringAsync().Result;
+        Func<string, string> delete = id => browser.PostJson("Configurations/EditDepartment.aspx/DeleteDepartment",
+            "{\"idDepartment\":\"" + id + "\",\"departmentName\":\"x\"}");
         Assert.Equal("{\"d\":-2}", delete(kept));
         Assert.Equal("{\"d\":0}", delete(gone));
         Assert.Equal("1 0 1", string.Join(" ", site.Query("SELECT (SELECT COUNT(*) FROM Departments WHERE idDepartment = '" + kept + "'), " +

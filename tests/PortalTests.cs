@@ -155,10 +155,31 @@ public class PortalClient
 
     public HttpResponseMessage Post(string path, Dictionary<string, string> fields)
     {
+        return Keep(http.PostAsync(site.Url + path, new FormUrlEncodedContent(WithHidden(fields))).Result);
+    }
+
+    // A post back with a file, multipart as a browser sends it.
+    public HttpResponseMessage Upload(string path, Dictionary<string, string> fields, string fileField, string fileName, byte[] bytes)
+    {
+        var form = new MultipartFormDataContent();
+        foreach (var field in WithHidden(fields)) form.Add(new StringContent(field.Value), field.Key);
+        form.Add(new ByteArrayContent(bytes), fileField, fileName);
+        return Keep(http.PostAsync(site.Url + path, form).Result);
+    }
+
+    // A page method (Page.aspx/Method) called as the page's script calls it: JSON in, JSON out.
+    public string PostJson(string path, string json)
+    {
+        return http.PostAsync(site.Url + path, new StringContent(json, System.Text.Encoding.UTF8, "application/json")).Result.Content.ReadAsStringAsync().Result;
+    }
+
+    // The fields, with the hidden fields of the page got last that they do not give.
+    Dictionary<string, string> WithHidden(Dictionary<string, string> fields)
+    {
         var form = new Dictionary<string, string>(fields);
         foreach (Match m in Regex.Matches(lastPage, "<input type=\"hidden\" name=\"(__\\w+)\" id=\"\\w+\" value=\"([^\"]*)\""))
             if (!fields.ContainsKey(m.Groups[1].Value)) form[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value);
-        return Keep(http.PostAsync(site.Url + path, new FormUrlEncodedContent(form)).Result);
+        return form;
     }
 
     public string Text(HttpResponseMessage answer)

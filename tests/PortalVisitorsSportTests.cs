@@ -6,7 +6,6 @@ using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Net.Http;
-using System.Reflection;
 using System.Text.RegularExpressions;
 using AccessLogic.Resources.Localization;
 using Xunit;
@@ -272,17 +271,10 @@ public class PortalVisitorsSportTests : IClassFixture<PortalSite>
     {
         Directory.CreateDirectory(Path.Combine(site.Root, "images"));
         var browser = site.Administrator("Visitors");
-        string page = browser.Text(browser.Get("Visitors/VisitorsDetails.aspx"));
-        // A file goes in a multipart form, which PortalClient does not post: its HttpClient (with the session cookie) sends it.
-        var http = (HttpClient)typeof(PortalClient).GetField("http", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(browser);
-        var form = new MultipartFormDataContent();
-        foreach (Match m in Regex.Matches(page, "<input type=\"hidden\" name=\"(__\\w+)\" id=\"\\w+\" value=\"([^\"]*)\""))
-            form.Add(new StringContent(WebUtility.HtmlDecode(m.Groups[2].Value)), m.Groups[1].Value);
+        browser.Get("Visitors/VisitorsDetails.aspx");
         var image = new MemoryStream();
         new Bitmap(4, 4).Save(image, ImageFormat.Png);
-        form.Add(new ByteArrayContent(image.ToArray()), P + "FileUpload1", "face.png");
-        form.Add(new StringContent(""), P + "btnUpload");
-        string answer = http.PostAsync(site.Url + "Visitors/VisitorsDetails.aspx", form).Result.Content.ReadAsStringAsync().Result;
+        string answer = browser.Text(browser.Upload("Visitors/VisitorsDetails.aspx", new Dictionary<string, string> { { P + "btnUpload", "" } }, P + "FileUpload1", "face.png", image.ToArray()));
         Assert.Matches("src=\"../images/emp.face.png\\?r=", answer);
         Assert.True(File.Exists(Path.Combine(site.Root, "images", "emp.face.png")));
     }
