@@ -10,7 +10,7 @@ namespace AccessLogic
     /// <summary>
     /// The licence. A licence is the file access.license beside the application's assemblies, issued and signed by
     /// the licence server (UpdateLicence asks it). Without a valid one the application is BLOCK with no module on.
-    /// File: first line "versionType|modulePortal|moduleSport|moduleVisitors|expirationDate(yyyy-MM-dd)|machineName|numberUsers",
+    /// File: first line "versionType|modulePortal|moduleSport|moduleVisitors|expirationDate(yyyy-MM-dd)|machineName|numberUsers|moduleTemperature",
     /// second line the Base64 RSA-SHA256 signature of the first line by the licence server.
     /// </summary>
     public partial class AccessTrack
@@ -42,6 +42,7 @@ namespace AccessLogic
             this.ModulePortal = false;
             this.ModuleSport = false;
             this.ModuleVisitors = false;
+            this.ModuleTemperature = false;
             this.NumberUsers = 0;
             this.ExpirationDate = DateTime.MinValue;
 
@@ -74,6 +75,7 @@ namespace AccessLogic
                 this.ModuleSport = Convert.ToBoolean(split[2]);
                 this.ModuleVisitors = Convert.ToBoolean(split[3]);
                 this.NumberUsers = Convert.ToInt32(split[6]);
+                this.ModuleTemperature = Convert.ToBoolean(split[7]);
                 this.ExpirationDate = expiration;
             }
             catch (Exception ex)

@@ -86,6 +86,7 @@ public partial class TemperatureReport: BasePage
     {
         ReportToolbar1.Visible = true;
         ReportViewer1.Visible = true;
+        Session["TemperatureReport"] = ReportViewer1.Report = new XtraReport { DisplayName = Resources.Localization.Resx.TemperatureReport, DataSource = dtReportTemperature };
     }
 
     private void loadLanguageResources()

@@ -183,7 +183,7 @@ namespace time.track_portal.Temperature
             if (AcTrack != null)
             {
                 
-                DataTable dt = AcTrack.Param.AllAuxTab.GetTemperatureRecord(this.radioButtonTemperatureFilterSelected, DateTime.Now.Date, DateTime.Now);
+                DataTable dt = AcTrack.Param.AllAuxTab.GetTemperatureRecord(this.radioButtonTemperatureFilterSelected, dateToday.Date + hours_selectedRange_startValue.TimeOfDay, dateToday.Date + hours_selectedRange_endValue.TimeOfDay);
                 this.sDtMovs = dt;
 
                 if (this.sDtMovs.Rows.Count > 0)
