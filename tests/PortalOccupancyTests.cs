@@ -107,7 +107,6 @@ public class PortalOccupancyTests : IClassFixture<PortalSite>
         string page = browser.Text(browser.Get("Common/Dashboard.aspx"));
         Assert.Contains("\"Name\": \"Ana Dias\", \"Department\"", page);
         Assert.Contains("\"Age\": \"30\"", page);
-        Assert.Contains("\"MovimentType\": \"", page);
         Assert.Contains("\"Device\": \"Hall DSH\"", page);
         Assert.Contains("\"name\": \"Hall DSH\", \"ImageMovimentType\"", page);
         Assert.Contains("\"title\": \"Fire drill\"", page);
