@@ -13,7 +13,9 @@ PACKAGES=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //'
 RUNNER="$PACKAGES/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
 rm -f tests/bin/results.xml
 set +e
-MONO_IOMAP=all mono "$RUNNER" tests/bin/Debug/net48/Tests.dll -parallel none -noshadow -xml tests/bin/results.xml "$@"
+# -noappdomain: at the end of a run the runner unloaded its test domain, and Mono aborting the threads the tests had
+# left there (sockets of 015 and pelveRo's devices, Windows Forms) at times brought the whole runner down (SIGABRT).
+MONO_IOMAP=all mono "$RUNNER" tests/bin/Debug/net48/Tests.dll -parallel none -noshadow -noappdomain -xml tests/bin/results.xml "$@"
 status=$?
 set -e
 python3 - <<'PY'

@@ -16,7 +16,7 @@ public class CoreDatabase : IDisposable
     {
         Assert.Equal(0, UtilsDatabase.CreateDatabase(Server, Name));
         for (int script = 0; script <= 2; script++)
-            Assert.Equal(0, UtilsDatabase.RunScripts(Connection, script, AppDomain.CurrentDomain.BaseDirectory, "PT", Name));
+            Assert.Equal(0, UtilsDatabase.RunScripts(Connection, script, Path.GetDirectoryName(typeof(CoreDatabase).Assembly.Location), "PT", Name));
     }
 
     public AccessTrack NewAccessTrack()
@@ -105,7 +105,7 @@ public class CoreTests : IClassFixture<CoreDatabase>
     [Fact]
     public void AppDatabaseWrittenAsFormDatabaseWritesItIsReadBack()
     {
-        string root = AppDomain.CurrentDomain.BaseDirectory;
+        string root = Path.GetDirectoryName(typeof(CoreDatabase).Assembly.Location);
         string connection = string.Format("Data Source={0};Initial Catalog={1};User ID={2};Password={3}", "127.0.0.1", db.Name, "access_ci", "access_ci");
         // FormDatabase.cmdLogin_Click
         string encode = AccessUtils.Globals.Encode(false.ToString() + "|" + connection + "|" + false.ToString() + "|" + root + "|PT", root);

@@ -15,7 +15,7 @@ public class LoggerTests
             + "<log4net><appender name=\"file\" type=\"log4net.Appender.FileAppender\"><file value=\"" + log + "\"/>"
             + "<layout type=\"log4net.Layout.PatternLayout\"><conversionPattern value=\"%level %message%newline\"/></layout></appender>"
             + "<root><level value=\"ALL\"/><appender-ref ref=\"file\"/></root></log4net></configuration>");
-        var domain = AppDomain.CreateDomain("logger", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config });
+        var domain = AppDomain.CreateDomain("logger", null, new AppDomainSetup { ApplicationBase = Path.GetDirectoryName(typeof(LoggerTests).Assembly.Location), ConfigurationFile = config });
         try { domain.DoCallBack(WarnAndShutDown); }
         finally { AppDomain.Unload(domain); }
         Assert.Contains("WARN disk almost full", File.ReadAllText(log));

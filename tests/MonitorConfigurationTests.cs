@@ -21,7 +21,7 @@ public class MonitorConfigurationTests
     {
         string app = Path.Combine(Path.GetTempPath(), "monitor-" + Guid.NewGuid().ToString("N"), "app");
         Directory.CreateDirectory(app);
-        foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory).Where(f => f.EndsWith(".dll") || f.EndsWith(".exe") || f.EndsWith(".config")))
+        foreach (string file in Directory.GetFiles(Path.GetDirectoryName(typeof(MonitorConfigurationTests).Assembly.Location)).Where(f => f.EndsWith(".dll") || f.EndsWith(".exe") || f.EndsWith(".config")))
             File.Copy(file, Path.Combine(app, Path.GetFileName(file)));
         return app;
     }

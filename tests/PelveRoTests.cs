@@ -56,7 +56,7 @@ public class PelveRoTests
     /// <summary>Starts stubs/Devices as its own program ("zk port key", "pull port count" ...), once it answers.</summary>
     static Process Devices(string arguments)
     {
-        string dir = AppDomain.CurrentDomain.BaseDirectory;
+        string dir = Path.GetDirectoryName(typeof(PelveRoTests).Assembly.Location);
         while (!Directory.Exists(Path.Combine(dir, "stubs"))) dir = Path.GetDirectoryName(dir);
         var program = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(dir, "stubs", "Devices", "bin", "Debug", "net48", "Devices.exe") + "\" " + arguments)
             { UseShellExecute = false, RedirectStandardOutput = true });

@@ -53,7 +53,7 @@ public class TestLicenceModule : System.Web.IHttpModule
 
     public PortalSite()
     {
-        string dir = AppDomain.CurrentDomain.BaseDirectory;
+        string dir = Path.GetDirectoryName(typeof(PortalSite).Assembly.Location);
         while (!Directory.Exists(Path.Combine(dir, "012_portal", "web"))) dir = Path.GetDirectoryName(dir);
         Copy(Path.Combine(dir, "012_portal", "web"), Root);
         Directory.CreateDirectory(Path.Combine(Root, "App_Code"));
