@@ -195,6 +195,7 @@ namespace DevExpress.Web.ASPxTreeList
             if (!SettingsSelection.Enabled) return false;
             var chosen = new HashSet<string>(postCollection.GetValues(UniqueID) ?? new string[0]);
             Walk(roots, n => n.Selected = chosen.Contains(n.Key));
+            if (SettingsSelection.Recursive) Walk(roots, n => n.Selected |= n.ParentNode != null && n.ParentNode.Selected);
             return false;
         }
 

@@ -11,6 +11,19 @@ namespace AccessLogic.AccessEntities
         public const string DirectionEntry = "9e2bd17b-a423-48be-b412-8d1b898cd3df";
         public const string DirectionExit = "d4a7affe-5bb3-421f-a164-9165291a737f";
 
+        /// <summary>
+        /// The type of a clocking (alias {0}): terminals store none, so an employee's clocking of event 0 (ZK: granted) and a
+        /// visitor's clocking (no event kept) count as an allowed access, 36fed3ea-...
+        /// </summary>
+        public const string EmployeeType = "IFNULL({0}.movimentType, IF(IFNULL({0}.deviceEvent, '0') IN ('0', ''), '36fed3ea-aede-4fa4-b826-b2e647d372b4', NULL))";
+        public const string VisitorType = "IFNULL({0}.movimentType, '36fed3ea-aede-4fa4-b826-b2e647d372b4')";
+
+        /// <summary>No device chosen, or the "All" id 00000000-... among them: every device.</summary>
+        internal static bool AllDevices(string quotedIdDevices)
+        {
+            return string.IsNullOrEmpty(quotedIdDevices) || quotedIdDevices.Contains("00000000-0000-0000-0000-000000000000");
+        }
+
         private readonly DataLayerAccess dataLayer;
         private DataTable dtMovDirectionTypes;
 
@@ -84,7 +97,7 @@ namespace AccessLogic.AccessEntities
         /// </summary>
         public DataTable GetDeviceUserMovementsWithListDevices(string idEmployees, DateTime from, DateTime to, string quotedIdDevices)
         {
-            bool all = string.IsNullOrEmpty(quotedIdDevices) || quotedIdDevices.Contains("00000000-0000-0000-0000-000000000000");
+            bool all = AllDevices(quotedIdDevices);
             return dataLayer.ExecuteQuery(
                 "SELECT m.idMoviments, m.date, IFNULL(d.name, '') AS name, m.idDevices, m.idMovimentsDirection, m.doorID FROM Moviments m " +
                 "LEFT JOIN Devices d ON d.idDevices = m.idDevices WHERE m.idEmployees = @p0 AND m.date >= @p1 AND m.date < @p2" +
@@ -98,7 +111,7 @@ namespace AccessLogic.AccessEntities
         public DataTable GetDeviceUserMovements(string idEmployees, DateTime from, DateTime to, bool onlyAccess)
         {
             return dataLayer.ExecuteQuery(
-                "SELECT m.idMoviments, IFNULL(d.name, '') AS name, IFNULL(d.location, '') AS location, m.movimentType, m.date, m.idMovimentsDirection, m.doorID, m.idDevices " +
+                "SELECT m.idMoviments, IFNULL(d.name, '') AS name, IFNULL(d.location, '') AS location, " + string.Format(EmployeeType, "m") + " AS movimentType, m.date, m.idMovimentsDirection, m.doorID, m.idDevices " +
                 "FROM Moviments m LEFT JOIN Devices d ON d.idDevices = m.idDevices WHERE m.idEmployees = @p0 AND m.date BETWEEN @p1 AND @p2 AND (@p3 = 0 OR m.isAccess = 1) " +
                 "ORDER BY m.date", idEmployees, from, to, onlyAccess);
         }
@@ -142,13 +155,13 @@ namespace AccessLogic.AccessEntities
         /// </summary>
         public DataTable GetAllMovimentFromPeriodListEmployeesAndVisitors(string quotedIds, DateTime from, DateTime to, string quotedIdDevices)
         {
-            string devices = string.IsNullOrEmpty(quotedIdDevices) ? "" : " AND {0} IN (" + quotedIdDevices + ")";
+            string devices = AllDevices(quotedIdDevices) ? "" : " AND {0} IN (" + quotedIdDevices + ")";
             return dataLayer.ExecuteQuery(
-                "SELECT m.idEmployees AS idEmpVis, m.date, m.idMovimentsDirection, m.movimentType, IFNULL(d.name, '') AS deviceName, m.doorID, m.idDevices AS device, " +
+                "SELECT m.idEmployees AS idEmpVis, m.date, m.idMovimentsDirection, " + string.Format(EmployeeType, "m") + " AS movimentType, IFNULL(d.name, '') AS deviceName, m.doorID, m.idDevices AS device, " +
                 "e.number, e.name, IFNULL(p.name, '') AS department, NULL AS idVisitors FROM Moviments m JOIN Employees e ON e.idEmployees = m.idEmployees " +
                 "LEFT JOIN Departments p ON p.idDepartment = e.idDepartment LEFT JOIN Devices d ON d.idDevices = m.idDevices " +
                 "WHERE m.idEmployees IN (" + quotedIds + ") AND m.date BETWEEN @p0 AND @p1" + string.Format(devices, "m.idDevices") +
-                " UNION ALL SELECT v.idVisitors, vm.date, vm.idMovimentsDirection, vm.movimentType, IFNULL(d.name, ''), vm.doorID, vm.device, v.number, v.name, '', v.idVisitors " +
+                " UNION ALL SELECT v.idVisitors, vm.date, vm.idMovimentsDirection, " + string.Format(VisitorType, "vm") + ", IFNULL(d.name, ''), vm.doorID, vm.device, v.number, v.name, '', v.idVisitors " +
                 "FROM VisitorsMoviments vm JOIN Visitors v ON v.idVisitors = vm.idVisitors LEFT JOIN Devices d ON d.idDevices = vm.device " +
                 "WHERE vm.idVisitors IN (" + quotedIds + ") AND vm.date BETWEEN @p0 AND @p1" + string.Format(devices, "vm.device") + " ORDER BY date", from, to);
         }
@@ -171,7 +184,7 @@ namespace AccessLogic.AccessEntities
         public DataTable GetMovimentVisitorsFromPeriod(string quotedIdVisitors, DateTime from, DateTime to)
         {
             return dataLayer.ExecuteQuery(
-                "SELECT m.idVisitors, m.movimentType, IFNULL(d.location, '') AS location, m.date, v.name, IFNULL(d.name, '') AS deviceName, v.company, v.number, " +
+                "SELECT m.idVisitors, " + string.Format(Moviments.VisitorType, "m") + " AS movimentType, IFNULL(d.location, '') AS location, m.date, v.name, IFNULL(d.name, '') AS deviceName, v.company, v.number, " +
                 "m.doorID, m.device, IFNULL(m.infoString, '') AS infoString, m.idMovimentsDirection FROM VisitorsMoviments m " +
                 "JOIN Visitors v ON v.idVisitors = m.idVisitors LEFT JOIN Devices d ON d.idDevices = m.device " +
                 "WHERE m.idVisitors IN (" + quotedIdVisitors + ") AND m.date BETWEEN @p0 AND @p1 ORDER BY m.date", from, to);
@@ -184,9 +197,9 @@ namespace AccessLogic.AccessEntities
         public DataTable GetAllMovimentVisitorsFromPeriod(DateTime from, DateTime to, string quotedIdDevices)
         {
             return dataLayer.ExecuteQuery(
-                "SELECT m.idVisitors, v.number, v.name, m.movimentType, m.date, IFNULL(d.name, '') AS deviceName, m.doorID, m.device, m.idMovimentsDirection " +
+                "SELECT m.idVisitors, v.number, v.name, " + string.Format(Moviments.VisitorType, "m") + " AS movimentType, m.date, IFNULL(d.name, '') AS deviceName, m.doorID, m.device, m.idMovimentsDirection " +
                 "FROM VisitorsMoviments m JOIN Visitors v ON v.idVisitors = m.idVisitors LEFT JOIN Devices d ON d.idDevices = m.device " +
-                "WHERE m.date BETWEEN @p0 AND @p1" + (string.IsNullOrEmpty(quotedIdDevices) ? "" : " AND m.device IN (" + quotedIdDevices + ")") + " ORDER BY m.date", from, to);
+                "WHERE m.date BETWEEN @p0 AND @p1" + (Moviments.AllDevices(quotedIdDevices) ? "" : " AND m.device IN (" + quotedIdDevices + ")") + " ORDER BY m.date", from, to);
         }
     }
 }
