@@ -138,4 +138,113 @@ public class PortalReportsTests : IClassFixture<PortalSite>, IDisposable
         Assert.Contains(Rows(answers[0]), r => r.Contains("Tiago Reis") && r.EndsWith("| 04:00:00"));
         Saved(answers, "Ines Costa", "Tiago Reis", "09:00:00");
     }
+
+    [Fact]
+    public void EmployeesListAllMovsListsEveryClockingOfThePeriod()
+    {
+        int[] pins = People("Employees", "Joana Pires", "Pedro Alves");
+        string hall = Terminal(Entry, true, pins[0] + " 2024-02-13 08:00:00", pins[1] + " 2024-02-13 08:10:00", pins[0] + " 2024-02-15 08:00:00");
+        var answers = Run(site.Administrator(), "Reports/EmployessListAllMovs.aspx", Choice("ddNodes$TreeDeps", department,
+            "ASPxDateEditStart", "2024-02-13", "ASPxDateEditEnd", "2024-02-14", "ASPxButtonReport", ""));
+        var rows = Rows(answers[0]);
+        Assert.Equal(2, rows.Count);
+        Assert.Contains(rows, r => r.Contains("Joana Pires | Dep ") && r.EndsWith("| 13-02-2024 | 08:00:00 | Entrada | " + hall));
+        Assert.Contains(rows, r => r.Contains("Pedro Alves | Dep ") && r.EndsWith("| 13-02-2024 | 08:10:00 | Entrada | " + hall));
+        Saved(answers, "Joana Pires", "Pedro Alves", "08:10:00");
+    }
+
+    [Fact]
+    public void DeviceUserAcessListsTheAccessesOfAccessDevicesOnly()
+    {
+        int[] pins = People("Employees", "Rita Cruz", "Nuno Dias");
+        string door = Terminal(Entry, true, pins[0] + " 2024-03-05 08:00:00", pins[1] + " 2024-03-05 09:00:00");
+        Terminal(Entry, false, pins[0] + " 2024-03-05 10:00:00");
+        var answers = Run(site.Administrator(), "Reports/DeviceUserAcess.aspx", Choice("ddNodes$TreeDeps", department,
+            "ASPxDateEditStart", "2024-03-05", "ASPxDateEditEnd", "2024-03-05", "ASPxButtonReport", ""));
+        var rows = Rows(answers[0]);
+        Assert.Equal(2, rows.Count);
+        Assert.All(rows, r => Assert.Contains("| Autorizado |", r));
+        Assert.Contains(rows, r => r.Contains("Rita Cruz") && r.Contains("| " + door + " | Entrada |"));
+        Saved(answers, "Rita Cruz", "Nuno Dias", door);
+    }
+
+    [Fact]
+    public void ReportVisitorsAccessListsTheChosenVisitorsAccesses()
+    {
+        int[] pins = People("Visitors", "Vera Gomes", "Hugo Neves");
+        string hall = Terminal(Entry, true, pins[0] + " 2024-04-02 10:00:00", pins[1] + " 2024-04-02 10:05:00");
+        var browser = site.Administrator("Visitors");
+        string vera = Item(browser.Text(browser.Get("Visitors/ReportVisitorsAccess.aspx")), "Vera Gomes");
+        var answers = Run(browser, "Visitors/ReportVisitorsAccess.aspx", Choice("ASPxDropDownEdit1$listBox", vera,
+            "ASPxDateEditStart", "2024-04-01", "ASPxDateEditEnd", "2024-04-30", "ASPxButtonReport", ""));
+        var row = Assert.Single(Rows(answers[0]));
+        Assert.Contains("| Autorizado | " + hall + " |  | ACME | " + pins[0] + " | Vera Gomes |", row);
+        Saved(answers, "Vera Gomes", hall, "ACME");
+    }
+
+    [Fact]
+    public void ReportVisitorsTimeShowsTheVisitorsTimeOnSite()
+    {
+        int[] pins = People("Visitors", "Sara Lopes");
+        string hall = Terminal(Entry, true, pins[0] + " 2024-04-03 09:00:00"), gate = Terminal(Exit, true, pins[0] + " 2024-04-03 12:30:00");
+        var browser = site.Administrator("Visitors");
+        string sara = Item(browser.Text(browser.Get("Visitors/Administrative/ReportVisitorsTime.aspx")), "Sara Lopes");
+        var answers = Run(browser, "Visitors/Administrative/ReportVisitorsTime.aspx", Choice("ASPxDropDownEdit1$listBox", sara,
+            "ASPxDateEditStart", "2024-04-03", "ASPxDateEditEnd", "2024-04-03", "ASPxButtonReport", ""));
+        Assert.Equal(pins[0] + " | Sara Lopes |  | " + hall + "; " + gate + " | 2024-04-03 09:00:00 | 2024-04-03 12:30:00 | 03:30:00", Assert.Single(Rows(answers[0])));
+        Saved(answers, "Sara Lopes", "03:30:00");
+    }
+
+    [Fact]
+    public void MovementsListShowsTheMovementsOfThePeriodAndExportsThem()
+    {
+        int[] pins = People("Employees", "Marta Silva", "Jose Faria");
+        string hall = Terminal(Entry, true, pins[0] + " 2024-05-06 08:00:00", pins[1] + " 2024-05-06 08:15:00", pins[1] + " 2024-05-07 08:15:00");
+        var answers = Run(site.Administrator(), "Monitorization/MovementsList.aspx", Choice("ddNodes$TreeDeps", department,
+            "ASPxDateEditStartDate", "2024-05-06", "ASPxDateEditEndDate", "2024-05-06", "ASPxButtonConsult", ""),
+            format => Choice("btnExport$ImageButton" + format.ToUpperInvariant() + ".x", "1", "btnExport$ImageButton" + format.ToUpperInvariant() + ".y", "1"));
+        Assert.Equal(2, Regex.Matches(answers[0], "<td>" + hall + "</td>").Count);
+        Saved(answers, "Marta Silva", "Jose Faria");
+    }
+
+    [Fact]
+    public void ReportEvacuationShowsWhoIsStillInside()
+    {
+        int[] pins = People("Employees", "Ana Dentro", "Rui Dentro", "Teo Saiu"), guest = People("Visitors", "Vito Guest");
+        string today = " " + DateTime.Today.ToString("yyyy-MM-dd") + " 00:00:0";
+        string hall = Terminal(Entry, true, pins[0] + today + "1", pins[1] + today + "2", pins[2] + today + "1", guest[0] + today + "3");
+        Terminal(Exit, true, pins[2] + today + "4");
+        var answers = Run(site.Administrator(), "Reports/ReportEvacuation.aspx", Choice("ddNodes$TreeDeps", department,
+            "ASPxDropDownEditDevices$listBox", "0", "ASPxCheckBoxIncludeVisitors", "on", "ASPxButtonReport", ""));
+        var rows = Rows(answers[0]);
+        Assert.Equal(3, rows.Count);
+        Assert.Contains(rows, r => r.StartsWith(pins[0] + " | Ana Dentro | Dep ") && r.EndsWith(today.Trim() + "1 | " + hall));
+        Assert.Contains(rows, r => r.StartsWith(pins[1] + " | Rui Dentro | Dep "));
+        Assert.Contains(rows, r => r.StartsWith(guest[0] + " | Vito Guest |"));
+        Saved(answers, "Ana Dentro", "Rui Dentro", "Vito Guest");
+    }
+
+    [Fact]
+    public void VisitorReportsWithoutTheVisitorsModuleSendTheUserHome()
+    {
+        var browser = site.Administrator();
+        foreach (string path in new[] { "Visitors/ReportVisitorsAccess.aspx", "Visitors/Administrative/ReportVisitorsTime.aspx" })
+        {
+            string page = browser.Text(browser.Get(path));
+            Assert.Contains("AlertWarning(", page);
+            Assert.Contains("window.location='/Common/Dashboard.aspx'", page);
+        }
+    }
+
+    [Fact]
+    public void AReportWhoseStartFollowsItsEndIsRefused()
+    {
+        People("Employees", "Olga Neto");
+        var browser = site.Administrator();
+        browser.Get("Reports/EmployessListAllMovs.aspx");
+        string page = browser.Text(browser.Post("Reports/EmployessListAllMovs.aspx", Choice("ddNodes$TreeDeps", department,
+            "ASPxDateEditStart", "2024-06-02", "ASPxDateEditEnd", "2024-06-01", "ASPxButtonReport", "")));
+        Assert.Contains("AlertError(", page);
+        Assert.DoesNotContain("xrReport", page);
+    }
 }
