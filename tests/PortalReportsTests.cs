@@ -98,12 +98,20 @@ public class PortalReportsTests : IClassFixture<PortalSite>, IDisposable
     }
 
     [Fact]
-    public void EmployeesDetailsShowsTheChosenEmployees()
+    public void EmployeesDetailsShowsTheChosenEmployeesPageByPage()
     {
-        People("Employees", "Ana Reis", "Rui Sousa");
-        var answers = Run(site.Administrator(), "EmployeesDetails.aspx", Choice("ddNodes$TreeDeps", department, "ASPxButtonReport", ""));
-        Assert.Equal(2, Rows(answers[0]).Count);
-        Saved(answers, "Ana Reis", "Rui Sousa");
+        string[] names = Enumerable.Range(1, 31).Select(i => "Worker " + i.ToString("00")).ToArray();
+        People("Employees", names);
+        var browser = site.Administrator();
+        var choice = Choice("ddNodes$TreeDeps", department, "ASPxButtonReport", "");
+        var answers = Run(browser, "EmployeesDetails.aspx", choice);
+        Assert.Equal(30, Rows(answers[0]).Count);
+        Saved(answers, "Worker 01", "Worker 30");
+        Assert.Contains("Worker 31", answers[1] + answers[2]);
+
+        browser.Get("EmployeesDetails.aspx");
+        browser.Post("EmployeesDetails.aspx", choice);
+        Assert.Contains("| Worker 31 |", Assert.Single(Rows(browser.Text(browser.Post("EmployeesDetails.aspx", Choice("ReportToolbar1", "NextPage"))))));
     }
 
     [Fact]
