@@ -103,6 +103,10 @@ public class PortalReportsTests : IClassFixture<PortalSite>, IDisposable
         string[] names = Enumerable.Range(1, 31).Select(i => "Worker " + i.ToString("00")).ToArray();
         People("Employees", names);
         var browser = site.Administrator();
+        string menu = browser.Text(browser.Get("Common/Dashboard.aspx"));
+        foreach (string page in new[] { "/EmployeesDetails.aspx", "/EmployeesIII/AllEmployeesDetails.aspx", "/Reports/UsersTime.aspx", "/Reports/EmployessListAllMovs.aspx",
+            "/Reports/DeviceUserAcess.aspx", "/Visitors/ReportVisitorsAccess.aspx", "/Visitors/Administrative/ReportVisitorsTime.aspx", "/Monitorization/MovementsList.aspx", "/Reports/ReportEvacuation.aspx" })
+            Assert.Contains(page + "\"", menu);
         var choice = Choice("ddNodes$TreeDeps", department, "ASPxButtonReport", "");
         var answers = Run(browser, "EmployeesDetails.aspx", choice);
         Assert.Equal(30, Rows(answers[0]).Count);
