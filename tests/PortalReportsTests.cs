@@ -83,6 +83,7 @@ public class PortalReportsTests : IClassFixture<PortalSite>, IDisposable
         return Regex.Matches(page.Substring(at), "<tr>(<td>.*?)</tr>").Cast<Match>().Select(m => WebUtility.HtmlDecode(m.Groups[1].Value.Replace("</td><td>", " | ").Replace("<td>", "").Replace("</td>", ""))).ToList();
     }
 
+    // The PDF and the XLS are such files, and the page and both files hold the texts.
     static void Saved(string[] answers, params string[] texts)
     {
         Assert.StartsWith("%PDF", answers[1]);
