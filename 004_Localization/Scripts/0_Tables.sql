@@ -883,4 +883,7 @@ CREATE TABLE IF NOT EXISTS EmployeesAptitudeExams (
     exameDate DATETIME NULL,
     description VARCHAR(500) NULL
 );
+
+ALTER TABLE Users
+    ADD COLUMN IF NOT EXISTS need2FA BOOLEAN NOT NULL DEFAULT 0;
 -- ===== end Portal pages =====

@@ -136,6 +136,20 @@ namespace DevExpress.Web
         protected ASPxDataWebControl(HtmlTextWriterTag tag) : base(tag) { }
 
         public object DataSource { get; set; }
+
+        private bool loaded;
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            loaded = true;
+        }
+
+        /// <summary>On a post back controls made from templates take their post data after Load, which may bind the data again.</summary>
+        protected override Control FindControl(string id, int pathOffset)
+        {
+            return loaded || Page == null || !Page.IsPostBack ? base.FindControl(id, pathOffset) : null;
+        }
     }
 
     /// <summary>Common part of the list editors: items, data binding, selection kept in the view state.</summary>
@@ -162,11 +176,15 @@ namespace DevExpress.Web
         public event EventHandler ValueChanged;
         public event EventHandler SelectedIndexChanged;
 
+        /// <summary>The index last set, chosen again by DataBind (as DevExpress does when it is set before the items are bound).</summary>
+        private int boundIndex = -1;
+
         public virtual int SelectedIndex
         {
             get { return items.FindIndex(i => i.Selected); }
             set
             {
+                boundIndex = value;
                 for (int i = 0; i < items.Count; i++) items[i].Selected = i == value;
             }
         }
@@ -201,6 +219,7 @@ namespace DevExpress.Web
                 var item = items.Add(ItemText(row) ?? Convert.ToString(value), value);
                 if (!string.IsNullOrEmpty(ImageUrlField)) item.ImageUrl = Convert.ToString(Field(row, ImageUrlField));
             }
+            if (boundIndex >= 0 && boundIndex < items.Count) items[boundIndex].Selected = true;
         }
 
         /// <summary>The text an item shows for a data row.</summary>

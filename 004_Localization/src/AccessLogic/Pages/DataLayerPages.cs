@@ -8,10 +8,10 @@ namespace DataLayer
     {
         private string pictures;
 
-        /// <summary>The folder of the employees' and company pictures (the portal serves it as ../images/), ending with a separator.</summary>
+        /// <summary>The folder of the employees' and company pictures (the portal serves it as ../images/), ending with a separator; made when missing.</summary>
         public string Pictures
         {
-            get { return pictures ?? (pictures = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "images") + Path.DirectorySeparatorChar); }
+            get { return pictures ?? (pictures = Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "images")).FullName + Path.DirectorySeparatorChar); }
             set { pictures = value; }
         }
 

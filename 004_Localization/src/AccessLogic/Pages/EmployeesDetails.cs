@@ -261,11 +261,11 @@ namespace AccessLogic
 
     public partial class Users
     {
-        /// <summary>The user account of an employee: [idUsers, username, usernameAD, password, automaticApproval, changePasswordNextLogin, idRoles].</summary>
+        /// <summary>The user account of an employee: [idUsers, username, usernameAD, password, automaticApproval, changePasswordNextLogin, need2FA, idRoles].</summary>
         public DataTable GetUserDataByIdEmployee(string idEmployees)
         {
             return this.acTrack.DataLayer.ExecuteQuery(
-                "SELECT u.idUsers, u.username, u.usernameAD, u.password, u.automaticApproval, u.changePasswordNextLogin, " +
+                "SELECT u.idUsers, u.username, u.usernameAD, u.password, u.automaticApproval, u.changePasswordNextLogin, u.need2FA, " +
                 "(SELECT ur.idRoles FROM UsersRoles ur WHERE ur.idUsers = u.idUsers LIMIT 1) AS idRoles FROM Users u WHERE u.idEmployees = @p0", idEmployees);
         }
 

@@ -12,11 +12,18 @@ namespace AccessLogic
             this.acTrack = acTrack;
         }
 
-        /// <summary>One employee: every column of Employees, with depName and devicePrivilege; dateBirth and personalEmail come decrypted when decrypt.</summary>
+        /// <summary>
+        /// One employee: every column of Employees, with depName and devicePrivilege; dateBirth and personalEmail come decrypted when decrypt.
+        /// A date not set comes as DateTime.MinValue (what the employee page saves for none).
+        /// </summary>
         public DataTable GetEmployee(string idEmployees, bool decrypt)
         {
-            return Decrypted(this.acTrack.DataLayer.ExecuteQuery("SELECT e.*, IFNULL(d.name, '') AS depName, e.privilege AS devicePrivilege FROM Employees e " +
+            DataTable dt = Decrypted(this.acTrack.DataLayer.ExecuteQuery("SELECT e.*, IFNULL(d.name, '') AS depName, e.privilege AS devicePrivilege FROM Employees e " +
                 "LEFT JOIN Departments d ON d.idDepartment = e.idDepartment WHERE e.idEmployees = @p0", idEmployees), decrypt);
+            foreach (DataRow row in dt.Rows)
+                foreach (DataColumn column in dt.Columns)
+                    if (column.DataType == typeof(System.DateTime) && row[column] == System.DBNull.Value) row[column] = System.DateTime.MinValue;
+            return dt;
         }
 
         /// <summary>The employees of the departments a user sees: [idEmployees, id (the same), number, name, idDepartment, department, enable].</summary>
