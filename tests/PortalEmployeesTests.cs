@@ -33,12 +33,12 @@ public class PortalEmployeesTests : IClassFixture<PortalSite>
         return new Dictionary<string, string> { { name + ".x", "1" }, { name + ".y", "1" } };
     }
 
-    // A new employee of the root department; its id.
-    string Employee(int number, string name)
+    // A new employee (born in 2000) of a department; its id.
+    string Employee(int number, string name, string department = "623e6c22-5f51-469d-851e-818b95d5bf33")
     {
         string id = Guid.NewGuid().ToString();
-        site.Sql("INSERT INTO Employees (idEmployees, number, name, idDepartment, companyPhone) VALUES ('" + id + "', " + number + ", '" + name +
-            "', '623e6c22-5f51-469d-851e-818b95d5bf33', '21" + number + "')");
+        site.Sql("INSERT INTO Employees (idEmployees, number, name, idDepartment, companyPhone, dateBirth) VALUES ('" + id + "', " + number + ", '" + name +
+            "', '" + department + "', '21" + number + "', '" + AccessUtils.CryptorEngine.Encrypt("2000-01-01 00:00:00") + "')");
         return id;
     }
 
@@ -73,5 +73,96 @@ public class PortalEmployeesTests : IClassFixture<PortalSite>
         browser.Get(Record + "?idEmployee=" + id);
         Assert.Contains("AlertSuccess(", browser.Text(browser.Post(Record + "?idEmployee=" + id, Fields("ASPxPageControl1$ASPxButtonDeletePersonalData", ""))));
         Assert.Equal(0, site.Query("SELECT * FROM Employees WHERE idEmployees = '" + id + "'").Rows.Count);
+    }
+
+    [Fact]
+    public void ListDisablesEnablesAndExportsEmployees()
+    {
+        var browser = site.Administrator();
+        string name = "Rui " + Guid.NewGuid().ToString("N").Substring(0, 8), id = Employee(Number(), name);
+        string page = browser.Text(browser.Get(List));
+        Assert.Contains("AlertSuccess(", browser.Text(browser.Post(List, Click(page, name, "ImageButtonDisable"))));
+        Assert.Equal(false, site.Query("SELECT enable FROM Employees WHERE idEmployees = '" + id + "'").Rows[0][0]);
+        page = browser.Text(browser.Post(List, Fields("ASPxCheckBoxDisable", "on")));
+        var enable = Click(page, name, "ImageButtonEnable");
+        enable[Content + "ASPxCheckBoxDisable"] = "on";
+        Assert.Contains("AlertSuccess(", browser.Text(browser.Post(List, enable)));
+        Assert.Equal(true, site.Query("SELECT enable FROM Employees WHERE idEmployees = '" + id + "'").Rows[0][0]);
+
+        browser.Get(List);
+        Assert.Contains("window.open(", browser.Text(browser.Post(List, Fields("ImageButtonXLS.x", "1", "ImageButtonXLS.y", "1"))));
+        Assert.NotEmpty(Directory.GetFiles(Path.Combine(site.Root, "Downloads", "Excel"), AccessLogic.Resources.Localization.Resx.ResourceManager.GetString("Employees", new System.Globalization.CultureInfo("pt-PT")) + "_*"));
+    }
+
+    [Fact]
+    public void RecordTakesPhotoAndExamAndDeletesBiometrics()
+    {
+        string name = "Eva " + Guid.NewGuid().ToString("N").Substring(0, 8), exam = "Exam" + name.Substring(4), number = Number().ToString();
+        string id = Employee(int.Parse(number), name), record = Record + "?idEmployee=" + id;
+        site.Sql("INSERT INTO AptitudeExams VALUES (UUID(), '" + exam + "'); INSERT INTO FingerPrint (idFingerPrint, idEmployees, `index`, template) VALUES (UUID(), '" + id + "', 1, 'T');" +
+                 "INSERT INTO Face (idFace, idEmployees, `index`, template) VALUES (UUID(), '" + id + "', 1, 'T')");
+        var browser = site.Administrator();
+        string page = browser.Text(browser.Get(record));
+
+        // The photo goes up as a browser sends a file field (multipart, with the page's hidden fields), then Save keeps it.
+        var form = new MultipartFormDataContent();
+        foreach (Match m in Regex.Matches(page, "<input type=\"hidden\" name=\"(__\\w+)\" id=\"\\w+\" value=\"([^\"]*)\""))
+            form.Add(new StringContent(WebUtility.HtmlDecode(m.Groups[2].Value)), m.Groups[1].Value);
+        form.Add(new StringContent(""), Content + "btnUpload");
+        form.Add(new ByteArrayContent(Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8z8BQDwAEhQGAhKmMIQAAAABJRU5ErkJggg==")), Content + "FileUpload1", "photo.png");
+        var http = (HttpClient)typeof(PortalClient).GetField("http", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(browser);
+        Assert.Contains("images/emp" + number + ".photo.png", http.PostAsync(site.Url + record, form).Result.Content.ReadAsStringAsync().Result);
+        Assert.Contains("AlertSuccess(", browser.Text(browser.Post(record, Fields("ASPxTextBoxNumber", number, "ASPxTextBoxName", name, "ASPxRadioButtonListGender", "0",
+            "ASPxPageControl1$ASPxComboBoxRoles", "0", "ButtonSave", ""))));
+        Assert.Equal("emp" + number + ".photo.png", site.Query("SELECT e.photo FROM Employees e JOIN EmployeesPictures p ON p.idEmployees = e.idEmployees WHERE e.idEmployees = '" + id + "'").Rows[0][0]);
+
+        page = browser.Text(browser.Get(record));
+        string option = Regex.Match(page, "value=\"(\\d+)\">\\s*" + exam).Groups[1].Value;
+        Assert.Contains("AlertSuccess(", browser.Text(browser.Post(record, Fields("ASPxPageControl1$ASPxComboBoxExam", option, "ASPxPageControl1$ASPxDateEditExamDate", "2026-01-10",
+            "ASPxPageControl1$ASPxDateEditExp", "2027-01-10", "ASPxPageControl1$ASPxButton14", ""))));
+        Assert.Equal(new DateTime(2027, 1, 10), site.Query("SELECT expirationDate FROM EmployeesAptitudeExams WHERE idEmployees = '" + id + "'").Rows[0][0]);
+        Assert.Contains("AlertSuccess(", browser.Text(browser.Post(record, Fields("ASPxPageControl1$ASPxButtonDeleteFingerPrints", ""))));
+        Assert.Contains("AlertSuccess(", browser.Text(browser.Post(record, Fields("ASPxPageControl1$ASPxButtonDeleteFaces", ""))));
+        Assert.Equal(0, site.Query("SELECT idEmployees FROM FingerPrint WHERE idEmployees = '" + id + "' UNION ALL SELECT idEmployees FROM Face WHERE idEmployees = '" + id + "'").Rows.Count);
+    }
+
+    [Fact]
+    public void ContactsOfTheChosenDepartmentAreListedAndExported()
+    {
+        string department = Guid.NewGuid().ToString(), name = "Rita " + Guid.NewGuid().ToString("N").Substring(0, 8);
+        int number = Number();
+        site.Sql("INSERT INTO Departments (idDepartment, idFather, name) VALUES ('" + department + "', '623e6c22-5f51-469d-851e-818b95d5bf33', 'D" + number + "')");
+        Employee(number, name, department);
+        Employee(number + 1, name + "x");
+        var browser = site.Administrator();
+        browser.Get("EmployeeContacts.aspx");
+        string page = browser.Text(browser.Post("EmployeeContacts.aspx", Fields("ddNodes$TreeDeps", department, "ASPxButtonConsult", "")));
+        Assert.Contains("<td>21" + number + "</td>", page);
+        Assert.DoesNotContain(name + "x", page);
+
+        Assert.Contains("window.open(", browser.Text(browser.Post("EmployeeContacts.aspx", Fields("ddNodes$TreeDeps", department, "ImageButtonXLS.x", "1", "ImageButtonXLS.y", "1"))));
+        var pdf = browser.Post("EmployeeContacts.aspx", Fields("ddNodes$TreeDeps", department, "btnExport$ImageButtonPDF.x", "1", "btnExport$ImageButtonPDF.y", "1"));
+        Assert.Equal("application/pdf", pdf.Content.Headers.ContentType.MediaType);
+        Assert.Contains(name, browser.Text(pdf));
+    }
+
+    [Fact]
+    public void LicenceUsersLimitRefusesANewEmployee()
+    {
+        var browser = site.Administrator(users: 0);
+        string page = browser.Text(browser.Get(Record));
+        Assert.Contains("AlertWarning(", page);
+        Assert.Matches("name=\"ctl00\\$ContentPlaceHolder1\\$ButtonSave\"[^>]*disabled", page);
+    }
+
+    [Fact]
+    public void NewEmployeeWithATakenNumberIsRefused()
+    {
+        int number = Number();
+        Employee(number, "Taken");
+        var browser = site.Administrator();
+        browser.Get(Record);
+        Assert.Contains("AlertWarning(", browser.Text(browser.Post(Record, Fields("ASPxTextBoxNumber", number.ToString(), "ASPxTextBoxName", "Other", "ASPxRadioButtonListGender", "0", "ButtonSave", ""))));
+        Assert.Equal(1, site.Query("SELECT * FROM Employees WHERE number = " + number).Rows.Count);
     }
 }

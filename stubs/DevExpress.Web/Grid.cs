@@ -21,7 +21,7 @@ namespace DevExpress.Web
 
     public class GridViewColumn
     {
-        public GridViewColumn() { Visible = true; }
+        public GridViewColumn() { Visible = true; Name = ""; Caption = ""; }
         public string Name { get; set; }
         public string Caption { get; set; }
         public bool Visible { get; set; }

@@ -106,15 +106,15 @@ namespace AccessLogic
         }
 
         /// <summary>
-        /// Every employee of the departments a user sees, disabled ones too: [idEmployees, idDepartment, number, name, enable, city,
+        /// Every employee of the departments a user sees, disabled ones too: [idEmployees, idDepartment, number, name, enable, city (its name),
         /// profileName (the role of the employee's user)].
         /// </summary>
         public DataTable GetAllEmployeesInactive(string idUser)
         {
             DataTable all = Db.ExecuteQuery(
-                "SELECT e.idEmployees, e.idDepartment, e.number, e.name, e.enable, IFNULL(e.city, '') AS city, " +
+                "SELECT e.idEmployees, e.idDepartment, e.number, e.name, e.enable, IFNULL(c.name, '') AS city, " +
                 "IFNULL((SELECT r.name FROM Users u JOIN UsersRoles ur ON ur.idUsers = u.idUsers JOIN Roles r ON r.idRoles = ur.idRoles " +
-                "WHERE u.idEmployees = e.idEmployees LIMIT 1), '') AS profileName FROM Employees e ORDER BY e.number");
+                "WHERE u.idEmployees = e.idEmployees LIMIT 1), '') AS profileName FROM Employees e LEFT JOIN Cities c ON c.idCity = e.city ORDER BY e.number");
             return InUserDepartments(all, idUser);
         }
 

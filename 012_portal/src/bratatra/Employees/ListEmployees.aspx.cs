@@ -368,10 +368,8 @@ public partial class ListEmployees : BasePage
                 for (int i = 0; i < dtFilterEmployees.Rows.Count; i++)
                 {
                     dt.Rows.Add(dtFilterEmployees.Rows[i]["number"].ToString(),
-                            dtFilterEmployees.Rows[i]["name"].ToString(),
-                            dtFilterEmployees.Rows[i]["city"].ToString(),
-                            dtFilterEmployees.Rows[i]["profileName"].ToString()
-                            );
+                            dtFilterEmployees.Rows[i]["name"].ToString()
+                            )[Resx.City] = dtFilterEmployees.Rows[i]["city"].ToString();
                 }
 
                 wb.Worksheets.Add(dt, Resx.Employees);
