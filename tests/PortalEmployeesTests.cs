@@ -51,15 +51,17 @@ public class PortalEmployeesTests : IClassFixture<PortalSite>
         string name = "Ana " + Guid.NewGuid().ToString("N").Substring(0, 8), login = "u" + name.Substring(4), number = Number().ToString();
         browser.Get(List);
         Assert.Equal("/" + Record, browser.Post(List, Fields("Button1", "")).Headers.Location.OriginalString);
-        browser.Get(Record);
-        var added = browser.Post(Record, Fields("ASPxTextBoxNumber", number, "ASPxTextBoxName", name, "ASPxRadioButtonListGender", "1",
+        site.Sql("INSERT INTO `Groups` (idGroups, name) VALUES (UUID(), 'G" + number + "')");
+        string group = Regex.Match(browser.Text(browser.Get(Record)), "value=\"(\\d+)\" />G" + number).Groups[1].Value;
+        var added = browser.Post(Record, Fields("ASPxTextBoxNumber", number, "ASPxTextBoxName", name, "ASPxRadioButtonListGender", "1", "ASPxDropDownEditGroups$listBoxGroups", group,
             "ASPxPageControl1$ASPxTextBoxCardNumber", "47" + number, "ASPxPageControl1$ASPxTextBoxQRCode", "Q" + number,
             "ASPxPageControl1$ASPxTextBoxUsername", login, "ASPxPageControl1$ASPxTextBoxPassword", "Pass1234!", "ASPxPageControl1$ASPxTextBoxRePassword", "Pass1234!", "ASPxPageControl1$ASPxComboBoxRoles", "0",
             "ASPxPageControl1$ASPxDropDownEditUserDevices$ASPxListBoxUserDevices", "0", "ButtonSave", ""));
         Assert.Contains("AlertSuccess(", browser.Text(added));
         string id = site.Query("SELECT idEmployees FROM Employees WHERE name = '" + name + "'").Rows[0][0].ToString();
         Assert.Equal(1, site.Query("SELECT * FROM RfidCards c JOIN EmployeesQRCode q ON q.idEmployees = c.idEmployees JOIN Users u ON u.idEmployees = c.idEmployees " +
-            "JOIN UsersRoles r ON r.idUsers = u.idUsers JOIN UsersDevices d ON d.idUsers = u.idUsers WHERE c.idEmployees = '" + id + "' AND c.number = '47" + number + "'").Rows.Count);
+            "JOIN UsersRoles r ON r.idUsers = u.idUsers JOIN UsersDevices d ON d.idUsers = u.idUsers JOIN UsersDepartments ud ON ud.idUsers = u.idUsers " +
+            "JOIN GroupsEmployees g ON g.idEmployees = c.idEmployees WHERE c.idEmployees = '" + id + "' AND c.number = '47" + number + "'").Rows.Count);
 
         string page = browser.Text(browser.Get(List));
         Assert.Equal("/" + Record + "?idEmployee=" + id, browser.Post(List, Click(page, name, "ImageEditUsers")).Headers.Location.OriginalString);
