@@ -184,11 +184,15 @@ namespace DevExpress.Web
         public event EventHandler ValueChanged;
         public event EventHandler SelectedIndexChanged;
 
+        /// <summary>The index last set, chosen by DataBind when no value is (as DevExpress does when it is set before the items are bound).</summary>
+        private int boundIndex = -1;
+
         public virtual int SelectedIndex
         {
             get { return items.FindIndex(i => i.Selected); }
             set
             {
+                boundIndex = value;
                 for (int i = 0; i < items.Count; i++) items[i].Selected = i == value;
             }
         }
@@ -227,6 +231,7 @@ namespace DevExpress.Web
                 item.Selected = chosen.Contains(Convert.ToString(value));
                 if (!string.IsNullOrEmpty(ImageUrlField)) item.ImageUrl = Convert.ToString(Field(row, ImageUrlField));
             }
+            if (boundIndex >= 0 && boundIndex < items.Count && items.FindIndex(i => i.Selected) < 0) items[boundIndex].Selected = true;
         }
 
         /// <summary>The text an item shows for a data row.</summary>
