@@ -105,7 +105,7 @@ public class CoreTests : IClassFixture<CoreDatabase>
     [Fact]
     public void AppDatabaseWrittenAsFormDatabaseWritesItIsReadBack()
     {
-        string root = Path.GetDirectoryName(typeof(CoreDatabase).Assembly.Location);
+        string root = AppDomain.CurrentDomain.BaseDirectory;   // the application folder DataLayerAccess reads
         string connection = string.Format("Data Source={0};Initial Catalog={1};User ID={2};Password={3}", "127.0.0.1", db.Name, "access_ci", "access_ci");
         // FormDatabase.cmdLogin_Click
         string encode = AccessUtils.Globals.Encode(false.ToString() + "|" + connection + "|" + false.ToString() + "|" + root + "|PT", root);

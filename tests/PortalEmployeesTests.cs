@@ -47,6 +47,8 @@ public class PortalEmployeesTests : IClassFixture<PortalSite>
     [Fact]
     public void EmployeeIsAddedListedChangedAndDeleted()
     {
+        string department = Guid.NewGuid().ToString();
+        site.Sql("INSERT INTO Departments (idDepartment, idFather, name) VALUES ('" + department + "', '623e6c22-5f51-469d-851e-818b95d5bf33', 'Stores')");
         var browser = site.Administrator();
         string name = "Ana " + Guid.NewGuid().ToString("N").Substring(0, 8), login = "u" + name.Substring(4), number = Number().ToString();
         browser.Get(List);
@@ -68,9 +70,11 @@ public class PortalEmployeesTests : IClassFixture<PortalSite>
         page = browser.Text(browser.Get(Record + "?idEmployee=" + id));
         Assert.Contains("value=\"" + login + "\"", page);
         Assert.Contains("value=\"47" + number + "\"", page);
-        var changed = browser.Post(Record + "?idEmployee=" + id, Fields("ASPxTextBoxNumber", number, "ASPxTextBoxName", name + " Silva", "ASPxRadioButtonListGender", "1", "ButtonSave", ""));
+        var changed = browser.Post(Record + "?idEmployee=" + id, Fields("ASPxTextBoxNumber", number, "ASPxTextBoxName", name + " Silva", "ASPxRadioButtonListGender", "1",
+            "ddNodes$TreeDeps$focus", department, "ButtonSave", ""));
         Assert.Contains("window.location='ListEmployees.aspx'", browser.Text(changed));
         Assert.Contains(name + " Silva<", browser.Text(browser.Get(List)));
+        Assert.Equal(department, site.Query("SELECT idDepartment FROM Employees WHERE idEmployees = '" + id + "'").Rows[0][0].ToString());
 
         browser.Get(Record + "?idEmployee=" + id);
         Assert.Contains("AlertSuccess(", browser.Text(browser.Post(Record + "?idEmployee=" + id, Fields("ASPxPageControl1$ASPxButtonDeletePersonalData", ""))));

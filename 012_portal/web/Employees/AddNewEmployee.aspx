@@ -30,7 +30,7 @@
         <div><dx:ASPxLabel ID="ASPxLabel1" runat="server" />
             <dx:ASPxDropDownEdit ID="ddNodes" runat="server">
                 <DropDownWindowTemplate>
-                    <dx:ASPxTreeList ID="TreeDeps" runat="server" KeyFieldName="id" ParentFieldName="idFather" />
+                    <dx:ASPxTreeList ID="TreeDeps" runat="server" KeyFieldName="id" ParentFieldName="idFather" SettingsBehavior-AllowFocusedNode="true" />
                 </DropDownWindowTemplate>
             </dx:ASPxDropDownEdit>
         </div>
