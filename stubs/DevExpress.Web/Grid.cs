@@ -71,7 +71,7 @@ namespace DevExpress.Web
         public ASPxGridView Grid { get; private set; }
         public GridViewDataColumn Column { get; private set; }
         public int VisibleIndex { get; private set; }
-        public object DataItem { get; internal set; }
+        public object DataItem { get; private set; }
         public object KeyValue { get { return Grid.GetRowValues(VisibleIndex, Grid.KeyFieldName); } }
         int IDataItemContainer.DataItemIndex { get { return VisibleIndex; } }
         int IDataItemContainer.DisplayIndex { get { return VisibleIndex; } }
@@ -345,7 +345,6 @@ namespace DevExpress.Web
         /// <summary>Instantiates the template cells of every row; bound to the data items when given.</summary>
         private void CreateCells(List<object> dataItems)
         {
-            var previous = new Dictionary<string, GridViewDataItemTemplateContainer>(cells);
             Controls.Clear();
             cells.Clear();
             for (int i = 0; i < rows.Count; i++)
@@ -353,14 +352,8 @@ namespace DevExpress.Web
                 {
                     var column = columns[k] as GridViewDataColumn;
                     if (column == null || column.DataItemTemplate == null) continue;
-                    GridViewDataItemTemplateContainer cell;
-                    // A cell bound again keeps its controls: a button of it that posted back still raises its event.
-                    if (dataItems != null && previous.TryGetValue(CellId(i, k), out cell) && cell.Column == column) cell.DataItem = dataItems[i];
-                    else
-                    {
-                        cell = new GridViewDataItemTemplateContainer(this, column, i, dataItems == null ? rows[i] : dataItems[i]) { ID = CellId(i, k) };
-                        column.DataItemTemplate.InstantiateIn(cell);
-                    }
+                    var cell = new GridViewDataItemTemplateContainer(this, column, i, dataItems == null ? rows[i] : dataItems[i]) { ID = CellId(i, k) };
+                    column.DataItemTemplate.InstantiateIn(cell);
                     Controls.Add(cell);
                     cells[cell.ID] = cell;
                     if (dataItems != null) cell.DataBind();
