@@ -8,6 +8,7 @@ using System.Net;
 using System.Net.Http;
 using System.Text.RegularExpressions;
 using Xunit;
+using static PortalClient;
 
 // The configuration, services, news and warnings pages (Configurations/Configuration, Service, AddService,
 // News/ListNews, AddEditNews, Warnings/EditWarning, AddWarning), each job as a user's requests through the web-server stand-in.
@@ -23,13 +24,6 @@ public class PortalConfigurationTests : IClassFixture<PortalSite>
     static string F(string id)
     {
         return "ctl00$ContentPlaceHolder1$" + id;
-    }
-
-    static Dictionary<string, string> Form(params string[] idsAndValues)
-    {
-        var form = new Dictionary<string, string>();
-        for (int i = 0; i < idsAndValues.Length; i += 2) form[F(idsAndValues[i])] = idsAndValues[i + 1];
-        return form;
     }
 
     // Presses the image button of the grid row that shows text; a confirmed button adds the "yes" its Confirm(...) gives.
@@ -69,7 +63,7 @@ public class PortalConfigurationTests : IClassFixture<PortalSite>
     {
         var browser = site.Administrator();
         browser.Get("Configurations/Configuration.aspx");
-        var saved = browser.Post("Configurations/Configuration.aspx", Form("ASPxPageControl1$ASPxTextBoxCompanyName", "ACME Lda",
+        var saved = browser.Post("Configurations/Configuration.aspx", Fields("ASPxPageControl1$ASPxTextBoxCompanyName", "ACME Lda",
             "ASPxPageControl1$ASPxTextBoxSendServerEmails", "smtp.acme.test", "ASPxPageControl1$ASPxSpinEditPortSend", "587", "ASPxPageControl1$ASPxCheckBoxSslSend", "on", "ButtonSave", ""));
         Assert.Contains("AlertSuccess(", browser.Text(saved));
 
@@ -88,7 +82,7 @@ public class PortalConfigurationTests : IClassFixture<PortalSite>
         var browser = site.Administrator();
         browser.Get("Configurations/Configuration.aspx");
         Assert.Equal(HttpStatusCode.OK, Upload(browser, "Configurations/Configuration.aspx", "ASPxPageControl1$", "acme.png", png.ToArray()).StatusCode);
-        Assert.Contains("AlertSuccess(", browser.Text(browser.Post("Configurations/Configuration.aspx", Form("ButtonSave", ""))));
+        Assert.Contains("AlertSuccess(", browser.Text(browser.Post("Configurations/Configuration.aspx", Fields("ButtonSave", ""))));
 
         string next = browser.Text(site.Administrator().Get("Configurations/Configuration.aspx"));
         string src = Regex.Match(next, "id=\"ctl00_ContentPlaceHolder1_ASPxPageControl1_ASPxImagePhoto\" src=\"../([^\"]*acme.png)\"").Groups[1].Value;
@@ -101,7 +95,7 @@ public class PortalConfigurationTests : IClassFixture<PortalSite>
     {
         var browser = site.Administrator();
         browser.Get("Configurations/Configuration.aspx");
-        var answer = browser.Post("Configurations/Configuration.aspx", Form("ASPxPageControl1$ASPxTextBoxEmailTest", "it@acme.test", "ASPxPageControl1$ASPxButtonTestSendEmail", ""));
+        var answer = browser.Post("Configurations/Configuration.aspx", Fields("ASPxPageControl1$ASPxTextBoxEmailTest", "it@acme.test", "ASPxPageControl1$ASPxButtonTestSendEmail", ""));
         Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
         Assert.Equal(0, site.Query("SELECT * FROM AlertsEmail WHERE destination = 'it@acme.test'").Rows.Count);
     }
@@ -114,7 +108,7 @@ public class PortalConfigurationTests : IClassFixture<PortalSite>
         var browser = site.Administrator();
         string list = browser.Text(browser.Get("Configurations/Service.aspx"));
         Assert.Contains(AccessLogic.Resources.Localization.Resx.ResourceManager.GetString("Friday", new System.Globalization.CultureInfo("pt-PT")), list);
-        Assert.Contains("Night import", Workbook(Opened(browser, browser.Post("Configurations/Service.aspx", Form("ImageButtonXLS.x", "1", "ImageButtonXLS.y", "1")))));
+        Assert.Contains("Night import", Workbook(Opened(browser, browser.Post("Configurations/Service.aspx", Fields("ImageButtonXLS.x", "1", "ImageButtonXLS.y", "1")))));
 
         list = browser.Text(browser.Get("Configurations/Service.aspx"));
         Assert.EndsWith("/Configurations/AddService.aspx?idService=c1000000-0000-0000-0000-000000000001",
@@ -129,7 +123,7 @@ public class PortalConfigurationTests : IClassFixture<PortalSite>
     {
         var browser = site.Administrator();
         browser.Get("Configurations/AddService.aspx");
-        var added = browser.Post("Configurations/AddService.aspx", Form("ASPxTextBox1", "Attendance", "ASPxComboBoxType", "1", "ASPxTimeEditDuration", "08:30",
+        var added = browser.Post("Configurations/AddService.aspx", Fields("ASPxTextBox1", "Attendance", "ASPxComboBoxType", "1", "ASPxTimeEditDuration", "08:30",
             "ASPxDateEditDate", "2026-02-01", "ASPxCheckBoxAtive", "on", "ASPxSpinEditNumberDays", "3", "ButtonSave", ""));
         Assert.Contains("AlertSuccess(", browser.Text(added));
         var row = site.Query("SELECT * FROM CloudService WHERE name = 'Attendance'").Rows[0];
@@ -146,9 +140,9 @@ public class PortalConfigurationTests : IClassFixture<PortalSite>
         var browser = site.Administrator();
         const string path = "Configurations/AddService.aspx?idService=c2000000-0000-0000-0000-000000000001";
         Assert.Contains("value=\"Weekly export\"", browser.Text(browser.Get(path)));
-        var refused = browser.Post(path, Form("ASPxTextBox1", "Daily export", "ASPxCheckBoxAtive", "on", "ASPxCheckBoxRepeat", "on", "ButtonSave", ""));
+        var refused = browser.Post(path, Fields("ASPxTextBox1", "Daily export", "ASPxCheckBoxAtive", "on", "ASPxCheckBoxRepeat", "on", "ButtonSave", ""));
         Assert.Contains("AlertWarning(", browser.Text(refused));
-        var changed = browser.Post(path, Form("ASPxTextBox1", "Weekly import", "ASPxCheckBoxAtive", "on", "ASPxCheckBoxRepeat", "on", "ASPxSpinEditNumberDays", "7", "ButtonSave", ""));
+        var changed = browser.Post(path, Fields("ASPxTextBox1", "Weekly import", "ASPxCheckBoxAtive", "on", "ASPxCheckBoxRepeat", "on", "ASPxSpinEditNumberDays", "7", "ButtonSave", ""));
         Assert.Contains("AlertSuccess(", browser.Text(changed));
         var row = site.Query("SELECT * FROM CloudService WHERE idCloudService = 'c2000000-0000-0000-0000-000000000001'").Rows[0];
         Assert.Equal(new object[] { "Weekly import", 1, "2;", 7 }, new[] { row["name"], row["repeat"], row["daysToRepeat"], row["numberDaysBack"] });
@@ -159,7 +153,7 @@ public class PortalConfigurationTests : IClassFixture<PortalSite>
     {
         var browser = site.Administrator();
         browser.Get("News/AddEditNews.aspx");
-        var added = browser.Post("News/AddEditNews.aspx", Form("ASPxTextBoxName", "Opening hours", "ASPxComboBoxType", "1", "ASPxDateEditStart", "2026-01-05",
+        var added = browser.Post("News/AddEditNews.aspx", Fields("ASPxTextBoxName", "Opening hours", "ASPxComboBoxType", "1", "ASPxDateEditStart", "2026-01-05",
             "ASPxDateEditStop", "2026-01-09", "DemoHtmlEditor", WebUtility.HtmlEncode("<p>Open from <b>8</b> to 18</p>"), "ButtonSave", ""));
         Assert.Contains("AlertSuccess(", browser.Text(added));
         var row = site.Query("SELECT * FROM News WHERE name = 'Opening hours'").Rows[0];
@@ -175,7 +169,7 @@ public class PortalConfigurationTests : IClassFixture<PortalSite>
         var browser = site.Administrator();
         const string path = "News/AddEditNews.aspx?idNews=a1000000-0000-0000-0000-000000000001";
         Assert.Contains("Closed</textarea>", browser.Text(browser.Get(path)));
-        var changed = browser.Post(path, Form("DemoHtmlEditor", "Open again", "ASPxDateEditStop", "2026-03-04", "ButtonSave", ""));
+        var changed = browser.Post(path, Fields("DemoHtmlEditor", "Open again", "ASPxDateEditStop", "2026-03-04", "ButtonSave", ""));
         Assert.Contains("AlertSuccess(", browser.Text(changed));
         var row = site.Query("SELECT * FROM News WHERE idNews = 'a1000000-0000-0000-0000-000000000001'").Rows[0];
         Assert.Equal(new object[] { "Canteen", "Open again", new DateTime(2026, 3, 4, 23, 59, 59) }, new[] { row["name"], row["description"], row["stop"] });
@@ -192,11 +186,11 @@ public class PortalConfigurationTests : IClassFixture<PortalSite>
         Assert.EndsWith("/News/AddEditNews.aspx?idNews=a2000000-0000-0000-0000-000000000001",
             browser.Post("News/ListNews.aspx", Press(list, "Parking works", "ImageListNews")).Headers.Location.ToString());
         browser.Get("News/ListNews.aspx");
-        var pdf = browser.Post("News/ListNews.aspx", Form("btnExport$ImageButtonPDF.x", "1", "btnExport$ImageButtonPDF.y", "1"));
+        var pdf = browser.Post("News/ListNews.aspx", Fields("btnExport$ImageButtonPDF.x", "1", "btnExport$ImageButtonPDF.y", "1"));
         Assert.Equal("application/pdf", pdf.Content.Headers.ContentType.MediaType);
         Assert.Contains("(Parking works |", browser.Text(pdf));
         browser.Get("News/ListNews.aspx");
-        Assert.Contains("Parking works", Workbook(Opened(browser, browser.Post("News/ListNews.aspx", Form("ImageButtonXLS.x", "1", "ImageButtonXLS.y", "1")))));
+        Assert.Contains("Parking works", Workbook(Opened(browser, browser.Post("News/ListNews.aspx", Fields("ImageButtonXLS.x", "1", "ImageButtonXLS.y", "1")))));
 
         browser.Get("News/ListNews.aspx");
         var declined = Press(list, "Parking works", "ImageDeleteNews");
@@ -226,7 +220,7 @@ public class PortalConfigurationTests : IClassFixture<PortalSite>
         var browser = WarningsFixture("b100000");
         string list = browser.Text(browser.Get("Warnings/EditWarning.aspx"));
         Assert.Contains("Fire drill b100000", list);
-        Assert.Contains("Fire drill b100000", Workbook(Opened(browser, browser.Post("Warnings/EditWarning.aspx", Form("ImageButtonXLS.x", "1", "ImageButtonXLS.y", "1")))));
+        Assert.Contains("Fire drill b100000", Workbook(Opened(browser, browser.Post("Warnings/EditWarning.aspx", Fields("ImageButtonXLS.x", "1", "ImageButtonXLS.y", "1")))));
         browser.Get("Warnings/EditWarning.aspx");
         Assert.EndsWith("/Warnings/AddWarning.aspx?idWarning=b1000000-0000-0000-0000-00000000000a",
             browser.Post("Warnings/EditWarning.aspx", Press(list, "Fire drill b100000", "ImageButtonView")).Headers.Location.ToString());
@@ -240,7 +234,7 @@ public class PortalConfigurationTests : IClassFixture<PortalSite>
     {
         var browser = WarningsFixture("b200000");
         browser.Get("Warnings/AddWarning.aspx");
-        var fields = Form("ASPxTextBoxTitle", "Lift out of order", "ASPxMemo1", "Use the stairs", "ASPxDateEditDatePublish", "2026-05-02",
+        var fields = Fields("ASPxTextBoxTitle", "Lift out of order", "ASPxMemo1", "Use the stairs", "ASPxDateEditDatePublish", "2026-05-02",
             "ASPxCheckBoxSendEmail", "on", "ButtonAddNewWarning", "");
         Assert.Contains("AlertWarning(", browser.Text(browser.Post("Warnings/AddWarning.aspx", fields)));
         fields[F("ddNodes$TreeDeps")] = "b2000000-0000-0000-0000-000000000000";
@@ -259,7 +253,7 @@ public class PortalConfigurationTests : IClassFixture<PortalSite>
         string page = browser.Text(browser.Get(path));
         Assert.Contains("value=\"Fire drill b300000\"", page);
         Assert.Contains("value=\"b3000000-0000-0000-0000-000000000001\" checked=\"checked\"", page);
-        var changed = browser.Post(path, Form("ASPxTextBoxTitle", "Fire drill moved", "ddNodes$TreeDeps", "b3000000-0000-0000-0000-000000000002", "ButtonAddNewWarning", ""));
+        var changed = browser.Post(path, Fields("ASPxTextBoxTitle", "Fire drill moved", "ddNodes$TreeDeps", "b3000000-0000-0000-0000-000000000002", "ButtonAddNewWarning", ""));
         Assert.Contains("AlertSuccess(", browser.Text(changed));
         Assert.Equal("Fire drill moved", site.Query("SELECT title FROM Warnings WHERE idWarnings = 'b3000000-0000-0000-0000-00000000000a'").Rows[0][0]);
         Assert.Equal("b3000000-0000-0000-0000-000000000002", site.Query("SELECT idEmployees FROM WarningsEmployees WHERE idWarnings = 'b3000000-0000-0000-0000-00000000000a'").Rows[0][0]);
@@ -273,7 +267,7 @@ public class PortalConfigurationTests : IClassFixture<PortalSite>
         byte[] document = new byte[] { 0x25, 0x50, 0x44, 0x46, 0x00, 0xff, 0x10, 0x80, 0x0a };
         browser.Get(path);
         Upload(browser, path, "", "plan.pdf", document);
-        Assert.Contains("AlertSuccess(", browser.Text(browser.Post(path, Form("ddNodes$TreeDeps", "b4000000-0000-0000-0000-000000000001", "ButtonAddNewWarning", ""))));
+        Assert.Contains("AlertSuccess(", browser.Text(browser.Post(path, Fields("ddNodes$TreeDeps", "b4000000-0000-0000-0000-000000000001", "ButtonAddNewWarning", ""))));
 
         string page = browser.Text(browser.Get(path));
         Assert.Equal(document, Opened(browser, browser.Post(path, Press(page, "plan.pdf", "ImageButtonDownload"))));

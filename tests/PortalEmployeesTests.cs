@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Net;
-using System.Net.Http;
-using System.Reflection;
 using System.Text.RegularExpressions;
 using Xunit;
+using static PortalClient;
 
 // The employee pages worked as a user does: the list (New, Edit, disable and enable, XLS), the employee record (add,
 // change, photo, aptitude exams, biometrics, delete; the licence's number of users) and the contacts.
@@ -17,13 +15,6 @@ public class PortalEmployeesTests : IClassFixture<PortalSite>
     public PortalEmployeesTests(PortalSite site)
     {
         this.site = site;
-    }
-
-    static Dictionary<string, string> Fields(params string[] pairs)
-    {
-        var fields = new Dictionary<string, string>();
-        for (int i = 0; i < pairs.Length; i += 2) fields[Content + pairs[i]] = pairs[i + 1];
-        return fields;
     }
 
     // The post back of the image button named id in the grid row that shows text.
@@ -108,21 +99,16 @@ public class PortalEmployeesTests : IClassFixture<PortalSite>
         site.Sql("INSERT INTO AptitudeExams VALUES (UUID(), '" + exam + "'); INSERT INTO FingerPrint (idFingerPrint, idEmployees, `index`, template) VALUES (UUID(), '" + id + "', 1, 'T');" +
                  "INSERT INTO Face (idFace, idEmployees, `index`, template) VALUES (UUID(), '" + id + "', 1, 'T')");
         var browser = site.Administrator();
-        string page = browser.Text(browser.Get(record));
+        browser.Get(record);
 
-        // The photo goes up as a browser sends a file field (multipart, with the page's hidden fields), then Save keeps it.
-        var form = new MultipartFormDataContent();
-        foreach (Match m in Regex.Matches(page, "<input type=\"hidden\" name=\"(__\\w+)\" id=\"\\w+\" value=\"([^\"]*)\""))
-            form.Add(new StringContent(WebUtility.HtmlDecode(m.Groups[2].Value)), m.Groups[1].Value);
-        form.Add(new StringContent(""), Content + "btnUpload");
-        form.Add(new ByteArrayContent(Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8z8BQDwAEhQGAhKmMIQAAAABJRU5ErkJggg==")), Content + "FileUpload1", "photo.png");
-        var http = (HttpClient)typeof(PortalClient).GetField("http", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(browser);
-        Assert.Contains("images/emp" + number + ".photo.png", http.PostAsync(site.Url + record, form).Result.Content.ReadAsStringAsync().Result);
+        // The photo goes up as a browser sends a file field, then Save keeps it.
+        Assert.Contains("images/emp" + number + ".photo.png", browser.Text(browser.Upload(record, Fields("btnUpload", ""), Content + "FileUpload1", "photo.png",
+            Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8z8BQDwAEhQGAhKmMIQAAAABJRU5ErkJggg=="))));
         Assert.Contains("AlertSuccess(", browser.Text(browser.Post(record, Fields("ASPxTextBoxNumber", number, "ASPxTextBoxName", name, "ASPxRadioButtonListGender", "0",
             "ASPxPageControl1$ASPxComboBoxRoles", "0", "ButtonSave", ""))));
         Assert.Equal("emp" + number + ".photo.png", site.Query("SELECT e.photo FROM Employees e JOIN EmployeesPictures p ON p.idEmployees = e.idEmployees WHERE e.idEmployees = '" + id + "'").Rows[0][0]);
 
-        page = browser.Text(browser.Get(record));
+        string page = browser.Text(browser.Get(record));
         string option = Regex.Match(page, "value=\"(\\d+)\">\\s*" + exam).Groups[1].Value;
         Assert.Contains("AlertSuccess(", browser.Text(browser.Post(record, Fields("ASPxPageControl1$ASPxComboBoxExam", option, "ASPxPageControl1$ASPxDateEditExamDate", "2026-01-10",
             "ASPxPageControl1$ASPxDateEditExp", "2027-01-10", "ASPxPageControl1$ASPxButton14", ""))));

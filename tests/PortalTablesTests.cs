@@ -5,6 +5,7 @@ using System.Net;
 using System.Net.Http;
 using System.Text.RegularExpressions;
 using Xunit;
+using static PortalClient;
 
 // The pages of the auxiliary tables, holidays, departments and profiles, worked as a user does: the list page,
 // its link to the details page, the details page's post back, then the list again.
@@ -43,13 +44,6 @@ public class PortalTablesTests : IClassFixture<PortalSite>
         fields["__EVENTARGUMENT"] = argument;
         browser.Get("Common/alerts.js"); // a last page without hidden fields, so these go as they are
         return browser.Post(path, fields);
-    }
-
-    static Dictionary<string, string> Fields(params string[] pairs)
-    {
-        var fields = new Dictionary<string, string>();
-        for (int i = 0; i < pairs.Length; i += 2) fields[Content + pairs[i]] = pairs[i + 1];
-        return fields;
     }
 
     [Theory]

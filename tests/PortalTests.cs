@@ -158,6 +158,14 @@ public class PortalClient
         return Keep(http.PostAsync(site.Url + path, new FormUrlEncodedContent(WithHidden(fields))).Result);
     }
 
+    // The fields of controls in the master's content (ctl00$ContentPlaceHolder1$<id>): ids and values.
+    public static Dictionary<string, string> Fields(params string[] idsAndValues)
+    {
+        var fields = new Dictionary<string, string>();
+        for (int i = 0; i < idsAndValues.Length; i += 2) fields["ctl00$ContentPlaceHolder1$" + idsAndValues[i]] = idsAndValues[i + 1];
+        return fields;
+    }
+
     // A post back with a file, multipart as a browser sends it.
     public HttpResponseMessage Upload(string path, Dictionary<string, string> fields, string fileField, string fileName, byte[] bytes)
     {
