@@ -286,6 +286,14 @@ public class PortalTests : IClassFixture<PortalSite>
     }
 
     [Fact]
+    public void AboutAndTheDatabaseCarryTheProductsVersion()
+    {
+        var browser = site.Administrator();
+        Assert.Contains("V 6.2.77.0", browser.Text(browser.Get("Common/About.aspx")));
+        Assert.Equal("6.2.77.0", site.Query("SELECT version FROM DatabaseVersion").Rows[0][0]);
+    }
+
+    [Fact]
     public void PageWithoutLoginGoesToTheLogin()
     {
         // The login page puts an AccessTrack into the session (and sends a BLOCK application away): no ticket, no page.
