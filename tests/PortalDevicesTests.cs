@@ -158,12 +158,11 @@ public class PortalDevicesTests : IClassFixture<PortalSite>
     [Fact]
     public void DeviceAddedWithBrandAndModelIsServedByThePushServerAndChanged()
     {
-        site.Sql("INSERT INTO DevicesTypeModel (idDevicesTypeModel, idDevicesTypeBrand, reference, name) VALUES (UUID(), '7c0e1a10-5d1e-4c8e-9a51-000000000001', 'SF100', 'Face')");
         var browser = site.Administrator();
         string page = browser.Text(browser.Get("Configurations/AddDevice.aspx"));
         var brand = Choice(page, "ASPxComboBoxBrand", "ZKTeco");
         page = browser.Text(browser.Post("Configurations/AddDevice.aspx", Form(brand.Key, brand.Value)));
-        var model = Choice(page, "ASPxComboBoxModel", "SF100 - Face");
+        var model = Choice(page, "ASPxComboBoxModel", "ASFR1500 - ASFR1500");
         Assert.Contains("AlertSuccess(", browser.Text(browser.Post("Configurations/AddDevice.aspx", Form(model.Key, model.Value, P + "ASPxTextBoxName", "Hall",
             P + "ASPxTextBoxIP", "127.0.0.1", P + "ASPxTextBoxSerialNumber", "ADD0001", P + "ASPxCheckBoxEnable", "on", P + "ButtonSave", ""))));
         Assert.StartsWith("GET OPTION FROM:ADD0001", Terminal(send => send("GET /iclock/cdata?SN=ADD0001&options=all&pushver=2.4.1")));
@@ -275,7 +274,7 @@ public class PortalDevicesTests : IClassFixture<PortalSite>
     public void DeviceAccessesReportListsThePushServersClockingsOfTheDevice()
     {
         Clockings("REP0002", 902, "10:15");
-        Assert.Matches("<td>2024-03-05 10:15:00</td><td>\\w+</td><td>REP0002</td><td>[^<]*</td><td></td><td>Rita</td>", Report(site.Administrator(), "Reports/DeviceAccess.aspx", "REP0002"));
+        Assert.Matches("<td>2024-03-05 10:15:00</td><td>Autorizado</td><td>REP0002</td><td>[^<]*</td><td></td><td>Rita</td>", Report(site.Administrator(), "Reports/DeviceAccess.aspx", "REP0002"));
     }
 
     [Fact]

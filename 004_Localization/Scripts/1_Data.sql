@@ -111,6 +111,15 @@ INSERT INTO DevicesTypeBrand (idDevicesTypeBrand, name, position) VALUES
 ('7c0e1a10-5d1e-4c8e-9a51-000000000005', 'Bravero', 5),
 ('7c0e1a10-5d1e-4c8e-9a51-000000000006', 'Hikvision', 6),
 ('7c0e1a10-5d1e-4c8e-9a51-000000000007', 'Others', 7);
+-- The first brand's models, in the order the add-device page shows their images (ids as the dashboard knows them).
+INSERT INTO DevicesTypeModel (idDevicesTypeModel, idDevicesTypeBrand, reference, name) VALUES
+('6898426b-2de3-4d5f-9e54-b9cc899f6000', '7c0e1a10-5d1e-4c8e-9a51-000000000001', 'ASFR1200', 'ASFR1200'),
+('6898426b-2de3-4d5f-9e54-b9cc899f6001', '7c0e1a10-5d1e-4c8e-9a51-000000000001', 'ASFR1500', 'ASFR1500'),
+('6898426b-2de3-4d5f-9e54-b9cc899f6002', '7c0e1a10-5d1e-4c8e-9a51-000000000001', 'ASRPEH2', 'ASRPEH2'),
+('6898426b-2de3-4d5f-9e54-b9cc899f6003', '7c0e1a10-5d1e-4c8e-9a51-000000000001', 'ASPFFP01', 'ASPFFP01'),
+('6898426b-2de3-4d5f-9e54-b9cc899f6004', '7c0e1a10-5d1e-4c8e-9a51-000000000001', 'ASPFFD07', 'ASPFFD07'),
+('6898426b-2de3-4d5f-9e54-b9cc899f6005', '7c0e1a10-5d1e-4c8e-9a51-000000000001', 'ASFP1022', 'ASFP1022'),
+('6898426b-2de3-4d5f-9e54-b9cc899f6006', '7c0e1a10-5d1e-4c8e-9a51-000000000001', 'ASMA300', 'ASMA300');
 
 -- Parameters of the configuration page (Configurations_Configuration).
 INSERT INTO Parameters (idParameters, name, value) VALUES

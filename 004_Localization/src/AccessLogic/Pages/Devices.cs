@@ -96,11 +96,11 @@ namespace AccessLogic.AccessDevices
             return Db.ExecuteQuery("SELECT idDevicesTypeBrand, name FROM DevicesTypeBrand ORDER BY position");
         }
 
-        /// <summary>The models of a brand: [idDevicesTypeModel, reference, name]; idModel "0" (or "") for all of them, else only that one.</summary>
+        /// <summary>The models of a brand, by id: [idDevicesTypeModel, reference, name]; idModel "0" (or "") for all of them, else only that one.</summary>
         public DataTable GetDevicesTypeModel(string idDevicesTypeBrand, string idDevicesTypeModel)
         {
             return Db.ExecuteQuery(
-                "SELECT idDevicesTypeModel, reference, name FROM DevicesTypeModel WHERE idDevicesTypeBrand = @p0 AND (@p1 IN ('', '0') OR idDevicesTypeModel = @p1) ORDER BY name",
+                "SELECT idDevicesTypeModel, reference, name FROM DevicesTypeModel WHERE idDevicesTypeBrand = @p0 AND (@p1 IN ('', '0') OR idDevicesTypeModel = @p1) ORDER BY idDevicesTypeModel",
                 idDevicesTypeBrand, idDevicesTypeModel ?? "");
         }
 

@@ -85,7 +85,7 @@ namespace AccessLogic.AccessEntities
         public DataTable GetDeviceMovements(string idDevices, DateTime from, DateTime to)
         {
             return dataLayer.ExecuteQuery(
-                "SELECT d.name, d.location, m.movimentType, m.date, e.name AS name1, IFNULL(p.name, '') AS name2, m.idMovimentsDirection, m.doorID, m.idDevices " +
+                "SELECT d.name, d.location, " + string.Format(EmployeeType, "m") + " AS movimentType, m.date, e.name AS name1, IFNULL(p.name, '') AS name2, m.idMovimentsDirection, m.doorID, m.idDevices " +
                 "FROM Moviments m JOIN Devices d ON d.idDevices = m.idDevices JOIN Employees e ON e.idEmployees = m.idEmployees " +
                 "LEFT JOIN Departments p ON p.idDepartment = e.idDepartment WHERE (@p0 = '00000000-0000-0000-0000-000000000000' OR m.idDevices = @p0) " +
                 "AND m.date >= @p1 AND m.date < @p2 ORDER BY m.date", idDevices, from, to);
