@@ -118,7 +118,8 @@ namespace AccessLogic
         /// The employees of the departments a user sees (only enabled ones when onlyEnabled), every column, with depName (also as department),
         /// the active card, the QR code text, the portal username and the latest aptitude exam (aptitudeExam, exameDate, expirationDate), decrypted.
         /// maritalStatus, nib, rhEmployeeNumber, workCity and publicFunctionJoinDate are kept by no column (the Excel import reads them and stores
-        /// them nowhere): 0, "" and null.
+        /// them nowhere): 0, "" and null. An unset birth, join or identity-card date comes as 2000-01-01, the pages' date for none
+        /// (the identity card's cell stays blank; Excel takes no date before 1900).
         /// </summary>
         public DataTable GetAllEmployeesToExport(string idUser, bool onlyEnabled)
         {
@@ -130,7 +131,11 @@ namespace AccessLogic
                 "LEFT JOIN EmployeesAptitudeExams a ON a.idAptitudeExamsEmployee = (SELECT l.idAptitudeExamsEmployee FROM EmployeesAptitudeExams l " +
                 "WHERE l.idEmployees = e.idEmployees ORDER BY l.exameDate DESC LIMIT 1) LEFT JOIN AptitudeExams x ON x.idAptitudeExams = a.idAptitudeExams " +
                 "WHERE (@p0 = 0 OR e.enable = 1) ORDER BY e.number", onlyEnabled);
-            return Decrypted(InUserDepartments(all, idUser), true);
+            DataTable dt = Decrypted(InUserDepartments(all, idUser), true);
+            foreach (DataRow row in dt.Rows)
+                foreach (string column in new[] { "dateBirth", "joinDate", "identityTicketDate" })
+                    if (row[column].ToString() == "") row[column] = column == "dateBirth" ? (object)"2000-01-01 00:00:00" : new DateTime(2000, 1, 1);
+            return dt;
         }
 
         /// <summary>The highest employee number (0 when there is none).</summary>
