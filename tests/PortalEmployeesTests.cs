@@ -70,6 +70,7 @@ public class PortalEmployeesTests : IClassFixture<PortalSite>
         browser.Get(Record + "?idEmployee=" + id);
         Assert.Contains("AlertSuccess(", browser.Text(browser.Post(Record + "?idEmployee=" + id, Fields("ASPxPageControl1$ASPxButtonDeletePersonalData", ""))));
         Assert.Equal(0, site.Query("SELECT * FROM Employees WHERE idEmployees = '" + id + "'").Rows.Count);
+        Assert.Contains("AlertWarning(", browser.Text(new PortalClient(site, "PROFESSIONAL").LogIn(login, "Pass1234!")));
     }
 
     [Fact]
@@ -116,6 +117,26 @@ public class PortalEmployeesTests : IClassFixture<PortalSite>
         Assert.Contains("AlertSuccess(", browser.Text(browser.Post(record, Fields("ASPxPageControl1$ASPxButtonDeleteFingerPrints", ""))));
         Assert.Contains("AlertSuccess(", browser.Text(browser.Post(record, Fields("ASPxPageControl1$ASPxButtonDeleteFaces", ""))));
         Assert.Equal(0, site.Query("SELECT idEmployees FROM FingerPrint WHERE idEmployees = '" + id + "' UNION ALL SELECT idEmployees FROM Face WHERE idEmployees = '" + id + "'").Rows.Count);
+    }
+
+    [Fact]
+    public void RecordOfATerminalsUserWithoutBirthDateShowsItsCard()
+    {
+        string serial = "REC" + Number(), number = Number().ToString();
+        site.Sql("INSERT INTO Devices (idDevices, name, serialNumber, type, isAdms, updatedAt) VALUES (UUID(), '" + serial + "', '" + serial + "', '57da021f-b2a9-4104-93c2-f4a38d73524b', 1, NOW())");
+        var server = site.StartPushServer();
+        try
+        {
+            PushServerFixture.Send(server.Port, "GET /iclock/cdata?SN=" + serial + "&options=all&pushver=3.1.2");
+            PushServerFixture.Send(server.Port, "POST /iclock/cdata?SN=" + serial + "&table=tabledata&tablename=user&count=1", "user uid=1\tcardno=48" + number + "\tpin=" + number + "\tname=Tia\tprivilege=0\n");
+        }
+        finally
+        {
+            server.Stop();
+        }
+        string id = site.Query("SELECT idEmployees FROM Employees WHERE number = " + number).Rows[0][0].ToString();
+        var browser = site.Administrator();
+        Assert.Contains("value=\"48" + number + "\"", browser.Text(browser.Get(Record + "?idEmployee=" + id)));
     }
 
     [Fact]

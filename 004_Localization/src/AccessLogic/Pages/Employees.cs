@@ -53,12 +53,12 @@ namespace AccessLogic
             return result;
         }
 
-        /// <summary>The contacts of the employees of the departments in quotedIdDepartments ("'id1', 'id2'"): [idEmployees, initials, number, name, companyPhone, companyMobilePhone, companyEmail].</summary>
+        /// <summary>The contacts of the employees of the departments in quotedIdDepartments ("'id1', 'id2'"; none: no rows): [idEmployees, initials, number, name, companyPhone, companyMobilePhone, companyEmail].</summary>
         public DataTable GetEmployeesContactsByDepartmentsList(string quotedIdDepartments)
         {
             return Db.ExecuteQuery(
                 "SELECT idEmployees, initials, number, name, companyPhone, companyMobilePhone, companyEmail FROM Employees " +
-                "WHERE enable = 1 AND idDepartment IN (" + quotedIdDepartments + ") ORDER BY name");
+                "WHERE enable = 1 AND idDepartment IN (" + (quotedIdDepartments == "" ? "NULL" : quotedIdDepartments) + ") ORDER BY name");
         }
 
         /// <summary>

@@ -144,7 +144,7 @@ namespace AccessLogic
             return Convert.ToInt32(Db.ExecuteScalar("SELECT IFNULL(MAX(number), 0) FROM Employees"));
         }
 
-        /// <summary>Deletes an employee and every piece of personal data kept about it; the rows deleted from Employees, -1 on error.</summary>
+        /// <summary>Deletes an employee, every piece of personal data kept about it and its portal users; the rows deleted from Employees, -1 on error.</summary>
         public int DeleteEmployee(string idEmployees)
         {
             return Roles.Run(() =>
@@ -152,6 +152,8 @@ namespace AccessLogic
                 foreach (string table in new[] { "EmployeesPictures", "EmployeesQRCode", "EmployeesAptitudeExams", "RfidCards", "FingerPrint", "Face", "FaceVisibleLight",
                     "Palm", "BioPhoto", "GroupsEmployees", "EmployeesTimeZones", "EmployeesSchedules", "SchedulesChanges", "UsersInDevice", "WarningsEmployees", "Moviments" })
                     Db.ExecuteNonQuery("DELETE FROM " + table + " WHERE idEmployees = @p0", idEmployees);
+                foreach (DataRow user in Db.ExecuteQuery("SELECT idUsers FROM Users WHERE idEmployees = @p0", idEmployees).Rows)
+                    this.acTrack.Users.DelUsers(user["idUsers"].ToString());
                 return Db.ExecuteNonQuery("DELETE FROM Employees WHERE idEmployees = @p0", idEmployees);
             }, "DeleteEmployee");
         }

@@ -14,7 +14,7 @@ namespace AccessLogic
 
         /// <summary>
         /// One employee: every column of Employees, with depName and devicePrivilege; dateBirth and personalEmail come decrypted when decrypt.
-        /// A date not set comes as DateTime.MinValue (what the employee page saves for none).
+        /// A date not set comes as DateTime.MinValue (what the employee page saves for none; dateBirth, a text column, as its text).
         /// </summary>
         public DataTable GetEmployee(string idEmployees, bool decrypt)
         {
@@ -23,6 +23,7 @@ namespace AccessLogic
             foreach (DataRow row in dt.Rows)
                 foreach (DataColumn column in dt.Columns)
                     if (column.DataType == typeof(System.DateTime) && row[column] == System.DBNull.Value) row[column] = System.DateTime.MinValue;
+                    else if (column.ColumnName == "dateBirth" && row[column].ToString() == "") row[column] = System.DateTime.MinValue.ToString("yyyy-MM-dd HH:mm:ss");
             return dt;
         }
 
