@@ -235,6 +235,7 @@ public class PortalTests : IClassFixture<PortalSite>
     [Fact]
     public void AdminLogsInBehindTheLicenceAndSeesTheMenu()
     {
+        site.Sql("INSERT INTO Warnings (idWarnings, title, description, publishDate) VALUES (UUID(), 'Drill', 'At ten', NOW() - INTERVAL 1 HOUR)");
         var browser = new PortalClient(site, "PROFESSIONAL");
         var refused = browser.LogIn("admin", "wrong");
         Assert.Equal(HttpStatusCode.OK, refused.StatusCode);
@@ -249,6 +250,7 @@ public class PortalTests : IClassFixture<PortalSite>
         Assert.Contains("Administrator", home);
         Assert.Contains("/Employees/ListEmployees.aspx", home);
         Assert.Contains("/Profiles/ListProfile.aspx", home);
+        Assert.Contains("\"title\": \"Drill\"", home);
     }
 
     [Fact]

@@ -26,7 +26,9 @@ INSERT INTO Devices (idDevices, name, location, enable, type) VALUES
 ('1b427d1e-48e0-43b4-b960-30020af78eaa', 'Access application', '', 1, 'APP');
 
 -- First administrator: login admin, password admin (SHA-256), to be changed at the first login.
--- Its employee 2f890c23-... is the one FormLogin lets in even when disabled.
+-- Its employee 2f890c23-..., in the root department, is the one FormLogin lets in even when disabled.
+INSERT INTO Employees (idEmployees, number, name, idDepartment) VALUES
+('2f890c23-f934-4b95-ad6d-8a7cbda52b22', 0, 'Administrator', '623e6c22-5f51-469d-851e-818b95d5bf33');
 INSERT INTO Users (idUsers, username, password, name, active, enable, idEmployees, changePasswordNextLogin) VALUES
 ('8e1f0a52-6a4b-4c35-9d0e-2f5a0c7b1d11', 'admin', SHA2('admin', 256), 'Administrator', 1, 1, '2f890c23-f934-4b95-ad6d-8a7cbda52b22', 1);
 
