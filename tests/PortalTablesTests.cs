@@ -202,7 +202,7 @@ public class PortalTablesTests : IClassFixture<PortalSite>
     }
 
     [Fact]
-    public void DepartmentIsDeletedThroughThePageMethodUnlessUsersAndEmployeesAreInIt()
+    public void DepartmentIsDeletedFromThePageUnlessUsersAndEmployeesAreInIt()
     {
         string kept = Guid.NewGuid().ToString(), gone = Guid.NewGuid().ToString();
         site.Sql("INSERT INTO Departments (idDepartment, idFather, name) VALUES ('" + kept + "', '623e6c22-5f51-469d-851e-818b95d5bf33', 'Kept')," +
@@ -210,11 +210,16 @@ public class PortalTablesTests : IClassFixture<PortalSite>
                  "INSERT INTO Employees (idEmployees, number, name, idDepartment) VALUES (UUID(), 901, 'Rui', '" + kept + "'), (UUID(), 902, 'Ana', '" + gone + "');" +
                  "INSERT INTO UsersDepartments (idUsers, idDepartment) SELECT idUsers, '" + kept + "' FROM Users LIMIT 1");
         var browser = site.Administrator();
-        browser.Get("Configurations/EditDepartment.aspx");
+        // The node's delete button runs the page's script, which posts the node's id and name (from the client tree) to the page method.
+        string page = WebUtility.HtmlDecode(browser.Text(browser.Get("Configurations/EditDepartment.aspx")));
+        Assert.Contains("(OnCustomButtonClick)(ctl00_ContentPlaceHolder1_ASPxTreeList1, {\"buttonID\":\"btnDeleteDepartment\",\"nodeKey\":\"" + gone + "\"});", page);
+        Assert.Matches("\"" + gone + "\":{[^}]*\"name\":\"Gone\"", page);
+        Assert.Contains("request.open('POST', 'EditDepartment.aspx/DeleteDepartment');", page);
         Func<string, string> delete = id => browser.PostJson("Configurations/EditDepartment.aspx/DeleteDepartment",
             "{\"idDepartment\":\"" + id + "\",\"departmentName\":\"x\"}");
         Assert.Equal("{\"d\":-2}", delete(kept));
         Assert.Equal("{\"d\":0}", delete(gone));
+        Assert.DoesNotContain(gone, browser.Text(browser.Get("Configurations/EditDepartment.aspx")));
         Assert.Equal("1 0 1", string.Join(" ", site.Query("SELECT (SELECT COUNT(*) FROM Departments WHERE idDepartment = '" + kept + "'), " +
             "(SELECT COUNT(*) FROM Departments WHERE idDepartment = '" + gone + "'), (SELECT COUNT(*) FROM Employees WHERE number = 902 AND idDepartment IS NULL)").Rows[0].ItemArray));
     }

@@ -4,13 +4,16 @@
 // post back and raises HtmlRowPrepared for each node it renders, NodeUpdating/NodeDeleting from its edit and delete
 // links and ProcessDragNode on a post back "drag:key:newParentKey". Template columns (DataCellTemplate) render in
 // each node; with SettingsBehavior.AllowFocusedNode a radio box per node chooses the focused node. A node bound to
-// a table row writes the values set on it into that row.
+// a table row writes the values set on it into that row. A command column's custom buttons run ClientSideEvents.CustomButtonClick
+// (s: the client tree, whose GetNodeValues hands a node's value to its callback; e: buttonID and nodeKey).
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Data;
+using System.Linq;
+using System.Web.Script.Serialization;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using DevExpress.Web.Data;
@@ -44,6 +47,18 @@ namespace DevExpress.Web.ASPxTreeList
     {
         public string ID { get; set; }
         public string Text { get; set; }
+    }
+
+    [ParseChildren(true), PersistChildren(false)]
+    public class TreeListCommandColumn : TreeListDataColumn
+    {
+        [PersistenceMode(PersistenceMode.InnerProperty)]
+        public List<TreeListCommandColumnCustomButton> CustomButtons { get; } = new List<TreeListCommandColumnCustomButton>();
+    }
+
+    public class TreeListClientSideEvents
+    {
+        public string CustomButtonClick { get; set; }
     }
 
     public class TreeListNode
@@ -124,6 +139,7 @@ namespace DevExpress.Web.ASPxTreeList
         /// <summary>The field shown as the node text (the tree's first column).</summary>
         public string TextFieldName { get; set; } = "name";
         public TreeListSettingsSelection SettingsSelection { get; } = new TreeListSettingsSelection();
+        public TreeListClientSideEvents ClientSideEvents { get; } = new TreeListClientSideEvents();
         public TreeListNode FocusedNode { get; set; }
         public List<TreeListNode> Nodes { get { return roots; } }
 
@@ -348,6 +364,13 @@ namespace DevExpress.Web.ASPxTreeList
 
         protected override void RenderContents(HtmlTextWriter writer)
         {
+            if (ClientSideEvents.CustomButtonClick != null)
+            {
+                var values = new Dictionary<string, Dictionary<string, string>>();
+                Walk(roots, n => values[n.Key] = n.Values.ToDictionary(v => v.Key, v => Convert.ToString(v.Value)));
+                writer.Write("<script type=\"text/javascript\">var " + ClientID + " = { values: " + new JavaScriptSerializer().Serialize(values) +
+                    ", GetNodeValues: function (key, field, done) { done(this.values[key][field]); } };</script>");
+            }
             Render(writer, roots);
         }
 
@@ -384,6 +407,15 @@ namespace DevExpress.Web.ASPxTreeList
                 writer.RenderEndTag();
                 List<Control> nodeCells;
                 if (cells.TryGetValue(n, out nodeCells)) foreach (var cell in nodeCells) cell.RenderControl(writer);
+                foreach (var button in Columns.OfType<TreeListCommandColumn>().SelectMany(c => c.CustomButtons))
+                {
+                    writer.AddAttribute(HtmlTextWriterAttribute.Type, "button");
+                    writer.AddAttribute(HtmlTextWriterAttribute.Onclick, "(" + ClientSideEvents.CustomButtonClick + ")(" + ClientID + ", " +
+                        new JavaScriptSerializer().Serialize(new { buttonID = button.ID, nodeKey = n.Key }) + ");", true);
+                    writer.RenderBeginTag(HtmlTextWriterTag.Button);
+                    writer.WriteEncodedText(button.Text);
+                    writer.RenderEndTag();
+                }
                 if (n.Key == EditingNodeKey)
                 {
                     foreach (string f in EditableFields(n))
