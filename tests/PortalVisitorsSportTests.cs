@@ -267,7 +267,7 @@ public class PortalVisitorsSportTests : IClassFixture<PortalSite>
     }
 
     [Fact]
-    public void VisitorsDetailsUploadsAPhoto()
+    public void VisitorsDetailsUploadsAPhotoThatSaveStoresAndDeleteRemoves()
     {
         Directory.CreateDirectory(Path.Combine(site.Root, "images"));
         var browser = site.Administrator("Visitors");
@@ -277,5 +277,12 @@ public class PortalVisitorsSportTests : IClassFixture<PortalSite>
         string answer = browser.Text(browser.Upload("Visitors/VisitorsDetails.aspx", new Dictionary<string, string> { { P + "btnUpload", "" } }, P + "FileUpload1", "face.png", image.ToArray()));
         Assert.Matches("src=\"../images/emp.face.png\\?r=", answer);
         Assert.True(File.Exists(Path.Combine(site.Root, "images", "emp.face.png")));
+        Assert.Contains("AlertSuccess(", browser.Text(browser.Post("Visitors/VisitorsDetails.aspx", Form(P + "ASPxTextBoxNumber", "7105", P + "ASPxTextBoxName", "Ines Foto", P + "ButtonSave", ""))));
+        string id = (string)Scalar("SELECT idVisitors FROM Visitors WHERE number = 7105");
+        Assert.Equal("emp.face.png", Scalar("SELECT fileName FROM VisitorsPictures WHERE idVisitors = '" + id + "'"));
+
+        browser.Get("Visitors/VisitorsDetails.aspx?idVisitors=" + id);
+        Assert.Contains("AlertSuccess(", browser.Text(browser.Post("Visitors/VisitorsDetails.aspx?idVisitors=" + id, Form(P + "ASPxButtonDeletePhoto", ""))));
+        Assert.Null(Scalar("SELECT fileName FROM VisitorsPictures WHERE idVisitors = '" + id + "'"));
     }
 }

@@ -93,7 +93,7 @@ public partial class VisitorsDetails : BasePage
 
     public string idVisitors;
 
-    private Bitmap photo;
+    private Bitmap photo { get { return (Bitmap)Session["sessionPhoto"]; } set { Session.Add("sessionPhoto", value); } }
     public int oldNumber;
 
     protected System.Web.UI.WebControls.Label lblAccountType;
@@ -798,7 +798,7 @@ public partial class VisitorsDetails : BasePage
     {
         if (idVisitors != "-1")
         {
-            AcTrack.Employees.AddEmployeesPicture(idVisitors, "", null);
+            AcTrack.Visitors.deleteVisitorPicture(idVisitors);
 
             ShowAlertBox(string.Format(Resx.DeletedSuccessfullyPersonalized, Resx.Photo), "Success", "");
             ASPxImagePhoto.ImageUrl = "../images/defaultMen.gif";
