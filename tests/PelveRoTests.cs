@@ -54,7 +54,7 @@ public class PelveRoTests
     static string Status(Control tool) => Named<LabelControl>(tool, "labelStatus").Text;
 
     /// <summary>Starts stubs/Devices as its own program ("zk port key", "pull port count" ...), once it answers.</summary>
-    static Process Devices(string arguments)
+    internal static Process Devices(string arguments)
     {
         string dir = Path.GetDirectoryName(typeof(PelveRoTests).Assembly.Location);
         while (!Directory.Exists(Path.Combine(dir, "stubs"))) dir = Path.GetDirectoryName(dir);
@@ -64,7 +64,7 @@ public class PelveRoTests
         return program;
     }
 
-    static int FreePort()
+    internal static int FreePort()
     {
         var probe = new TcpListener(IPAddress.Loopback, 0);
         probe.Start();

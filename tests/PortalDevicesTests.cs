@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Text.RegularExpressions;
-using System.Threading.Tasks;
 using Xunit;
 
 // The devices, authentication paths, command queue and per-device report pages, as a user works them through the
@@ -115,34 +114,24 @@ public class PortalDevicesTests : IClassFixture<PortalSite>
     }
 
     [Fact]
-    public async Task OpenDoorAsksTheAccessServerToOpenIt()
+    public void OpenDoorAsksTheAccessServiceToOpenIt()
     {
         string id = Device("DOOR0001");
-        var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
-        probe.Start();
-        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-        probe.Stop();
-        var listener = new HttpListener();
-        listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-        listener.Start();
-        site.Sql("UPDATE Parameters SET value = '" + port + "' WHERE name = 'serverPort'");
-        var asked = Task.Run(() =>
-        {
-            var context = listener.GetContext();
-            string form = new StreamReader(context.Request.InputStream).ReadToEnd();
-            using (var writer = new StreamWriter(context.Response.OutputStream)) writer.Write("200");
-            return context.Request.Url.AbsolutePath + "?" + form;
-        });
+        int port = PelveRoTests.FreePort();
+        var service = PelveRoTests.Devices("opendoor " + port);
         try
         {
             var browser = site.Administrator();
+            browser.Get("Configurations/Configuration.aspx");
+            browser.Post("Configurations/Configuration.aspx", Form(P + "ASPxPageControl1$ASPxTextBoxIPServer", "127.0.0.1", P + "ASPxPageControl1$ASPxSpinEditServerPort", port.ToString(), P + "ButtonSave", ""));
             string page = browser.Text(browser.Get("Configurations/EditDevice.aspx"));
             Assert.Contains("AlertSuccess(", browser.Text(browser.Post("Configurations/EditDevice.aspx", Form(InRow(page, "DOOR0001", "ImageButtonOpenDoor2") + "!", ""))));
-            Assert.Equal("/opendoor?iddevices=" + id + "&doornumber=2", await asked);
+            Assert.Equal("/opendoor iddevices=" + id + " doornumber=2: 200", service.StandardOutput.ReadLine());
+            Assert.Equal("202", new WebClient().UploadString("http://127.0.0.1:" + port + "/opendoor", "iddevices=" + id + "&doornumber=5"));
         }
         finally
         {
-            listener.Close();
+            service.Kill();
         }
     }
 
