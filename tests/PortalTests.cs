@@ -71,16 +71,25 @@ public class TestLicenceModule : System.Web.IHttpModule
         { UseShellExecute = false, RedirectStandardOutput = true };
         start.EnvironmentVariables["MONO_IOMAP"] = "all";
         server = Process.Start(start);
-        server.StandardOutput.ReadLine();
+        try
+        {
+            server.StandardOutput.ReadLine();
 
-        // First run: the login page sends to the setup page; its button asks once, the second press creates.
-        var setup = new PortalClient(this, null);
-        Assert.EndsWith("/Common/FormDatabase.aspx", setup.Get("Common/FormLogin.aspx").Headers.Location.ToString());
-        var fields = new Dictionary<string, string> { { "ASPxComboBoxDatabase", "0" }, { "ASPxTextBoxServer", Admin.Server },
-            { "ASPxTextBoxLogin", Admin.UserID }, { "ASPxTextBoxPassword", Admin.Password }, { "ASPxTextBoxDatabase", Database }, { "ButtonOk", "" } };
-        setup.Get("Common/FormDatabase.aspx");
-        Assert.Contains("AlertInfo(", setup.Post("Common/FormDatabase.aspx", fields).Content.ReadAsStringAsync().Result);
-        SetupAnswer = setup.Post("Common/FormDatabase.aspx", fields);
+            // First run: the login page sends to the setup page; its button asks once, the second press creates.
+            var setup = new PortalClient(this, null);
+            Assert.EndsWith("/Common/FormDatabase.aspx", setup.Get("Common/FormLogin.aspx").Headers.Location.ToString());
+            var fields = new Dictionary<string, string> { { "ASPxComboBoxDatabase", "0" }, { "ASPxTextBoxServer", Admin.Server },
+                { "ASPxTextBoxLogin", Admin.UserID }, { "ASPxTextBoxPassword", Admin.Password }, { "ASPxTextBoxDatabase", Database }, { "ButtonOk", "" } };
+            setup.Get("Common/FormDatabase.aspx");
+            Assert.Contains("AlertInfo(", setup.Post("Common/FormDatabase.aspx", fields).Content.ReadAsStringAsync().Result);
+            SetupAnswer = setup.Post("Common/FormDatabase.aspx", fields);
+        }
+        catch
+        {
+            // A fixture whose start fails is not disposed: end its web server here.
+            Dispose();
+            throw;
+        }
     }
 
     static void Copy(string from, string to)

@@ -9,6 +9,7 @@ using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Data;
 using System.Globalization;
+using System.Linq;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using DevExpress.Web.Data;
@@ -209,9 +210,8 @@ namespace DevExpress.Web
         {
             get
             {
-                var list = columns.FindAll(c => c.Visible);
-                list.Sort((a, b) => a.VisibleIndex.CompareTo(b.VisibleIndex));
-                return list;
+                // Stable: columns of one VisibleIndex keep their own order.
+                return columns.FindAll(c => c.Visible).OrderBy(c => c.VisibleIndex).ToList();
             }
         }
 

@@ -32,12 +32,16 @@ namespace WebServer
             if (!File.Exists(copy) || File.GetLastWriteTimeUtc(copy) < File.GetLastWriteTimeUtc(self))
                 File.Copy(self, copy, true);
 
+            // No file watchers: ASP.NET under Mono takes an inotify instance per watched file (about 50 at the first page, more
+            // with each page compiled; 128 per user), and a change event during a page's compilation unloads the domain, an
+            // unload that does not finish: the request is never answered and no new domain starts.
+            Environment.SetEnvironmentVariable("MONO_MANAGED_WATCHER", "disabled");
             while (true)
             {
                 var host = (Host)ApplicationHost.CreateApplicationHost(typeof(Host), "/", root);
                 host.Start(port);
                 Console.WriteLine("Serving " + root + " on http://127.0.0.1:" + port + "/");
-                // The application domain unloads when its files change; start a new one then.
+                // Should the application domain unload, start a new one.
                 while (Alive(host)) Thread.Sleep(500);
             }
         }
