@@ -148,16 +148,20 @@ public class PortalDevicesTests : IClassFixture<PortalSite>
     public void DeviceAddedWithBrandAndModelIsServedByThePushServerAndChanged()
     {
         var browser = site.Administrator();
-        string page = browser.Text(browser.Get("Configurations/AddDevice.aspx"));
-        var brand = Choice(page, "ASPxComboBoxBrand", "ZKTeco");
-        page = browser.Text(browser.Post("Configurations/AddDevice.aspx", Form(brand.Key, brand.Value)));
-        var model = Choice(page, "ASPxComboBoxModel", "ASFR1500 - ASFR1500");
-        Assert.Contains("AlertSuccess(", browser.Text(browser.Post("Configurations/AddDevice.aspx", Form(model.Key, model.Value, P + "ASPxTextBoxName", "Hall",
-            P + "ASPxTextBoxIP", "127.0.0.1", P + "ASPxTextBoxSerialNumber", "ADD0001", P + "ASPxCheckBoxEnable", "on", P + "ButtonSave", ""))));
-        Assert.StartsWith("GET OPTION FROM:ADD0001", Terminal(send => send("GET /iclock/cdata?SN=ADD0001&options=all&pushver=2.4.1")));
+        // Two in one session, the second from the page opened anew.
+        foreach (string serialNumber in new[] { "ADD0001", "ADD0002" })
+        {
+            string added = browser.Text(browser.Get("Configurations/AddDevice.aspx"));
+            var brand = Choice(added, "ASPxComboBoxBrand", "ZKTeco");
+            added = browser.Text(browser.Post("Configurations/AddDevice.aspx", Form(brand.Key, brand.Value)));
+            var model = Choice(added, "ASPxComboBoxModel", "ASFR1500 - ASFR1500");
+            Assert.Contains("AlertSuccess(", browser.Text(browser.Post("Configurations/AddDevice.aspx", Form(model.Key, model.Value, P + "ASPxTextBoxName", "Hall",
+                P + "ASPxTextBoxIP", "127.0.0.1", P + "ASPxTextBoxSerialNumber", serialNumber, P + "ASPxCheckBoxEnable", "on", P + "ButtonSave", ""))));
+        }
+        Assert.StartsWith("GET OPTION FROM:ADD0002", Terminal(send => send("GET /iclock/cdata?SN=ADD0002&options=all&pushver=2.4.1")));
 
         string id = site.Query("SELECT idDevices FROM Devices WHERE serialNumber = 'ADD0001'").Rows[0][0].ToString();
-        page = browser.Text(browser.Get("Configurations/EditDevice.aspx"));
+        string page = browser.Text(browser.Get("Configurations/EditDevice.aspx"));
         Assert.EndsWith("/Configurations/AddDevice.aspx?idDevice=" + id, browser.Post("Configurations/EditDevice.aspx", Form(InRow(page, "ADD0001", "ImageEditDevice") + "!", "")).Headers.Location.ToString());
         Assert.Contains("value=\"Hall\"", browser.Text(browser.Get("Configurations/AddDevice.aspx?idDevice=" + id)));
         Assert.Contains("EditDevice.aspx", browser.Text(browser.Post("Configurations/AddDevice.aspx?idDevice=" + id, Form(P + "ASPxTextBoxName", "Entrance", P + "ButtonSave", ""))));

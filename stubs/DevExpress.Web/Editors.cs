@@ -6,6 +6,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
+using System.ComponentModel;
 using System.Data;
 using System.Web.UI;
 using System.Web.UI.WebControls;
@@ -226,7 +227,7 @@ namespace DevExpress.Web
             IEnumerable rows = DataSource is DataTable ? ((DataTable)DataSource).DefaultView : DataSource as IEnumerable;
             foreach (object row in rows)
             {
-                object value = Field(row, ValueField);
+                object value = string.IsNullOrEmpty(ValueField) ? DefaultValue(row) : Field(row, ValueField);
                 var item = items.Add(ItemText(row) ?? Convert.ToString(value), value);
                 item.Selected = chosen.Contains(Convert.ToString(value));
                 if (!string.IsNullOrEmpty(ImageUrlField)) item.ImageUrl = Convert.ToString(Field(row, ImageUrlField));
@@ -239,6 +240,13 @@ namespace DevExpress.Web
         {
             object text = Field(row, TextField);
             return text == null ? null : text.ToString();
+        }
+
+        /// <summary>An item's value with no ValueField: the data item's "Value" field when it has one, a plain value itself, never a data row.</summary>
+        private static object DefaultValue(object row)
+        {
+            if (TypeDescriptor.GetProperties(row).Find("Value", true) != null) return Field(row, "Value");
+            return row is IConvertible || row is Guid ? row : null;
         }
 
         protected static object Field(object row, string field)
