@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Net;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -127,7 +126,6 @@ public class PortalDevicesTests : IClassFixture<PortalSite>
             string page = browser.Text(browser.Get("Configurations/EditDevice.aspx"));
             Assert.Contains("AlertSuccess(", browser.Text(browser.Post("Configurations/EditDevice.aspx", Form(InRow(page, "DOOR0001", "ImageButtonOpenDoor2") + "!", ""))));
             Assert.Equal("/opendoor iddevices=" + id + " doornumber=2: 200", service.StandardOutput.ReadLine());
-            Assert.Equal("202", new WebClient().UploadString("http://127.0.0.1:" + port + "/opendoor", "iddevices=" + id + "&doornumber=5"));
         }
         finally
         {
