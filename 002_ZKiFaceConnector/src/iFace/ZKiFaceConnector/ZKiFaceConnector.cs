@@ -197,7 +197,7 @@ namespace ZKiFaceConnector
 
         public void CtrlBioComm_OnHIDNum(object sender, _IZKEMEvents_OnHIDNumEvent e)
         {
-            RFIDCardVerify(this, new RFIDCardVerifyEventArgs(this._idDevice, this._name, this._ip, Convert.ToUInt32(e.cardNumber)));
+            RFIDCardVerify(this, new RFIDCardVerifyEventArgs(this._idDevice, this._name, this._ip, unchecked((uint)e.cardNumber)));
         }
 
         public void CtrlBioComm_OnKeyPress(object sender, _IZKEMEvents_OnKeyPressEvent e)
@@ -1292,6 +1292,7 @@ namespace ZKiFaceConnector
                         else
                         {
                             _axCZKEM1.GetLastError(ref idwErrorCode);
+                            break;
                         }
 
                     }
