@@ -353,22 +353,26 @@ namespace AccessLogic.AccessDevices
         {
             try
             {
-                Db.ExecuteNonQuery("DELETE FROM AuthenticationPathDevices WHERE idAuthenticationPath = @p0", idAuthenticationPath);
+                List<object[]> inserts = new List<object[]>();
                 foreach (DataRow row in devices.Rows)
                 {
                     if (row.RowState == DataRowState.Deleted)
                         continue;
-                    Db.ExecuteNonQuery("INSERT INTO AuthenticationPathDevices (idAuthenticationPathDevices, idAuthenticationPath, idDevices, orderPath, deviceType, " +
-                        "idDevicesGranted, relayGranted, relayGrantedExit, idDevicesDenied, relayDenied, idDevicesPair, idDevicesExit) " +
-                        "VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, @p10, @p11)",
+                    inserts.Add(new object[] {
                         row["idAuthenticationPathDevices"].ToString(), idAuthenticationPath, row["idDevices"].ToString(), Convert.ToInt32(row["orderPath"]),
                         Convert.ToInt32(row["deviceType"]), row["idDevicesGranted"], Convert.ToInt32(row["relayGranted"]), Convert.ToInt32(row["relayGrantedExit"]),
-                        row["idDevicesDenied"], Convert.ToInt32(row["relayDenied"]), row["idDevicesPair"].ToString(), row["idDevicesExit"].ToString());
+                        row["idDevicesDenied"], Convert.ToInt32(row["relayDenied"]), row["idDevicesPair"].ToString(), row["idDevicesExit"].ToString() });
                 }
+                Db.ExecuteNonQuery("DELETE FROM AuthenticationPathDevices WHERE idAuthenticationPath = @p0", idAuthenticationPath);
+                foreach (object[] values in inserts)
+                    Db.ExecuteNonQuery("INSERT INTO AuthenticationPathDevices (idAuthenticationPathDevices, idAuthenticationPath, idDevices, orderPath, deviceType, " +
+                        "idDevicesGranted, relayGranted, relayGrantedExit, idDevicesDenied, relayDenied, idDevicesPair, idDevicesExit) " +
+                        "VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, @p10, @p11)", values);
             }
             catch (Exception ex)
             {
                 AccessUtils.AccessUtils.Log.Error("ProcessAuthenticationPathDevices: ", ex);
+                throw;
             }
         }
         #endregion
