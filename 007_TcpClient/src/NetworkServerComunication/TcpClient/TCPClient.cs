@@ -56,7 +56,7 @@ namespace NetworkServerComunication
 
         #region "Listen/Stop"
 
-          private static Hashtable States=new Hashtable();
+          private static Hashtable States=Hashtable.Synchronized(new Hashtable());
           public static ManualResetEvent MainThreadController = new ManualResetEvent(false); 
           private static Thread MainThread;
 
@@ -76,6 +76,7 @@ namespace NetworkServerComunication
 
             
             writer.WriteLine(DateTime.Now + " - Listen()");
+            _CanListen = true;
             writer.Flush();
             
             MainThread = new Thread(new  ThreadStart(MainOperation));
@@ -86,6 +87,7 @@ namespace NetworkServerComunication
         public void Stop()
         {
             writer.WriteLine(DateTime.Now + " - Stop()");
+            _CanListen = false;
             writer.Flush();
 
             //Abort all active methods on all client handle threads
@@ -366,7 +368,9 @@ namespace NetworkServerComunication
             Array.Copy(Data, 0, SendData, 4, Data.Length);
             Array.Copy(Size, 0, SendData, 0, 4);
 
-            foreach (Socket Handler in States.Values )
+            ArrayList handlers;
+            lock (States.SyncRoot) handlers = new ArrayList(States.Values); // a copy: clients may join or leave meanwhile
+            foreach (Socket Handler in handlers)
             {
                 // Begin sending the data to the remote device.
                 Handler.BeginSend(SendData, 0, SendData.Length, 0, new AsyncCallback(SendCallback), Handler);
@@ -385,7 +389,9 @@ namespace NetworkServerComunication
             Array.Copy(byteData, 0, SendData, 4, byteData.Length);
             Array.Copy(Size, 0, SendData, 0, 4);
             
-            foreach (Socket Handler in States.Values)
+            ArrayList handlers;
+            lock (States.SyncRoot) handlers = new ArrayList(States.Values); // a copy: clients may join or leave meanwhile
+            foreach (Socket Handler in handlers)
             {
                 // Begin sending the data to the remote device.
                 Handler.BeginSend(SendData, 0, SendData.Length, 0, new AsyncCallback(SendCallback), Handler);
