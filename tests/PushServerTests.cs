@@ -112,6 +112,15 @@ public class PushServerTests : IClassFixture<PushServerFixture>
     }
 
     [Fact]
+    public void VisitorSentWithoutCardsGetsNoCard()
+    {
+        f.Data.ExecuteNonQuery("INSERT INTO VisitorCardRequisition (idVisitorCardRequisition, cardNumber) VALUES ('c0000000-0000-0000-0000-000000000008', '1193046');"
+            + " INSERT INTO Visitors (idVisitors, number, name, idVisitorCardRequisition) VALUES (UUID(), 8, 'Vasco', 'c0000000-0000-0000-0000-000000000008')");
+        f.Data.CreateCommand("d0000000-0000-0000-0000-000000000002", "add7ddcc-15c5-44a1-a766-b4a42aefc29a", "8|False|True|False|False|True|0|1|False|True|False", "", "Visitor");
+        Assert.Contains("DATA UPDATE USERINFO PIN=8\tName=Vasco\tPri=0\tPasswd=\tCard=[0]\t", f.Send("GET /iclock/getrequest?SN=ABC0002"));
+    }
+
+    [Fact]
     public void V3TabledataUserIsStoredAsEmployeeWithCardInTheDevice()
     {
         f.Send("GET /iclock/cdata?SN=ABC0003&options=all&pushver=3.1.2");

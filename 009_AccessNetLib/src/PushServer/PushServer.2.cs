@@ -616,7 +616,7 @@ namespace PushServer
                                 if (isGuid)
                                 {
                                     DataTable visitorCard = dictionaryDeviceDatabase[serialNumber].GetVisitorCardRequisition(idVisitorCardRequisition);
-                                    if (visitorCard != null && visitorCard.Rows.Count > 0  && hasCard)
+                                    if (visitorCard != null && visitorCard.Rows.Count > 0  && hasCard && sendCard)
                                     {
                                         try
                                         {
