@@ -387,7 +387,7 @@ namespace PushServer
                     {
                         string pin = strT[0].Split('=')[1];
                         int index = Convert.ToInt32(strT[1].Split('=')[1]);
-                        string template = strT[4].Split('=')[1];
+                        string template = strT[4].Split(new[] { '=' }, 2)[1];
 
                         //Apanhar template facial a partir da conversação push push
 
@@ -545,7 +545,7 @@ namespace PushServer
                 aux += cardAux.Substring(4, 2);
                 aux += cardAux.Substring(2, 2);
                 aux += cardAux.Substring(0, 2);
-                cardAux = Convert.ToInt32(aux.ToString(), 16).ToString();
+                cardAux = Convert.ToInt64(aux.ToString(), 16).ToString();
             }
 
             return cardAux;
