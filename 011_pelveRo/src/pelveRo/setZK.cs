@@ -58,6 +58,7 @@ namespace pelveRo
             if (!int.TryParse(textEditPort.Text, out port) || !int.TryParse(textEditCommKey.Text, out commKey))
             {
                 labelStatus.Text = "Porta e senha têm de ser números.";
+                enableFunctions(false);
                 return;
             }
             var device = new ZKiFaceConnector.ZKiFaceConnector("", "", "", commKey, textEditIP.Text, port, true, 1, true, false, false, "", false, false, false, false, 0);
