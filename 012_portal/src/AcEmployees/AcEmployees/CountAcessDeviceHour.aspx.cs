@@ -366,6 +366,7 @@ namespace AcEmployees
                             id = id.Split(' ')[0];  // in case of network devices, we have to get the id
                             if (idDevices.Contains(id))
                                 continue;
+                            idDevices.Add(id);
                         }
                         else
                         {
