@@ -266,8 +266,8 @@ public class FormDatabase : System.Web.UI.Page
                 return;
             }
 
-            string serverConnection = string.Format("Data Source={0};User ID={1};Password={2}", this.ASPxTextBoxServer.Text, this.ASPxTextBoxLogin.Text, this.ASPxTextBoxPassword.Text);
-            string dbConnection = string.Format("Data Source={0};Initial Catalog={1};User ID={2};Password={3}", this.ASPxTextBoxServer.Text, this.ASPxTextBoxDatabase.Text, this.ASPxTextBoxLogin.Text, this.ASPxTextBoxPassword.Text);
+            string serverConnection = new System.Data.SqlClient.SqlConnectionStringBuilder { DataSource = this.ASPxTextBoxServer.Text, UserID = this.ASPxTextBoxLogin.Text, Password = this.ASPxTextBoxPassword.Text }.ConnectionString;
+            string dbConnection = new System.Data.SqlClient.SqlConnectionStringBuilder { DataSource = this.ASPxTextBoxServer.Text, InitialCatalog = this.ASPxTextBoxDatabase.Text, UserID = this.ASPxTextBoxLogin.Text, Password = this.ASPxTextBoxPassword.Text }.ConnectionString;
 
             if (!UtilsDatabase.TestSqlConnection(serverConnection))
             {
@@ -401,9 +401,11 @@ public class FormDatabase : System.Web.UI.Page
             catch (Exception ex)
             {
                 AccessUtils.AccessUtils.Log.Error("", ex);
+                ScriptManager.RegisterStartupScript(Page, GetType(), "AlertError", "AlertError(\"<div>Erro ao configurar a base de dados!</div>\");", true);
+                return;
             }
 
-            string encode = AccessUtils.Globals.Encode(false.ToString() + "|" + string.Format("Data Source={0};Initial Catalog={1};User ID={2};Password={3}", this.ASPxTextBoxServer.Text, this.ASPxTextBoxDatabase.Text, this.ASPxTextBoxLogin.Text, this.ASPxTextBoxPassword.Text) + "|" + isCloud.ToString() + "|" + Server.MapPath("~") + "|PT", Server.MapPath("~"));
+            string encode = AccessUtils.Globals.Encode(false.ToString() + "|" + dbConnection + "|" + isCloud.ToString() + "|" + Server.MapPath("~") + "|PT", Server.MapPath("~"));
             
             File.WriteAllText(Server.MapPath("~") + @"\AppDatabase.txt", encode);
             Page.Response.Redirect("~/Common/FormLogin.aspx",false);
