@@ -164,6 +164,7 @@ public class PortalDevicesTests : IClassFixture<PortalSite>
         Assert.Contains("value=\"Hall\"", browser.Text(browser.Get("Configurations/AddDevice.aspx?idDevice=" + id)));
         Assert.Contains("EditDevice.aspx", browser.Text(browser.Post("Configurations/AddDevice.aspx?idDevice=" + id, Form(P + "ASPxTextBoxName", "Entrance", P + "ButtonSave", ""))));
         Assert.Equal("Entrance", site.Query("SELECT name FROM Devices WHERE idDevices = '" + id + "'").Rows[0][0]);
+        Assert.Equal(false, site.Query("SELECT enable FROM Devices WHERE idDevices = '" + id + "'").Rows[0][0]);
     }
 
     [Fact]

@@ -42,7 +42,7 @@ public partial class Configurations_AddDevice : BasePage
         }
         string name = ASPxTextBoxName.Text;
         string location = ASPxTextBoxLocation.Text;
-        bool enable = true;
+        bool enable = ASPxCheckBoxEnable.Checked;
         int checkBoxTimeListColumnWidth = 0;
         string ipAddress = ASPxTextBoxIP.Text;
         int port = 0;
@@ -57,7 +57,7 @@ public partial class Configurations_AddDevice : BasePage
         }
         int threadDelay = 0;
         int threadTimeout = 0;
-        bool isCamDevice = ASPxCheckBoxEnable.Checked;
+        bool isCamDevice = false;
         int number;
         try
         {
