@@ -85,9 +85,19 @@ public class PortalConfigurationTests : IClassFixture<PortalSite>
         Assert.Contains("AlertSuccess(", browser.Text(browser.Post("Configurations/Configuration.aspx", Fields("ButtonSave", ""))));
 
         string next = browser.Text(site.Administrator().Get("Configurations/Configuration.aspx"));
-        string src = Regex.Match(next, "id=\"ctl00_ContentPlaceHolder1_ASPxPageControl1_ASPxImagePhoto\" src=\"../([^\"]*acme.png)\"").Groups[1].Value;
+        string src = Regex.Match(next, "id=\"ctl00_ContentPlaceHolder1_ASPxPageControl1_ASPxImagePhoto\" src=\"../([^\"]*\\.png)\"").Groups[1].Value;
         using (var shown = new Bitmap(new MemoryStream(browser.Get(src).Content.ReadAsByteArrayAsync().Result)))
             Assert.Equal(Color.Red.ToArgb(), shown.GetPixel(1, 1).ToArgb());
+    }
+
+    [Fact]
+    public void ParametersAreShownWhenTheStoredLogoIsUnreadable()
+    {
+        Directory.CreateDirectory(Path.Combine(site.Root, "images"));
+        File.WriteAllText(Path.Combine(site.Root, "images", "broken.png"), "not a picture");
+        site.Sql("UPDATE Parameters SET value = 'broken.png' WHERE name = 'companyLogo'; UPDATE Parameters SET value = 'Acme Lda' WHERE name = 'companyName'");
+        var browser = site.Administrator();
+        Assert.Contains("value=\"Acme Lda\"", browser.Text(browser.Get("Configurations/Configuration.aspx")));
     }
 
     [Fact]

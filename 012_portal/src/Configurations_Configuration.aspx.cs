@@ -107,6 +107,8 @@ public partial class Configurations_Configuration : BasePage
     {
         try
         {
+            try
+            {
             Bitmap picture = Bytes2Bitmap(AcTrack.Employees.GetEmployeePicture(AcTrack.Param.CompanyLogo, DataLayer.Pictures));
             photoFileName = AcTrack.Param.CompanyLogo;
             if (picture != null)
@@ -131,6 +133,11 @@ public partial class Configurations_Configuration : BasePage
 
                 picture.Save(image);
                 ASPxImagePhoto.ImageUrl = sessionPhotoPath;
+            }
+            }
+            catch (Exception ex)
+            {
+                AccessUtils.AccessUtils.Log.Error("Error getting company photo", ex);
             }
 
             ASPxTextBoxCompanyName.Text = AcTrack.Param.CompanyName;
@@ -422,7 +429,7 @@ public partial class Configurations_Configuration : BasePage
             return string.Empty;
         }
 
-        string fileName = uploadedFile.FileName;
+        string fileName = Guid.NewGuid().ToString("N") + ".png";
         
         string image = DataLayer.Pictures;
         if (DataLayer.UseCloud)
@@ -437,7 +444,7 @@ public partial class Configurations_Configuration : BasePage
 
         image += fileName;
 
-        System.Drawing.Image.FromStream(uploadedFile.FileContent).Save(image);
+        System.Drawing.Image.FromStream(uploadedFile.FileContent).Save(image, System.Drawing.Imaging.ImageFormat.Png);
 
         photoFileName = fileName;
 
@@ -495,7 +502,7 @@ public partial class Configurations_Configuration : BasePage
     /// <param name="e"></param>
     protected void UploadFile(object sender, EventArgs e)
     {
-        string filename = Path.GetFileName(FileUpload1.FileName);
+        string filename = Guid.NewGuid().ToString("N") + ".png";
 
         string image = DataLayer.Pictures;
         if (DataLayer.UseCloud)
@@ -510,7 +517,18 @@ public partial class Configurations_Configuration : BasePage
 
         image += filename;
 
-        FileUpload1.SaveAs(image);
+        try
+        {
+            using (System.Drawing.Image img = System.Drawing.Image.FromStream(FileUpload1.FileContent))
+            {
+                img.Save(image, System.Drawing.Imaging.ImageFormat.Png);
+            }
+        }
+        catch (Exception)
+        {
+            ShowAlertBox(Resources.Localization.Resx.ErrorSelectTheImage, "Error", "");
+            return;
+        }
 
         photoFileName = filename;
 
