@@ -331,6 +331,12 @@ public partial class AuthenticationPathDetails : BasePage
 
         DataRow[] foundRows = dtAuthenticationPathDevices.Select(string.Format("idAuthenticationPathDevices = '{0}' ", idString));
 
+        if (foundRows.Length == 0 || this.ASPxComboBoxAuthenticationDevice.Value == null || this.ASPxSpinEditOrder.Value == null)
+        {
+            ShowAlertBox(Resx.YouHaveToChooseTheTerminalToAdd, "Warning", "");
+            return;
+        }
+
 
         foundRows[0]["idDevices"] = this.ASPxComboBoxAuthenticationDevice.Value.ToString();
         foundRows[0]["name"] = this.ASPxComboBoxAuthenticationDevice.Text;
@@ -370,16 +376,16 @@ public partial class AuthenticationPathDetails : BasePage
         foundRows[0]["devicesPair"] = "";
         foreach (ListEditItem item in ((ASPxListBox)ASPxDropDownEditDevicesPair.FindControl("listBoxDevicesPair")).SelectedItems)
         {
-            foundRows[0]["idDevicesPair"] += item.Value.ToString().Replace(",", ";").Replace(" ", "");
-            foundRows[0]["devicesPair"] += item.Text.Replace(",", ";");
+            foundRows[0]["idDevicesPair"] += (foundRows[0]["idDevicesPair"].ToString().Length > 0 ? ";" : "") + item.Value.ToString().Replace(",", ";").Replace(" ", "");
+            foundRows[0]["devicesPair"] += (foundRows[0]["devicesPair"].ToString().Length > 0 ? ";" : "") + item.Text.Replace(",", ";");
         }
 
         foundRows[0]["idDevicesExit"] = "";
         foundRows[0]["devicesExit"] = "";
         foreach (ListEditItem item in ((ASPxListBox)ASPxDropDownEditDevicesExit.FindControl("listBoxDevicesExit")).SelectedItems)
         {
-            foundRows[0]["idDevicesExit"] += item.Value.ToString().Replace(",", ";").Replace(" ", "");
-            foundRows[0]["devicesExit"] += item.Text.Replace(",", ";");
+            foundRows[0]["idDevicesExit"] += (foundRows[0]["idDevicesExit"].ToString().Length > 0 ? ";" : "") + item.Value.ToString().Replace(",", ";").Replace(" ", "");
+            foundRows[0]["devicesExit"] += (foundRows[0]["devicesExit"].ToString().Length > 0 ? ";" : "") + item.Text.Replace(",", ";");
         }
 
         this.ASPxGridViewAuthenticationPathDevices.DataSource = dtAuthenticationPathDevices;
@@ -465,16 +471,16 @@ public partial class AuthenticationPathDetails : BasePage
                     dr["devicesPair"] = "";
                     foreach (ListEditItem item in ((ASPxListBox)ASPxDropDownEditDevicesPair.FindControl("listBoxDevicesPair")).SelectedItems)
                     {
-                        dr["idDevicesPair"] += item.Value.ToString().Replace(",", ";").Replace(" ", "");
-                        dr["devicesPair"] += item.Text.Replace(",", ";");
+                        dr["idDevicesPair"] += (dr["idDevicesPair"].ToString().Length > 0 ? ";" : "") + item.Value.ToString().Replace(",", ";").Replace(" ", "");
+                        dr["devicesPair"] += (dr["devicesPair"].ToString().Length > 0 ? ";" : "") + item.Text.Replace(",", ";");
                     }
 
                     dr["idDevicesExit"] = "";
                     dr["devicesExit"] = "";
                     foreach (ListEditItem item in ((ASPxListBox)ASPxDropDownEditDevicesExit.FindControl("listBoxDevicesExit")).SelectedItems)
                     {
-                        dr["idDevicesExit"] += item.Value.ToString().Replace(",", ";").Replace(" ", "");
-                        dr["devicesExit"] += item.Text.Replace(",", ";");
+                        dr["idDevicesExit"] += (dr["idDevicesExit"].ToString().Length > 0 ? ";" : "") + item.Value.ToString().Replace(",", ";").Replace(" ", "");
+                        dr["devicesExit"] += (dr["devicesExit"].ToString().Length > 0 ? ";" : "") + item.Text.Replace(",", ";");
                     }
 
                     dtAuthenticationPathDevices.Rows.Add(dr);
