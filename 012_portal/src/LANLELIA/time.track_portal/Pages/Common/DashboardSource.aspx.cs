@@ -237,7 +237,7 @@ namespace time.track_portal.Common
                                 AccessUtils.AccessUtils.Log.Error("buildDataSourceBirthday error: " + ex.Message, ex);
                             }
 
-                            dataSourceBirthday += "{\"ID\": \"" + empID + "\", \"Name\": \"" + name + "\", \"Department\": \"" + depName + "\", \"MovimentDate\": \"" + movimentDate + "\", \"MovimentHour\": \"" + movimentHour + "\", \"Age\": \"" + age + "\", \"EmployeePhoto\": \"" + imagePathEmployee + "\"}";
+                            dataSourceBirthday += "{\"ID\": \"" + empID + "\", \"Name\": \"" + HttpUtility.JavaScriptStringEncode(name) + "\", \"Department\": \"" + HttpUtility.JavaScriptStringEncode(depName) + "\", \"MovimentDate\": \"" + movimentDate + "\", \"MovimentHour\": \"" + movimentHour + "\", \"Age\": \"" + age + "\", \"EmployeePhoto\": \"" + imagePathEmployee + "\"}";
                         }
                     }
                 }
@@ -465,7 +465,7 @@ namespace time.track_portal.Common
 
                     string zone = "";
 
-                    dataSourceMoviments = dataSourceMoviments + "{\"ID\": \"" + idMovimentPortal + "\",\"idEmployee\": \"" + idEmployee + "\",\"divMovimentType\": \"" + classDivMovimentType + "\", \"Name\": \"" + name + "\", \"Schedule\": \"" + strSchedule + "\", \"MovimentType\": \"" + movimentTypeName + "\", \"ImageMovimentType\": \"" + imageMovimentType + "\", \"MovimentDate\": \"" + movimentDate + "\", \"MovimentHour\": \"" + movimentHour + "\", \"Device\": \"" + device + "\", \"Coordinates\": \"" + newCoordinates + "\", \"CoordinatesImg\": \"" + imageCoord + "\", \"EmployeePhoto\": \"" + imagePathEmployee + "\", \"Zone\": \"" + zone + "\"}";
+                    dataSourceMoviments = dataSourceMoviments + "{\"ID\": \"" + idMovimentPortal + "\",\"idEmployee\": \"" + idEmployee + "\",\"divMovimentType\": \"" + classDivMovimentType + "\", \"Name\": \"" + HttpUtility.JavaScriptStringEncode(name) + "\", \"Schedule\": \"" + strSchedule + "\", \"MovimentType\": \"" + movimentTypeName + "\", \"ImageMovimentType\": \"" + imageMovimentType + "\", \"MovimentDate\": \"" + movimentDate + "\", \"MovimentHour\": \"" + movimentHour + "\", \"Device\": \"" + HttpUtility.JavaScriptStringEncode(device) + "\", \"Coordinates\": \"" + newCoordinates + "\", \"CoordinatesImg\": \"" + imageCoord + "\", \"EmployeePhoto\": \"" + imagePathEmployee + "\", \"Zone\": \"" + zone + "\"}";
                 }
             }
         }
