@@ -136,10 +136,10 @@ public partial class AuxiliaryTables_CitiesDetails : BasePage
 			if (AcTrack.Param.AllAuxTab.AddCity(ASPxTextBox1.Text) != -1)
 			{
 				// audit
-				string valuePT = string.Format(AcTrack.Rm_GetString("NewCity", "PT") + " " + ASPxTextBox1.Text);
-				string valueEN = string.Format(AcTrack.Rm_GetString("NewCity", "EN") + " " + ASPxTextBox1.Text);
-				string valueFR = string.Format(AcTrack.Rm_GetString("NewCity", "FR") + " " + ASPxTextBox1.Text);
-				string valueES = string.Format(AcTrack.Rm_GetString("NewCity", "ES") + " " + ASPxTextBox1.Text);
+				string valuePT = AcTrack.Rm_GetString("NewCity", "PT") + " " + ASPxTextBox1.Text;
+				string valueEN = AcTrack.Rm_GetString("NewCity", "EN") + " " + ASPxTextBox1.Text;
+				string valueFR = AcTrack.Rm_GetString("NewCity", "FR") + " " + ASPxTextBox1.Text;
+				string valueES = AcTrack.Rm_GetString("NewCity", "ES") + " " + ASPxTextBox1.Text;
 				AcTrack.addSystemAudit("4a6e396f-1d89-4f5d-b315-097aa408b855", valuePT + " " + valueEN + " " + valueFR + " " + valueES, AcTrack.Users.IdUser, "Portal");
 				ShowAlertBox(AccessLogic.Resources.Localization.Resx.DataSavedSuccessfully, "Success", "");
 				ASPxTextBox1.Text = "";
@@ -162,28 +162,28 @@ public partial class AuxiliaryTables_CitiesDetails : BasePage
 				{
 					valuePT += string.Format(AcTrack.Rm_GetString("ChangedField", lg), AcTrack.Rm_GetString("Name", lg), dtCitiesDetails.Rows[0]["name"].ToString(), ASPxTextBox1.Text);
 				}
-				valuePT = string.Format(AcTrack.Rm_GetString("ChangeCity", lg) + " " + valuePT);
+				valuePT = AcTrack.Rm_GetString("ChangeCity", lg) + " " + valuePT;
 				string valueEN = "";
 				lg = "EN";
 				if (dtCitiesDetails.Rows[0]["name"].ToString() != ASPxTextBox1.Text)
 				{
 					valueEN += string.Format(AcTrack.Rm_GetString("ChangedField", lg), AcTrack.Rm_GetString("Name", lg), dtCitiesDetails.Rows[0]["name"].ToString(), ASPxTextBox1.Text);
 				}
-				valueEN = string.Format(AcTrack.Rm_GetString("ChangeCity", lg) + " " + valueEN);
+				valueEN = AcTrack.Rm_GetString("ChangeCity", lg) + " " + valueEN;
 				string valueFR = "";
 				lg = "FR";
 				if (dtCitiesDetails.Rows[0]["name"].ToString() != ASPxTextBox1.Text)
 				{
 					valueFR += string.Format(AcTrack.Rm_GetString("ChangedField", lg), AcTrack.Rm_GetString("Name", lg), dtCitiesDetails.Rows[0]["name"].ToString(), ASPxTextBox1.Text);
 				}
-				valueFR = string.Format(AcTrack.Rm_GetString("ChangeCity", lg) + " " + valueFR);
+				valueFR = AcTrack.Rm_GetString("ChangeCity", lg) + " " + valueFR;
 				string valueES = "";
 				lg = "ES";
 				if (dtCitiesDetails.Rows[0]["name"].ToString() != ASPxTextBox1.Text)
 				{
 					valueES += string.Format(AcTrack.Rm_GetString("ChangedField", lg), AcTrack.Rm_GetString("Name", lg), dtCitiesDetails.Rows[0]["name"].ToString(), ASPxTextBox1.Text);
 				}
-				valueES = string.Format(AcTrack.Rm_GetString("ChangeCity", lg) + " " + valueES);
+				valueES = AcTrack.Rm_GetString("ChangeCity", lg) + " " + valueES;
 				AcTrack.addSystemAudit("4a6e396f-1d89-4f5d-b315-097aa408b857", valuePT + " " + valueEN + " " + valueFR + " " + valueES, AcTrack.Users.IdUser, "Portal");
 				//fim
 				ShowAlertBox(AccessLogic.Resources.Localization.Resx.ChangedWithASuccess, "Success", "Cities.aspx");
