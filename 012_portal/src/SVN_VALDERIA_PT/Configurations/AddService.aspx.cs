@@ -472,7 +472,7 @@ public class Configurations_AddService : BasePage
 
                 if (ASPxComboBoxType.SelectedItem != null)
                 {
-                    if (ASPxComboBoxType.SelectedItem.Text != drService["idCloudServiceType"].ToString())
+                    if (ASPxComboBoxType.SelectedItem.Value.ToString() != drService["idCloudServiceType"].ToString())
                     {
                         string oldType = "";
                         System.Data.DataTable dtType = AcTrack.Param.AllAuxTab.GetServiceType();
