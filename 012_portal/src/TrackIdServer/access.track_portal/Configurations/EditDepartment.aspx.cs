@@ -171,7 +171,7 @@ public class Configurations_EditDepartment : BasePage
         Response.Redirect("~/Configurations/AddDepartment.aspx?idDepartment=" + idDepartment);
     }
 
-    [System.Web.Services.WebMethod()]
+    [System.Web.Services.WebMethod(EnableSession = true)]
     [System.Web.Script.Services.ScriptMethod()]
     public static int DeleteDepartment(string idDepartment, string departmentName)
     {
