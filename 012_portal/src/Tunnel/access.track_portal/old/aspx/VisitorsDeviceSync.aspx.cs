@@ -384,7 +384,7 @@ public partial class VisitorsDeviceSync : BasePage
                             }
                             else
                             {
-                                SendUsersCommand(deviceId, user, hasPassword, hasCard, hasFp, allMembers, hasgrant, privilege, 15, isDelete, ASPxCheckBoxSendPassword.Checked, ASPxCheckBoxSendCard.Checked, ASPxCheckBoxSendFingerPrint.Checked, ASPxCheckBoxSendFace.Checked, ASPxCheckBoxSendPalm.Checked, ASPxCheckBoxSendVisibleLight.Checked, ASPxCheckBoxSendBioPhoto.Checked);
+                                SendUsersCommand(deviceId, user, hasPassword, hasCard, hasFp, allMembers, hasgrant, privilege, device.Value > 0 ? device.Value : 15, isDelete, ASPxCheckBoxSendPassword.Checked, ASPxCheckBoxSendCard.Checked, ASPxCheckBoxSendFingerPrint.Checked, ASPxCheckBoxSendFace.Checked, ASPxCheckBoxSendPalm.Checked, ASPxCheckBoxSendVisibleLight.Checked, ASPxCheckBoxSendBioPhoto.Checked);
                             }
                         }
                     }
