@@ -290,7 +290,7 @@ public partial class GroupsDetails : BasePage
             }
 
             List<string> allGroupsEmployeesFromGroupToRemove = new List<string>();
-            foreach (DataRow dr in allGroupsEmployeesFromGroup.Rows)
+            foreach (DataRow dr in this.AcTrack.Groups.GetAllGroupsEmployees(idGroups).Rows)
             {
                 allGroupsEmployeesFromGroupToRemove.Add(dr["idEmployees"].ToString());
             }
