@@ -186,7 +186,7 @@ public class EmployeesListAllMovs : BasePage
     {
         try{
             
-            DataTable dtMovsLocal = AcTrack.EmployeeMoviments.GetEmployeeALLMovimentsFrominterval(idEmployee, ASPxDateEditStart.Date.Date, ASPxDateEditEnd.Date.AddDays(1).AddSeconds(-1).Date);
+            DataTable dtMovsLocal = AcTrack.EmployeeMoviments.GetEmployeeALLMovimentsFrominterval(idEmployee, ASPxDateEditStart.Date.Date, ASPxDateEditEnd.Date.Date.AddDays(1).AddSeconds(-1));
 
             if (dtMovsLocal != null)
             {
