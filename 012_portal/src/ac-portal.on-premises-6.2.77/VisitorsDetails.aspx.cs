@@ -807,7 +807,13 @@ public partial class VisitorsDetails : BasePage
 
     protected void UploadFile(Object sender, EventArgs e)
     {
-        string fileName = FileUpload1.FileName;
+        string fileName = Path.GetFileName(FileUpload1.FileName);
+        string ext = Path.GetExtension(fileName).ToLowerInvariant();
+        if (ext != ".jpg" && ext != ".jpeg" && ext != ".png" && ext != ".gif" && ext != ".bmp")
+        {
+            ShowAlertBox(Resx.ErrorSelectTheImage, "Error", "");
+            return;
+        }
 
         string pathToSave = DataLayer.Pictures;
         if (this.DataLayer.UseCloud)
@@ -1168,6 +1174,7 @@ public partial class VisitorsDetails : BasePage
             catch (Exception ex)
             {
                 AccessUtils.AccessUtils.Log.Error("", ex);
+                diasError.Add("-1");
             }
             #endregion
 
