@@ -120,14 +120,15 @@ public class PortalSchedulesTests : IClassFixture<PortalSite>
         Assert.Equal(1, Count("SELECT 1 FROM AccessSchedules WHERE idAccessSchedules = '" + id + "'"));
     }
 
-    // The page's XLS button writes the list to Downloads/Excel and opens it.
-    void AssertXls(string page)
+    // The page's XLS button writes the list to Downloads/Excel and opens it; the file.
+    string AssertXls(string page)
     {
         var browser = site.Administrator();
         browser.Get(page);
         string answer = browser.Text(browser.Post(page, Image(P + "ImageButtonXLS")));
-        string file = Regex.Match(answer, @"window\.open\('Downloads/Excel/([^']+\.xlsx)'").Groups[1].Value;
-        Assert.True(File.Exists(Path.Combine(site.Root, "Downloads", "Excel", file)), answer);
+        string file = Path.Combine(site.Root, "Downloads", "Excel", Regex.Match(answer, @"window\.open\('Downloads/Excel/([^']+\.xlsx)'").Groups[1].Value);
+        Assert.True(File.Exists(file), answer);
+        return file;
     }
 
     [Fact]
@@ -303,5 +304,10 @@ public class PortalSchedulesTests : IClassFixture<PortalSite>
         Assert.Contains("Zoe Exported", browser.Text(pdf));
         browser.Get("Schedules/AssignGroupToEmployeesVisitors.aspx");
         Assert.Contains("<Data ss:Type=\"String\">Zoe Exported</Data>", browser.Text(browser.Post("Schedules/AssignGroupToEmployeesVisitors.aspx", Image(P + "btnExport$ImageButtonXLS"))));
+
+        site.Sql("UPDATE Employees SET password = '1234' WHERE number = 9");
+        string yes = AccessLogic.Resources.Localization.Resx.ResourceManager.GetString("Yes", new System.Globalization.CultureInfo("pt-PT"));
+        var sheet = new ClosedXML.Excel.XLWorkbook(AssertXls("Schedules/AssignGroupToEmployeesVisitors.aspx")).Worksheet(1);
+        Assert.Contains(sheet.RowsUsed(), r => r.Cell(2).GetString() == "Zoe Exported" && r.Cell(4).GetString() == yes);
     }
 }

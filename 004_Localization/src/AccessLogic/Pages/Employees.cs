@@ -42,6 +42,24 @@ namespace AccessLogic
                 "password", "card", "fingerPrint", "faces", "faceVisibleLight", "bioPhoto", "palm");
         }
 
+        /// <summary>
+        /// A copy of people ([id, ...] of employees, or of visitors) with the credentials GetEmployeesDetailAccess (GetVisitorsDetailAccess)
+        /// gives them: privilege, password, card, fingerPrint, faces, faceVisibleLight, bioPhoto, palm; empty for an id that is neither.
+        /// </summary>
+        public DataTable WithDetailAccess(DataTable people, bool visitors)
+        {
+            DataTable access = visitors ? this.acTrack.Visitors.GetVisitorsDetailAccess() : GetEmployeesDetailAccess("");
+            DataTable result = people.Copy();
+            string[] columns = { "privilege", "password", "card", "fingerPrint", "faces", "faceVisibleLight", "bioPhoto", "palm" };
+            foreach (string column in columns)
+                result.Columns.Add(column);
+            foreach (DataRow row in result.Rows)
+                foreach (DataRow person in access.Select(access.Columns[0].ColumnName + " = '" + row["id"] + "'"))
+                    foreach (string column in columns)
+                        row[column] = person[column];
+            return result;
+        }
+
         /// <summary>dt with the columns given as true or false (MariaDB gives a condition as a number).</summary>
         internal static DataTable Booleans(DataTable dt, params string[] columns)
         {

@@ -340,28 +340,29 @@ public partial class AssignGroupToEmployeesVisitors : BasePage
                 dataTable.Columns.Add(AccessLogic.Resources.Localization.Resx.Photo, typeof(string));
                 dataTable.Columns.Add(AccessLogic.Resources.Localization.Resx.Palm, typeof(string));
 
+                DataTable exportData = AcTrack.Employees.WithDetailAccess(dtData, Convert.ToInt32(radioButtonList.Value) == 2);
                 for (int index = 0; index < dtData.Rows.Count; index++)
                 {
                     string _privilege = "";
-                    if (dtData.Rows[index]["privilege"].ToString() == "0")
+                    if (exportData.Rows[index]["privilege"].ToString() == "0")
                     {
                         _privilege = "User";
                     }
-                    else if (dtData.Rows[index]["privilege"].ToString() == "1")
+                    else if (exportData.Rows[index]["privilege"].ToString() == "1")
                     {
                         _privilege = "Enroll";
                     }
-                    else if (dtData.Rows[index]["privilege"].ToString() == "2")
+                    else if (exportData.Rows[index]["privilege"].ToString() == "2")
                     {
                         _privilege = "Admin";
                     }
-                    else if (dtData.Rows[index]["privilege"].ToString() == "3")
+                    else if (exportData.Rows[index]["privilege"].ToString() == "3")
                     {
                         _privilege = "SuperAdmin";
                     }
 
                     string _pin = "";
-                    if (dtData.Rows[index]["password"].ToString() == "True")
+                    if (exportData.Rows[index]["password"].ToString() == "True")
                     {
                         _pin = AccessLogic.Resources.Localization.Resx.Yes;
                     }
@@ -371,7 +372,7 @@ public partial class AssignGroupToEmployeesVisitors : BasePage
                     }
 
                     string _card = "";
-                    if (dtData.Rows[index]["card"].ToString() == "True")
+                    if (exportData.Rows[index]["card"].ToString() == "True")
                     {
                         _card = AccessLogic.Resources.Localization.Resx.Yes;
                     }
@@ -380,7 +381,7 @@ public partial class AssignGroupToEmployeesVisitors : BasePage
                         _card = AccessLogic.Resources.Localization.Resx.No;
                     }
                     string _fingerPrint = "";
-                    if (dtData.Rows[index]["fingerPrint"].ToString() == "True")
+                    if (exportData.Rows[index]["fingerPrint"].ToString() == "True")
                     {
                         _fingerPrint = AccessLogic.Resources.Localization.Resx.Yes;
                     }
@@ -389,7 +390,7 @@ public partial class AssignGroupToEmployeesVisitors : BasePage
                         _fingerPrint = AccessLogic.Resources.Localization.Resx.No;
                     }
                     string _faces = "";
-                    if (dtData.Rows[index]["faces"].ToString() == "True")
+                    if (exportData.Rows[index]["faces"].ToString() == "True")
                     {
                         _faces = AccessLogic.Resources.Localization.Resx.Yes;
                     }
@@ -398,7 +399,7 @@ public partial class AssignGroupToEmployeesVisitors : BasePage
                         _faces = AccessLogic.Resources.Localization.Resx.No;
                     }
                     string _faceVisibleLight = "";
-                    if (dtData.Rows[index]["faceVisibleLight"].ToString() == "True")
+                    if (exportData.Rows[index]["faceVisibleLight"].ToString() == "True")
                     {
                         _faceVisibleLight = AccessLogic.Resources.Localization.Resx.Yes;
                     }
@@ -407,7 +408,7 @@ public partial class AssignGroupToEmployeesVisitors : BasePage
                         _faceVisibleLight = AccessLogic.Resources.Localization.Resx.No;
                     }
                     string _bioPhoto = "";
-                    if (dtData.Rows[index]["bioPhoto"].ToString() == "True")
+                    if (exportData.Rows[index]["bioPhoto"].ToString() == "True")
                     {
                         _bioPhoto = AccessLogic.Resources.Localization.Resx.Yes;
                     }
@@ -416,7 +417,7 @@ public partial class AssignGroupToEmployeesVisitors : BasePage
                         _bioPhoto = AccessLogic.Resources.Localization.Resx.No;
                     }
                     string _palm = "";
-                    if (dtData.Rows[index]["palm"].ToString() == "True")
+                    if (exportData.Rows[index]["palm"].ToString() == "True")
                     {
                         _palm = AccessLogic.Resources.Localization.Resx.Yes;
                     }
@@ -427,8 +428,8 @@ public partial class AssignGroupToEmployeesVisitors : BasePage
 
                     dataTable.Rows.Add(new object[]
                         {
-                            dtData.Rows[index]["number"].ToString(),
-                            dtData.Rows[index]["name"].ToString(),
+                            exportData.Rows[index]["number"].ToString(),
+                            exportData.Rows[index]["name"].ToString(),
                             _privilege,
                             _pin,
                             _card,
