@@ -24,8 +24,16 @@ using static DataLayer.AccessCredentialManagement.VirtualCards.VirtualCardsEnums
 
 public class BasePage : System.Web.UI.Page
 {
-    private static string motive = "";
-    private static string urlresp = "";
+    private static string motive
+    {
+        get { return HttpContext.Current?.Session?["BasePageMotive"] as string ?? ""; }
+        set { if (HttpContext.Current?.Session != null) HttpContext.Current.Session["BasePageMotive"] = value; }
+    }
+    private static string urlresp
+    {
+        get { return HttpContext.Current?.Session?["BasePageUrlResp"] as string ?? ""; }
+        set { if (HttpContext.Current?.Session != null) HttpContext.Current.Session["BasePageUrlResp"] = value; }
+    }
     public AccessTrack AcTrack
     {
         get
@@ -250,11 +258,11 @@ public class BasePage : System.Web.UI.Page
     }
     public Boolean IsNumeric(string inputString)
     {
-        return Regex.IsMatch(inputString, @"((\b[0-9]+)?\.)?[0-9]+\b");
+        return Regex.IsMatch(inputString, @"^((\b[0-9]+)?\.)?[0-9]+\b$");
     }
     public Boolean IsValidMinWorkHour(string inputString)
     {
-        return Regex.IsMatch(inputString, @"([0-9]*\,[0-9]+|[0-9]+)");
+        return Regex.IsMatch(inputString, @"^([0-9]*\,[0-9]+|[0-9]+)$");
     }
     public Boolean IsPositiveNumeric(string inputString)
     {
@@ -266,11 +274,11 @@ public class BasePage : System.Web.UI.Page
     }
     public Boolean IsDate(string inputString)
     {
-        return Regex.IsMatch(inputString, @"(0[1-9]|[12][0-9]|3[01])[- /.](0[1-9]|1[012])[- /.](19|20)\d\d");
+        return Regex.IsMatch(inputString, @"^(0[1-9]|[12][0-9]|3[01])[- /.](0[1-9]|1[012])[- /.](19|20)\d\d$");
     }
     public Boolean IsEmail(string inputString)
     {
-        return Regex.IsMatch(inputString, @"\w+([-+.]\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*([,;]\s*\w+([-+.]\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*)*");
+        return Regex.IsMatch(inputString, @"^\w+([-+.]\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*([,;]\s*\w+([-+.]\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*)*$");
     }
 
     public Boolean IsValidURL(string inputString)
