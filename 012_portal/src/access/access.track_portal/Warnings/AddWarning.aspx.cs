@@ -432,7 +432,7 @@ public partial class Warnings_AddWarning : BasePage
                     if (fil.Exists)
                     {
                         String url = DataLayer.PortalUrl + "Downloads/" + idWarningsDocuments + "/" + fil.Name;
-                        ScriptManager.RegisterStartupScript(this, GetType(), "OpenWindow", "window.open('" + url + "','_blank');", true);
+                        ScriptManager.RegisterStartupScript(this, GetType(), "OpenWindow", "window.open('" + HttpUtility.JavaScriptStringEncode(url) + "','_blank');", true);
                     }
                 }
             }
