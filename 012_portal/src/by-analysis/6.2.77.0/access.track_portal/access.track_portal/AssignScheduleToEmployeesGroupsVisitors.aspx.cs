@@ -424,7 +424,7 @@ public class AssignScheduleToEmployeesGroupsVisitors : BasePage
 
                                 foreach (ListEditItem ck in dropDownListBox.SelectedItems)
                                 {
-                                    if (ck.Text.Contains(valueToSearch))
+                                    if (ck.Text == valueToSearch)
                                     {
                                         switch (i)
                                         {
