@@ -103,11 +103,12 @@ public class PortalEmployeesTests : IClassFixture<PortalSite>
         browser.Get(record);
 
         // The photo goes up as a browser sends a file field, then Save keeps it.
-        Assert.Contains("images/emp" + number + ".photo.png", browser.Text(browser.Upload(record, Fields("btnUpload", ""), Content + "FileUpload1", "photo.png",
+        Assert.Matches("images/emp" + number + "\\.[0-9a-f]{32}\\.jpg", browser.Text(browser.Upload(record, Fields("btnUpload", ""), Content + "FileUpload1", "photo.png",
             Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8z8BQDwAEhQGAhKmMIQAAAABJRU5ErkJggg=="))));
         Assert.Contains("AlertSuccess(", browser.Text(browser.Post(record, Fields("ASPxTextBoxNumber", number, "ASPxTextBoxName", name, "ASPxRadioButtonListGender", "0",
             "ASPxPageControl1$ASPxComboBoxRoles", "0", "ButtonSave", ""))));
-        Assert.Equal("emp" + number + ".photo.png", site.Query("SELECT e.photo FROM Employees e JOIN EmployeesPictures p ON p.idEmployees = e.idEmployees WHERE e.idEmployees = '" + id + "'").Rows[0][0]);
+        Assert.Matches("^emp" + number + "\\.[0-9a-f]{32}\\.jpg$", (string)site.Query("SELECT e.photo FROM Employees e JOIN EmployeesPictures p ON p.idEmployees = e.idEmployees WHERE e.idEmployees = '" + id + "'").Rows[0][0]);
+        Assert.Equal(0, site.Query("SELECT * FROM Users WHERE idEmployees = '" + id + "'").Rows.Count);
 
         string page = browser.Text(browser.Get(record));
         string option = Regex.Match(page, "value=\"(\\d+)\">\\s*" + exam).Groups[1].Value;

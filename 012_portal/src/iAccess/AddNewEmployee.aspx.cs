@@ -823,8 +823,8 @@ public class AddNewEmployee : BasePage
                 Session.Add("UserIDEdit", dt_utilizador.Rows[0]["idUsers"].ToString());
                 ((ASPxTextBox)ASPxTextBoxUsername).Text = dt_utilizador.Rows[0]["username"].ToString();
                 ((ASPxTextBox)ASPxTextBoxUsernameAD).Text = dt_utilizador.Rows[0]["usernameAD"].ToString();
-                ((ASPxTextBox)ASPxTextBoxPassword).Text = dt_utilizador.Rows[0]["password"].ToString();
-                ((ASPxTextBox)ASPxTextBoxRePassword).Text = dt_utilizador.Rows[0]["password"].ToString();
+                ((ASPxTextBox)ASPxTextBoxPassword).Text = string.Empty;
+                ((ASPxTextBox)ASPxTextBoxRePassword).Text = string.Empty;
                 try
                 {
                     ASPxCheckBoxAutomaticApproval.Checked = Convert.ToBoolean(dt_utilizador.Rows[0]["automaticApproval"]);
@@ -1251,6 +1251,9 @@ public class AddNewEmployee : BasePage
 
     private void UpdateUser()
     {
+        DataTable dtUserEdit = AcTrack.Users.GetUserDataByIdEmployee(idEmployee);
+        if (dtUserEdit != null && dtUserEdit.Rows.Count > 0)
+            Session["UserIDEdit"] = dtUserEdit.Rows[0]["idUsers"].ToString();
         int returnVal = AcTrack.Users.ChangeUsers(((ASPxTextBox)ASPxTextBoxName).Text, ((ASPxTextBox)ASPxTextBoxPersonalEmail).Text, ((ASPxTextBox)ASPxTextBoxUsername).Text, true, ((ASPxTextBox)ASPxTextBoxNumber).Text, idEmployee, Session["UserIDEdit"].ToString());
         if (returnVal >= 0)
         {
@@ -1652,17 +1655,12 @@ public class AddNewEmployee : BasePage
                     else
                     {
                         DataTable dt_Comp = AcTrack.Users.GetUserDataByIdEmployee(idEmployee);
-                        if (dt_Comp != null)
+                        if (dt_Comp != null && dt_Comp.Rows.Count > 0)
                         {
-                            if (dt_Comp.Rows.Count > 0)
-                            {
-                                UpdateUser();
-                            }
-                            else
-                                AddUsers();
+                            UpdateUser();
                         }
-
-                        ShowAlertBox(AccessLogic.Resources.Localization.Resx.SuccessfullyUpdatedEmployee, "Success", "ListEmployees.aspx");
+                        else
+                            ShowAlertBox(AccessLogic.Resources.Localization.Resx.SuccessfullyUpdatedEmployee, "Success", "ListEmployees.aspx");
                     }
                 }
                 else
@@ -1865,7 +1863,7 @@ public class AddNewEmployee : BasePage
 
     protected void UploadFile(object sender, EventArgs e)
     {
-        string filename = FileUpload1.FileName;
+        string filename = Guid.NewGuid().ToString("N") + ".jpg";
         string path = DataLayer.Pictures;
         if (DataLayer.UseCloud)
         {
