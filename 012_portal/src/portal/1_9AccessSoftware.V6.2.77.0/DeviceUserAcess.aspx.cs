@@ -399,7 +399,9 @@ public class DeviceUserAcess : AccessUtils.BasePage
 
             if (emplToShow.Rows.Count == 0)
             {
-                ShowAlertBox(AccessLogicResource.Resx.YouMustSelectAtLeastOneEmployee, "Error", "");
+                Session["DeviceUserAcess"] = null;
+                ReportViewer1.Report = null;
+                GenerateReport();
                 return;
             }
             else
