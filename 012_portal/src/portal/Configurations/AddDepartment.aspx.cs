@@ -120,10 +120,10 @@ public partial class Configurations_AddDepartment : BasePage
         {
             if (AcTrack.Departments.AddDepartment(idNode, ASPxTextBoxName.Text, ASPxTextBoxDescription.Text, string.Empty) != "-1")
             {
-                string portugueseData = string.Format(AcTrack.Rm_GetString("NewDepartment", "PT") + " " + ASPxTextBoxName.Text + " ; " + ASPxTextBoxDescription.Text + " ; " + ASPxTextBoxCode.Text + " ; " + ASPxTextBoxCss.Text + " ; " + ddNodes.Text);
-                string englishData = string.Format(AcTrack.Rm_GetString("NewDepartment", "EN") + " " + ASPxTextBoxName.Text + " ; " + ASPxTextBoxDescription.Text + " ; " + ASPxTextBoxCode.Text + " ; " + ASPxTextBoxCss.Text + " ; " + ddNodes.Text);
-                string frenchData = string.Format(AcTrack.Rm_GetString("NewDepartment", "FR") + " " + ASPxTextBoxName.Text + " ; " + ASPxTextBoxDescription.Text + " ; " + ASPxTextBoxCode.Text + " ; " + ASPxTextBoxCss.Text + " ; " + ddNodes.Text);
-                string spanishData = string.Format(AcTrack.Rm_GetString("NewDepartment", "ES") + " " + ASPxTextBoxName.Text + " ; " + ASPxTextBoxDescription.Text + " ; " + ASPxTextBoxCode.Text + " ; " + ASPxTextBoxCss.Text + " ; " + ddNodes.Text);
+                string portugueseData = AcTrack.Rm_GetString("NewDepartment", "PT") + " " + ASPxTextBoxName.Text + " ; " + ASPxTextBoxDescription.Text + " ; " + ASPxTextBoxCode.Text + " ; " + ASPxTextBoxCss.Text + " ; " + ddNodes.Text;
+                string englishData = AcTrack.Rm_GetString("NewDepartment", "EN") + " " + ASPxTextBoxName.Text + " ; " + ASPxTextBoxDescription.Text + " ; " + ASPxTextBoxCode.Text + " ; " + ASPxTextBoxCss.Text + " ; " + ddNodes.Text;
+                string frenchData = AcTrack.Rm_GetString("NewDepartment", "FR") + " " + ASPxTextBoxName.Text + " ; " + ASPxTextBoxDescription.Text + " ; " + ASPxTextBoxCode.Text + " ; " + ASPxTextBoxCss.Text + " ; " + ddNodes.Text;
+                string spanishData = AcTrack.Rm_GetString("NewDepartment", "ES") + " " + ASPxTextBoxName.Text + " ; " + ASPxTextBoxDescription.Text + " ; " + ASPxTextBoxCode.Text + " ; " + ASPxTextBoxCss.Text + " ; " + ddNodes.Text;
                 AcTrack.addSystemAudit("4a6e396f-1d89-4f5d-b315-097aa408b855", portugueseData + ' ' + englishData + ' ' + frenchData + ' ' + spanishData, AcTrack.Users.IdUser, "Portal");
 
                 ShowAlertBox(AccessLogic.Resources.Localization.Resx.DepartmentSuccessfullyAdded, "Success", "");
@@ -175,7 +175,7 @@ public partial class Configurations_AddDepartment : BasePage
                     }
                     changedFields += string.Format(AcTrack.Rm_GetString("ChangedField", languageData), AcTrack.Rm_GetString("Department", languageData), nameParentPt, ddNodes.Text);
                 }
-                officialData = string.Format(AcTrack.Rm_GetString("ChangeDepartment", languageData) + " " + changedFields);
+                officialData = AcTrack.Rm_GetString("ChangeDepartment", languageData) + " " + changedFields;
 
                 string changedFieldsEn = "";
                 string officialDataEn;
@@ -209,7 +209,7 @@ public partial class Configurations_AddDepartment : BasePage
                     }
                     changedFieldsEn += string.Format(AcTrack.Rm_GetString("ChangedField", languageData), AcTrack.Rm_GetString("Department", languageData), nameParentEn, ddNodes.Text);
                 }
-                officialDataEn = string.Format(AcTrack.Rm_GetString("ChangeDepartment", languageData) + " " + changedFieldsEn);
+                officialDataEn = AcTrack.Rm_GetString("ChangeDepartment", languageData) + " " + changedFieldsEn;
 
                 string changedFieldsFr = "";
                 string officialDataFr;
@@ -243,7 +243,7 @@ public partial class Configurations_AddDepartment : BasePage
                     }
                     changedFieldsFr += string.Format(AcTrack.Rm_GetString("ChangedField", languageData), AcTrack.Rm_GetString("Department", languageData), nameParentFr, ddNodes.Text);
                 }
-                officialDataFr = string.Format(AcTrack.Rm_GetString("ChangeDepartment", languageData) + " " + changedFieldsFr);
+                officialDataFr = AcTrack.Rm_GetString("ChangeDepartment", languageData) + " " + changedFieldsFr;
 
                 string changedFieldsEs = "";
                 string officialDataEs;
@@ -277,7 +277,7 @@ public partial class Configurations_AddDepartment : BasePage
                     }
                     changedFieldsEs += string.Format(AcTrack.Rm_GetString("ChangedField", languageData), AcTrack.Rm_GetString("Department", languageData), nameParentEs, ddNodes.Text);
                 }
-                officialDataEs = string.Format(AcTrack.Rm_GetString("ChangeDepartment", languageData) + " " + changedFieldsEs);
+                officialDataEs = AcTrack.Rm_GetString("ChangeDepartment", languageData) + " " + changedFieldsEs;
 
                 AcTrack.addSystemAudit("4a6e396f-1d89-4f5d-b315-097aa408b857", officialData + ' ' + officialDataEn + ' ' + officialDataFr + ' ' + officialDataEs, AcTrack.Users.IdUser, "Portal");
 
