@@ -839,6 +839,11 @@ public partial class IntegrationExcel : BasePage
     protected void UploadFile(object sender, EventArgs e)
     {
         string fileName = FileUploadDocument.FileName;
+        string extension = Path.GetExtension(fileName).ToLowerInvariant();
+        if (extension != ".xls" && extension != ".xlsx" && extension != ".xlsm" && extension != ".xlsb")
+        {
+            return;
+        }
         string fullPath = tempPath + "\\" + fileName;
         FileUploadDocument.SaveAs(fullPath);
 
@@ -924,7 +929,7 @@ public partial class IntegrationExcel : BasePage
                 if (!path.EndsWith("\\")) path += "\\";
                 path += "Downloads\\Excel";
 
-                string fileName = path + "\\" + AccessLogic.Resources.Localization.Resx.Employees + "_" + DateTime.Now.ToString("yyyy-MM-dd_HHmmss") + ".xlsx";
+                string fileName = path + "\\" + AccessLogic.Resources.Localization.Resx.Employees + "_" + DateTime.Now.ToString("yyyy-MM-dd_HHmmss") + "_" + AccessUtils.AccessUtils.RandomString(8) + ".xlsx";
 
                 AccessUtils.AccessUtils.Log.Debug("FileName: " + fileName);
 
@@ -1127,7 +1132,7 @@ public partial class IntegrationExcel : BasePage
                         dt.Rows[i]["workCity"].ToString(),
                         sQRCode,
                         dt.Rows[i]["username"].ToString(),
-                        dt.Rows[i]["password"].ToString(),
+                        "",
                         dt.Rows[i]["companyName"].ToString(),
                         dt.Rows[i]["insuranceType"].ToString(),
                         dt.Rows[i]["insuranceCompany"].ToString(),
