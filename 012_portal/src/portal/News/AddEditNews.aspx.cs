@@ -166,21 +166,21 @@ public class News_AddEditNews : BasePage
             {
                 #region Logs
                 
-                string strPT = string.Format(AcTrack.Rm_GetString("NewsCreated", "PT")
+                string strPT = AcTrack.Rm_GetString("NewsCreated", "PT")
                     + " " + ASPxTextBoxName.Text + " ; " + DemoHtmlEditor.Html + " ; " + ASPxDateEditStart.Text + " ; "
-                    + ASPxDateEditStop.Text + " ; " + ASPxComboBoxType.SelectedItem.Text);
+                    + ASPxDateEditStop.Text + " ; " + ASPxComboBoxType.SelectedItem.Text;
 
-                string strEN = string.Format(AcTrack.Rm_GetString("NewsCreated", "EN")
+                string strEN = AcTrack.Rm_GetString("NewsCreated", "EN")
                     + " " + ASPxTextBoxName.Text + " ; " + DemoHtmlEditor.Html + " ; " + ASPxDateEditStart.Text + " ; "
-                    + ASPxDateEditStop.Text + " ; " + ASPxComboBoxType.SelectedItem.Text);
+                    + ASPxDateEditStop.Text + " ; " + ASPxComboBoxType.SelectedItem.Text;
      
-                string strFR = string.Format(AcTrack.Rm_GetString("NewsCreated", "FR")
+                string strFR = AcTrack.Rm_GetString("NewsCreated", "FR")
                     + " " + ASPxTextBoxName.Text + " ; " + DemoHtmlEditor.Html + " ; " + ASPxDateEditStart.Text + " ; "
-                    + ASPxDateEditStop.Text + " ; " + ASPxComboBoxType.SelectedItem.Text);
+                    + ASPxDateEditStop.Text + " ; " + ASPxComboBoxType.SelectedItem.Text;
 
-                string strES = string.Format(AcTrack.Rm_GetString("NewsCreated", "ES")
+                string strES = AcTrack.Rm_GetString("NewsCreated", "ES")
                     + " " + ASPxTextBoxName.Text + " ; " + DemoHtmlEditor.Html + " ; " + ASPxDateEditStart.Text + " ; "
-                    + ASPxDateEditStop.Text + " ; " + ASPxComboBoxType.SelectedItem.Text);
+                    + ASPxDateEditStop.Text + " ; " + ASPxComboBoxType.SelectedItem.Text;
 
                  AcTrack.addSystemAudit("4a6e396f-1d89-4f5d-b315-097aa408b855", strPT + " " + strEN + " " + strFR + " " + strES, AcTrack.Users.IdUser, "Portal");
                 #endregion
@@ -390,10 +390,10 @@ public class News_AddEditNews : BasePage
             #endregion
 
             #region Logs
-            string strPT = string.Format(AcTrack.Rm_GetString("NewsChanged", str) + " " + ff);
-            string strEN = string.Format(AcTrack.Rm_GetString("NewsChanged", str2) + " " + ff2);
-            string strFR = string.Format(AcTrack.Rm_GetString("NewsChanged", str3) + " " + ff3);
-            string strES = string.Format(AcTrack.Rm_GetString("NewsChanged", str4) + " " + ff4);
+            string strPT = AcTrack.Rm_GetString("NewsChanged", str) + " " + ff;
+            string strEN = AcTrack.Rm_GetString("NewsChanged", str2) + " " + ff2;
+            string strFR = AcTrack.Rm_GetString("NewsChanged", str3) + " " + ff3;
+            string strES = AcTrack.Rm_GetString("NewsChanged", str4) + " " + ff4;
             #endregion
 
             if (AcTrack.Param.AllAuxTab.ChangeNews(idNews,
