@@ -158,14 +158,14 @@ namespace time.track_portal.Temperature
                     string movimentDate = now.ToString("yyyy-MM-dd");
                     string movimentHour = now.ToString("HH:mm");
 
-                    dataSourceMoviments += "{\"ID\": \"" + dtTemperatureRecord.Rows[i]["idTemperatureRecord"].ToString() + "\"," +
+                    dataSourceMoviments += "{\"ID\": \"" + HttpUtility.JavaScriptStringEncode(dtTemperatureRecord.Rows[i]["idTemperatureRecord"].ToString()) + "\"," +
                                            "\"divMovimentType\": \"" + classDivMovimentType + "\"," +
                                            "\"EmployeeClass\": \"" + divMovimentType + "\", " +
-                                           "\"Temperature\": \"" + dtTemperatureRecord.Rows[i]["temperature"].ToString() + "\", " +
+                                           "\"Temperature\": \"" + HttpUtility.JavaScriptStringEncode(dtTemperatureRecord.Rows[i]["temperature"].ToString()) + "\", " +
                                            "\"ImageMovimentType\": \"" + image + "\", " +
                                            "\"MovimentDate\": \"" + movimentDate + "\", " +
                                            "\"MovimentHour\": \"" + movimentHour + "\", " +
-                                           "\"Device\": \"" + dtTemperatureRecord.Rows[i]["device"].ToString() + "\" }";
+                                           "\"Device\": \"" + HttpUtility.JavaScriptStringEncode(dtTemperatureRecord.Rows[i]["device"].ToString()) + "\" }";
                 }
             }
         }
