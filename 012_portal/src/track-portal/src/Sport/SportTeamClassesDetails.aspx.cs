@@ -309,11 +309,11 @@ public class SportTeamClassesDetails : BasePage
 
         if (idSportTeamClasses != "-1")
         {
-            AcTrack.Visitors.UpdateSportTeamClasses(idSportTeamClasses, "", ASPxTextBoxName.Text, true);
+            AcTrack.Visitors.UpdateSportTeamClasses(idSportTeamClasses, "", ASPxTextBoxName.Text, ASPxCheckBoxAtive.Checked);
         }
         else
         {
-            idSportTeamClasses = AcTrack.Visitors.AddSportTeamClasses("", ASPxTextBoxName.Text, true);
+            idSportTeamClasses = AcTrack.Visitors.AddSportTeamClasses("", ASPxTextBoxName.Text, ASPxCheckBoxAtive.Checked);
         }
 
         SaveSportClasses(idSportTeamClasses);
