@@ -223,17 +223,18 @@ public class PortalReportsTests : IClassFixture<PortalSite>, IDisposable
     [Fact]
     public void ReportEvacuationShowsWhoIsStillInside()
     {
-        int[] pins = People("Employees", "Ana Dentro", "Rui Dentro", "Teo Saiu"), guest = People("Visitors", "Vito Guest");
+        int[] pins = People("Employees", "Ana Dentro", "Rui Dentro", "Teo Saiu"), guest = People("Visitors", "Vito Guest", "Vera Guest");
         string today = " " + DateTime.Today.ToString("yyyy-MM-dd") + " 00:00:0";
-        string hall = Terminal(Entry, true, pins[0] + today + "1", pins[1] + today + "2", pins[2] + today + "1", guest[0] + today + "3");
+        string hall = Terminal(Entry, true, pins[0] + today + "1", pins[1] + today + "2", pins[2] + today + "1", guest[0] + today + "3", guest[1] + today + "5");
         Terminal(Exit, true, pins[2] + today + "4");
         var answers = Run(site.Administrator(), "Reports/ReportEvacuation.aspx", Choice("ddNodes$TreeDeps", department,
             "ASPxDropDownEditDevices$listBox", "0", "ASPxCheckBoxIncludeVisitors", "on", "ASPxButtonReport", ""));
         var rows = Rows(answers[0]);
-        Assert.Equal(3, rows.Count);
+        Assert.Equal(4, rows.Count);
         Assert.Contains(rows, r => r.StartsWith(pins[0] + " | Ana Dentro | Dep ") && r.EndsWith(today.Trim() + "1 | " + hall));
         Assert.Contains(rows, r => r.StartsWith(pins[1] + " | Rui Dentro | Dep "));
         Assert.Contains(rows, r => r.StartsWith(guest[0] + " | Vito Guest |"));
+        Assert.Contains(rows, r => r.StartsWith(guest[1] + " | Vera Guest |"));
         Saved(answers, "Ana Dentro", "Rui Dentro", "Vito Guest");
     }
 

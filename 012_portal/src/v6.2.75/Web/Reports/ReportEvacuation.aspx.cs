@@ -409,6 +409,7 @@ public class ReportEvacuation : BasePage
 
                         foreach (DataRow movSelected in dt.Select(@"idMovimentsDirection = '9e2bd17b-a423-48be-b412-8d1b898cd3df' AND movimentType = '36fed3ea-aede-4fa4-b826-b2e647d372b4' "))
                         {
+                            if (movSelected != dt.Rows[i]) continue;
                             var vdate = Convert.ToDateTime(dt.Select(string.Format("idVisitors = '{0}'", movSelected["idVisitors"]))[0]["date"]);
                             var movdate = Convert.ToDateTime(movSelected["date"]);
 
