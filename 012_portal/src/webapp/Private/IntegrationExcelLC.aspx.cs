@@ -80,7 +80,7 @@ public partial class IntegrationExcelLC : BasePage
 
             SaveLog(AcTrack.Users.IdUser, AcTrack.Users.Login, AccountID, Request.Url.AbsolutePath);
 
-            string _tempPath = Server.MapPath("~");
+            string _tempPath = Path.GetTempPath();
             if (!_tempPath.EndsWith("\\"))
             {
                 _tempPath = _tempPath + "\\";
