@@ -58,6 +58,8 @@ namespace Bravero
 
 		private CtrlTrama[] cCtrlRebTrama;
 
+		private readonly object m_oLock = new object();
+
 		public delegate void AnsTramaEventHandler(byte uiAppId, byte uiNodeId, string sData, string sExtraData);
 
 		public delegate void NodeConnectedEventHandler(byte uiAppId, byte uiNodeId, byte uiCode1, byte uiCode2);
@@ -283,7 +285,8 @@ namespace Bravero
 		public byte ClosePort()
 		{
 			byte result = this.ClosePortUDP();
-			this.CtrlTramaReset();
+			lock (this.m_oLock)
+				this.CtrlTramaReset();
 			return result;
 		}
 
@@ -375,6 +378,7 @@ namespace Bravero
 			string sTrama;
 			string EtX;
 			byte Resultat;
+			lock (this.m_oLock)
 			try
 			{
 				if (!this.m_oTCPServer.IsReady() & !this.m_oUDPSocket.IsOpen())
@@ -488,7 +492,8 @@ namespace Bravero
 		private void m_oUDPSocket_DataReceived(string sData)
 		{
 			sData = KLib.Bin2Hex(sData);
-			this.RebTramaUDP(sData);
+			lock (this.m_oLock)
+				this.RebTramaUDP(sData);
 		}
 
 		private void RebTramaUDP(string sData)
@@ -510,14 +515,23 @@ namespace Bravero
 
 		private void m_oTCPServer_NodeConnected(int Index)
 		{
-			this.m_cListClientTCP[Index].sDataReb = "";
-			this.m_cListClientTCP[Index].uiAppId = byte.MaxValue;
-			this.m_cListClientTCP[Index].uiNodeId = byte.MaxValue;
-			this.m_cListClientTCP[Index].uiTimeOut = LIVE_TCP;
-			this.m_cListClientTCP[Index].bOcupat = true;
+			lock (this.m_oLock)
+			{
+				this.m_cListClientTCP[Index].sDataReb = "";
+				this.m_cListClientTCP[Index].uiAppId = byte.MaxValue;
+				this.m_cListClientTCP[Index].uiNodeId = byte.MaxValue;
+				this.m_cListClientTCP[Index].uiTimeOut = LIVE_TCP;
+				this.m_cListClientTCP[Index].bOcupat = true;
+			}
 		}
 
 		private void m_oTCPServer_NodeDisconnected(int Index)
+		{
+			lock (this.m_oLock)
+				this.NodeDisconnectedLocked(Index);
+		}
+
+		private void NodeDisconnectedLocked(int Index)
 		{
 			if ((int)this.m_cListClientTCP[Index].uiAppId != 255)
 			{
@@ -537,6 +551,7 @@ namespace Bravero
 
 		private void m_oTCPServer_NodeDataArrival(int Index, string Data)
 		{
+			lock (this.m_oLock)
 			if (Index != 0)
 			{
 				this.m_cListClientTCP[Index].uiTimeOut = LIVE_TCP;
@@ -725,7 +740,7 @@ namespace Bravero
 			{
 				if (this.cCtrlRebTrama[i].bOcupat && (int)this.cCtrlRebTrama[i].uiAppId == (int)uiAppId && (int)this.cCtrlRebTrama[i].uiNodeId == (int)uiNodeId && (int)this.cCtrlRebTrama[i].uiIdTrama == (int)uiIdTrama && Microsoft.VisualBasic.CompilerServices.Operators.CompareString(this.cCtrlRebTrama[i].sTrama, sTrama, false) == 0)
 				{
-					this.cCtrlRebTrama[i].uiTimeOut = checked((byte)this.m_iKSP_RetryTOut);
+					this.cCtrlRebTrama[i].uiTimeOut = checked((byte)this.m_iKSP_RebTOut);
 					return result;
 				}
 				i = checked(i + 1);
@@ -742,7 +757,7 @@ namespace Bravero
 					this.cCtrlRebTrama[i].uiNodeId = uiNodeId;
 					this.cCtrlRebTrama[i].uiIdTrama = uiIdTrama;
 					this.cCtrlRebTrama[i].uiNumRetry = 0;
-					this.cCtrlRebTrama[i].uiTimeOut = checked((byte)this.m_iKSP_RetryTOut);
+					this.cCtrlRebTrama[i].uiTimeOut = checked((byte)this.m_iKSP_RebTOut);
 					this.cCtrlRebTrama[i].bOcupat = true;
 					result = 0;
 				}
@@ -845,6 +860,7 @@ namespace Bravero
 
 		private void m_oTimer_Elapsed(object sender, ElapsedEventArgs e)
 		{
+			lock (this.m_oLock)
 			if (this.m_oUDPSocket.IsOpen() | this.m_oTCPServer.IsReady())
 			{
 				this.CtrlRebTramaTime();
