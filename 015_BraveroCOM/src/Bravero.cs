@@ -544,7 +544,7 @@ namespace Bravero
         private byte ESP_SendTrama (string sTrama)
         {
             byte result = 0;
-            if (this.arrNode.bytEstatGlobal[4] != 0)
+            if (this.arrNode.bytEstatGlobal[5] != 0)
             {
                 result = 10;
             }
