@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Runtime.CompilerServices;
 
 namespace Bravero
 {
@@ -76,6 +77,7 @@ namespace Bravero
             m_oTimer.Enabled = true;
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public void Reset()
         {
 
@@ -98,6 +100,7 @@ namespace Bravero
             }
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public int FIFO_IN(int iNumNode, byte iGroup, bool bRetry, string sTxTrama, string sETB)
         {
             int iPointerCmd;
@@ -131,6 +134,7 @@ namespace Bravero
             return iNumCmds;
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public bool FIFO_Event(int iNumNode, byte iGroup)
         {
             bool bResult = false;
@@ -203,6 +207,7 @@ namespace Bravero
             return iResult;
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         private void m_oTimer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
             int i;
