@@ -230,10 +230,20 @@ namespace Bravero
                 }
                 catch (Exception ex)
                 {
+                    // A reset reported for an earlier datagram does not end receiving
+                    if (ex is SocketException && ((SocketException)ex).SocketErrorCode == SocketError.ConnectionReset)
+                    {
+                        continue;
+                    }
 
                     // Something serious wrong , The socket has been closed
                     ProjectData.SetProjectError(ex);
                     var e = ex;
+                    var oSocket = m_oSocket;
+                    if (oSocket != null)
+                    {
+                        oSocket.Close();
+                    }
                     m_bIsOpen = false;
                     {
                         UDPCloseEventHandler UDPCloseEvent = default;
