@@ -169,10 +169,11 @@ public class BraveroTests : IDisposable
         var free = new TcpListener(IPAddress.Loopback, 0);
         free.Start();
         int port = ((IPEndPoint)free.LocalEndpoint).Port;
-        free.Stop();
         var ksp = Ticking(new KSP());
         var connected = new BlockingCollection<string>();
         ksp.NodeConnected += (app, id, c1, c2) => connected.Add(app + "/" + id + " " + c1 + "," + c2);
+        Assert.Equal(255, ksp.OpenServerTCP(port)); // the port is taken
+        free.Stop();
         Assert.Equal(0, ksp.OpenServerTCP(port));
         try
         {

@@ -203,6 +203,7 @@ namespace Bravero
                 ProjectData.SetProjectError(ex);
                 Exception ex2 = ex;
                 ServerErrorEvent?.Invoke(1, (ex2.InnerException ?? ex2).Message.ToString());
+                m_bServerRun = false;
                 result = 255;
                 ProjectData.ClearProjectError();
             }
