@@ -307,7 +307,7 @@ public class PortalSchedulesTests : IClassFixture<PortalSite>
 
         site.Sql("UPDATE Employees SET password = '1234' WHERE number = 9");
         string yes = AccessLogic.Resources.Localization.Resx.ResourceManager.GetString("Yes", new System.Globalization.CultureInfo("pt-PT"));
-        var sheet = new ClosedXML.Excel.XLWorkbook(AssertXls("Schedules/AssignGroupToEmployeesVisitors.aspx")).Worksheet(1);
-        Assert.Contains(sheet.RowsUsed(), r => r.Cell(2).GetString() == "Zoe Exported" && r.Cell(4).GetString() == yes);
+        foreach (string page in new[] { "Schedules/AssignGroupToEmployeesVisitors.aspx", "AssignScheduleToEmployeesGroupsVisitors.aspx" })
+            Assert.Contains(new ClosedXML.Excel.XLWorkbook(AssertXls(page)).Worksheet(1).RowsUsed(), r => r.Cell(2).GetString() == "Zoe Exported" && r.Cell(4).GetString() == yes);
     }
 }

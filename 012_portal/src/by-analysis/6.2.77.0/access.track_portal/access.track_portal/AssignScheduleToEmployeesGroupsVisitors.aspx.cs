@@ -611,29 +611,30 @@ public class AssignScheduleToEmployeesGroupsVisitors : BasePage
 
 
 
+                DataTable exportData = this.AcTrack.Employees.WithDetailAccess(dtData, Convert.ToInt32(radioButtonList.Value) == 2);
                 for (int i = 0; i < dtData.Rows.Count; i++)
                 {
                     /*0=user,1=enroll,2=admin,3=superAdmin*/
                     string privilege = "";
-                    if (dtData.Rows[i]["privilege"].ToString() == "0")
+                    if (exportData.Rows[i]["privilege"].ToString() == "0")
                     {
                         privilege = "User";
                     }
-                    if (dtData.Rows[i]["privilege"].ToString() == "1")
+                    if (exportData.Rows[i]["privilege"].ToString() == "1")
                     {
                         privilege = "Enroll";
                     }
-                    if (dtData.Rows[i]["privilege"].ToString() == "2")
+                    if (exportData.Rows[i]["privilege"].ToString() == "2")
                     {
                         privilege = "Admin";
                     }
-                    if (dtData.Rows[i]["privilege"].ToString() == "3")
+                    if (exportData.Rows[i]["privilege"].ToString() == "3")
                     {
                         privilege = "SuperAdmin";
                     }
 
                     string pin = "";
-                    if (dtData.Rows[i]["password"].ToString() == "True")
+                    if (exportData.Rows[i]["password"].ToString() == "True")
                     {
                         pin = AccessLogic.Resources.Localization.Resx.Yes;
                     }
@@ -643,7 +644,7 @@ public class AssignScheduleToEmployeesGroupsVisitors : BasePage
                     }
 
                     string card = "";
-                    if (dtData.Rows[i]["card"].ToString() == "True")
+                    if (exportData.Rows[i]["card"].ToString() == "True")
                     {
                         card = AccessLogic.Resources.Localization.Resx.Yes;
                     }
@@ -653,7 +654,7 @@ public class AssignScheduleToEmployeesGroupsVisitors : BasePage
                     }
 
                     string fingerprint = "";
-                    if (dtData.Rows[i]["fingerPrint"].ToString() == "True")
+                    if (exportData.Rows[i]["fingerPrint"].ToString() == "True")
                     {
                         fingerprint = AccessLogic.Resources.Localization.Resx.Yes;
                     }
@@ -663,7 +664,7 @@ public class AssignScheduleToEmployeesGroupsVisitors : BasePage
                     }
 
                     string face = "";
-                    if (dtData.Rows[i]["faces"].ToString() == "True")
+                    if (exportData.Rows[i]["faces"].ToString() == "True")
                     {
                         face = AccessLogic.Resources.Localization.Resx.Yes;
                     }
@@ -673,7 +674,7 @@ public class AssignScheduleToEmployeesGroupsVisitors : BasePage
                     }
 
                     string faceVisibleLight = "";
-                    if (dtData.Rows[i]["faceVisibleLight"].ToString() == "True")
+                    if (exportData.Rows[i]["faceVisibleLight"].ToString() == "True")
                     {
                         faceVisibleLight = AccessLogic.Resources.Localization.Resx.Yes;
                     }
@@ -683,7 +684,7 @@ public class AssignScheduleToEmployeesGroupsVisitors : BasePage
                     }
 
                     string bioPhoto = "";
-                    if (dtData.Rows[i]["bioPhoto"].ToString() == "True")
+                    if (exportData.Rows[i]["bioPhoto"].ToString() == "True")
                     {
                         bioPhoto = AccessLogic.Resources.Localization.Resx.Yes;
                     }
@@ -693,7 +694,7 @@ public class AssignScheduleToEmployeesGroupsVisitors : BasePage
                     }
 
                     string palm = "";
-                    if (dtData.Rows[i]["palm"].ToString() == "True")
+                    if (exportData.Rows[i]["palm"].ToString() == "True")
                     {
                         palm = AccessLogic.Resources.Localization.Resx.Yes;
                     }
@@ -704,8 +705,8 @@ public class AssignScheduleToEmployeesGroupsVisitors : BasePage
 
 
                     dtToExcel.Rows.Add(
-                        dtData.Rows[i]["number"].ToString(),
-                        dtData.Rows[i]["name"].ToString(),
+                        exportData.Rows[i]["number"].ToString(),
+                        exportData.Rows[i]["name"].ToString(),
                         privilege,
                         pin,
                         card,
