@@ -53,7 +53,7 @@ public class PortalTablesTests : IClassFixture<PortalSite>
     public void AuxiliaryTableAddsRenamesExportsAndDeletes(string table, string delete)
     {
         var browser = site.Administrator();
-        string list = "AuxiliaryTables/" + table + ".aspx", name = "0" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        string list = "AuxiliaryTables/" + table + ".aspx", name = "0{" + Guid.NewGuid().ToString("N").Substring(0, 8) + "}";
         browser.Get(list);
         string details = browser.Post(list, Fields("ButtonNew", "")).Headers.Location.OriginalString.TrimStart('/');
         Assert.Equal("AuxiliaryTables/" + table + "Details.aspx", details);

@@ -179,10 +179,10 @@ public partial class Configurations_AddDevice : BasePage
                     str3 = str3 + AcTrack.Rm_GetString("ExclusiveTaskDevice", "FR") + " ; ";
                     str4 = str4 + AcTrack.Rm_GetString("ExclusiveTaskDevice", "ES") + " ; ";
                 }
-                string auditData = string.Format(AcTrack.Rm_GetString("NewDevice", "PT") + " " + name + " ; " + ASPxComboBoxBrand.SelectedItem.Text + " ; " + ASPxComboBoxModel.SelectedItem.Text + " ; " + location + " ; " + ipAddress + " ; " + ASPxTextBoxPort.Text + " ; " + "" + " ; " + ASPxTextBoxNumber.Text + " ; " + ASPxSpinEditTimezone.Text + " ; " + serialNumber + " ; " + ASPxTextBoxLogin.Text + " ; " + "***" + " ; " + str);
-                string auditData2 = string.Format(AcTrack.Rm_GetString("NewDevice", "EN") + " " + name + " ; " + ASPxComboBoxBrand.SelectedItem.Text + " ; " + ASPxComboBoxModel.SelectedItem.Text + " ; " + location + " ; " + ipAddress + " ; " + ASPxTextBoxPort.Text + " ; " + "" + " ; " + ASPxTextBoxNumber.Text + " ; " + ASPxSpinEditTimezone.Text + " ; " + serialNumber + " ; " + ASPxTextBoxLogin.Text + " ; " + "***" + " ; " + str2);
-                string auditData3 = string.Format(AcTrack.Rm_GetString("NewDevice", "FR") + " " + name + " ; " + ASPxComboBoxBrand.SelectedItem.Text + " ; " + ASPxComboBoxModel.SelectedItem.Text + " ; " + location + " ; " + ipAddress + " ; " + ASPxTextBoxPort.Text + " ; " + "" + " ; " + ASPxTextBoxNumber.Text + " ; " + ASPxSpinEditTimezone.Text + " ; " + serialNumber + " ; " + ASPxTextBoxLogin.Text + " ; " + "***" + " ; " + str3);
-                string auditData4 = string.Format(AcTrack.Rm_GetString("NewDevice", "ES") + " " + name + " ; " + ASPxComboBoxBrand.SelectedItem.Text + " ; " + ASPxComboBoxModel.SelectedItem.Text + " ; " + location + " ; " + ipAddress + " ; " + ASPxTextBoxPort.Text + " ; " + "" + " ; " + ASPxTextBoxNumber.Text + " ; " + ASPxSpinEditTimezone.Text + " ; " + serialNumber + " ; " + ASPxTextBoxLogin.Text + " ; " + "***" + " ; " + str4);
+                string auditData = AcTrack.Rm_GetString("NewDevice", "PT") + " " + name + " ; " + ASPxComboBoxBrand.SelectedItem.Text + " ; " + ASPxComboBoxModel.SelectedItem.Text + " ; " + location + " ; " + ipAddress + " ; " + ASPxTextBoxPort.Text + " ; " + "" + " ; " + ASPxTextBoxNumber.Text + " ; " + ASPxSpinEditTimezone.Text + " ; " + serialNumber + " ; " + ASPxTextBoxLogin.Text + " ; " + "***" + " ; " + str;
+                string auditData2 = AcTrack.Rm_GetString("NewDevice", "EN") + " " + name + " ; " + ASPxComboBoxBrand.SelectedItem.Text + " ; " + ASPxComboBoxModel.SelectedItem.Text + " ; " + location + " ; " + ipAddress + " ; " + ASPxTextBoxPort.Text + " ; " + "" + " ; " + ASPxTextBoxNumber.Text + " ; " + ASPxSpinEditTimezone.Text + " ; " + serialNumber + " ; " + ASPxTextBoxLogin.Text + " ; " + "***" + " ; " + str2;
+                string auditData3 = AcTrack.Rm_GetString("NewDevice", "FR") + " " + name + " ; " + ASPxComboBoxBrand.SelectedItem.Text + " ; " + ASPxComboBoxModel.SelectedItem.Text + " ; " + location + " ; " + ipAddress + " ; " + ASPxTextBoxPort.Text + " ; " + "" + " ; " + ASPxTextBoxNumber.Text + " ; " + ASPxSpinEditTimezone.Text + " ; " + serialNumber + " ; " + ASPxTextBoxLogin.Text + " ; " + "***" + " ; " + str3;
+                string auditData4 = AcTrack.Rm_GetString("NewDevice", "ES") + " " + name + " ; " + ASPxComboBoxBrand.SelectedItem.Text + " ; " + ASPxComboBoxModel.SelectedItem.Text + " ; " + location + " ; " + ipAddress + " ; " + ASPxTextBoxPort.Text + " ; " + "" + " ; " + ASPxTextBoxNumber.Text + " ; " + ASPxSpinEditTimezone.Text + " ; " + serialNumber + " ; " + ASPxTextBoxLogin.Text + " ; " + "***" + " ; " + str4;
                 AcTrack.addSystemAudit("4a6e396f-1d89-4f5d-b315-097aa408b855", auditData + " " + auditData2 + " " + auditData3 + " " + auditData4, AcTrack.Users.IdUser, "Portal");
                 AcTrack.Devs.LoadDtAllDevices();
                 AcTrack.Devs.BuildDevicesList(false, DataLayer.BraveroUdpCommunication, DataLayer.RealTimeMovs, DataLayer.RealTimePlatesRecognition, "", 0, "", "");
@@ -308,7 +308,7 @@ public partial class Configurations_AddDevice : BasePage
             {
                 auditData5 += string.Format(AcTrack.Rm_GetString("ChangedField", lang), AcTrack.Rm_GetString("ExclusiveTaskDevice", lang), dtDevice.Rows[0]["exclusiveTaskDevice"].ToString(), ASPxCheckBoxExclusiveTaskDevice.Checked.ToString());
             }
-            string auditData = string.Format(AcTrack.Rm_GetString("ChangeDevice", lang) + " " + auditData5);
+            string auditData = AcTrack.Rm_GetString("ChangeDevice", lang) + " " + auditData5;
             string auditData6 = "";
             lang = "EN";
             if (dtDevice.Rows[0]["name"].ToString() != ASPxTextBoxName.Text)
@@ -417,7 +417,7 @@ public partial class Configurations_AddDevice : BasePage
             {
                 auditData6 += string.Format(AcTrack.Rm_GetString("ChangedField", lang), AcTrack.Rm_GetString("ExclusiveTaskDevice", lang), dtDevice.Rows[0]["exclusiveTaskDevice"].ToString(), ASPxCheckBoxExclusiveTaskDevice.Checked.ToString());
             }
-            string auditData2 = string.Format(AcTrack.Rm_GetString("ChangeDevice", lang) + " " + auditData6);
+            string auditData2 = AcTrack.Rm_GetString("ChangeDevice", lang) + " " + auditData6;
             string auditData7 = "";
             lang = "FR";
             if (dtDevice.Rows[0]["name"].ToString() != ASPxTextBoxName.Text)
@@ -526,7 +526,7 @@ public partial class Configurations_AddDevice : BasePage
             {
                 auditData7 += string.Format(AcTrack.Rm_GetString("ChangedField", lang), AcTrack.Rm_GetString("ExclusiveTaskDevice", lang), dtDevice.Rows[0]["exclusiveTaskDevice"].ToString(), ASPxCheckBoxExclusiveTaskDevice.Checked.ToString());
             }
-            string auditData3 = string.Format(AcTrack.Rm_GetString("ChangeDevice", lang) + " " + auditData7);
+            string auditData3 = AcTrack.Rm_GetString("ChangeDevice", lang) + " " + auditData7;
             string auditData8 = "";
             lang = "ES";
             if (dtDevice.Rows[0]["name"].ToString() != ASPxTextBoxName.Text)
@@ -635,7 +635,7 @@ public partial class Configurations_AddDevice : BasePage
             {
                 auditData8 += string.Format(AcTrack.Rm_GetString("ChangedField", lang), AcTrack.Rm_GetString("ExclusiveTaskDevice", lang), dtDevice.Rows[0]["exclusiveTaskDevice"].ToString(), ASPxCheckBoxExclusiveTaskDevice.Checked.ToString());
             }
-            string auditData4 = string.Format(AcTrack.Rm_GetString("ChangeDevice", lang) + " " + auditData8);
+            string auditData4 = AcTrack.Rm_GetString("ChangeDevice", lang) + " " + auditData8;
             AcTrack.addSystemAudit("4a6e396f-1d89-4f5d-b315-097aa408b857", auditData + " " + auditData2 + " " + auditData3 + " " + auditData4, AcTrack.Users.IdUser, "Portal");
             AcTrack.Devs.LoadDtAllDevices();
             AcTrack.Devs.BuildDevicesList(false, DataLayer.BraveroUdpCommunication, DataLayer.RealTimeMovs, DataLayer.RealTimePlatesRecognition, "", 0, "", "");

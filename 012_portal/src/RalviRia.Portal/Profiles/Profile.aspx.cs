@@ -295,10 +295,10 @@ public partial class Profile : BasePage
                         myStringInsertES += node.Text + " ; ";
                     }
                 }
-                var PT = string.Format(AcTrack.Rm_GetString("NewProfile", "PT") + " " + TextBoxName.Text + " ; " + TextBoxDescription.Text + " ; " + myStringInsert);
-                var EN = string.Format(AcTrack.Rm_GetString("NewProfile", "EN") + " " + TextBoxName.Text + " ; " + TextBoxDescription.Text + " ; " + myStringInsertEN);
-                var FR = string.Format(AcTrack.Rm_GetString("NewProfile", "FR") + " " + TextBoxName.Text + " ; " + TextBoxDescription.Text + " ; " + myStringInsertFR);
-                var ES = string.Format(AcTrack.Rm_GetString("NewProfile", "ES") + " " + TextBoxName.Text + " ; " + TextBoxDescription.Text + " ; " + myStringInsertES);
+                var PT = AcTrack.Rm_GetString("NewProfile", "PT") + " " + TextBoxName.Text + " ; " + TextBoxDescription.Text + " ; " + myStringInsert;
+                var EN = AcTrack.Rm_GetString("NewProfile", "EN") + " " + TextBoxName.Text + " ; " + TextBoxDescription.Text + " ; " + myStringInsertEN;
+                var FR = AcTrack.Rm_GetString("NewProfile", "FR") + " " + TextBoxName.Text + " ; " + TextBoxDescription.Text + " ; " + myStringInsertFR;
+                var ES = AcTrack.Rm_GetString("NewProfile", "ES") + " " + TextBoxName.Text + " ; " + TextBoxDescription.Text + " ; " + myStringInsertES;
 
                 AcTrack.addSystemAudit("4a6e396f-1d89-4f5d-b315-097aa408b855", PT + " " + EN + " " + FR + " " + ES, AcTrack.Users.IdUser, "Portal");
 
@@ -375,10 +375,10 @@ public partial class Profile : BasePage
                     myStringChangeES += string.Format(AcTrack.Rm_GetString("ChangedField", "ES"), AcTrack.Rm_GetString("SeeYourDataOnly", "ES"), drRole[0]["onlyIsData"].ToString(), ASPxCheckBoxOnlyIsData.Checked.ToString());
                 }
 
-                var PT = string.Format(AcTrack.Rm_GetString("ChangeProfile", "PT") + " " + myStringChange);
-                var EN = string.Format(AcTrack.Rm_GetString("ChangeProfile", "EN") + " " + myStringChangeEN);
-                var FR = string.Format(AcTrack.Rm_GetString("ChangeProfile", "FR") + " " + myStringChangeFR);
-                var ES = string.Format(AcTrack.Rm_GetString("ChangeProfile", "ES") + " " + myStringChangeES);
+                var PT = AcTrack.Rm_GetString("ChangeProfile", "PT") + " " + myStringChange;
+                var EN = AcTrack.Rm_GetString("ChangeProfile", "EN") + " " + myStringChangeEN;
+                var FR = AcTrack.Rm_GetString("ChangeProfile", "FR") + " " + myStringChangeFR;
+                var ES = AcTrack.Rm_GetString("ChangeProfile", "ES") + " " + myStringChangeES;
 
                 AcTrack.addSystemAudit("4a6e396f-1d89-4f5d-b315-097aa408b857", PT + " " + EN + " " + FR + " " + ES, AcTrack.Users.IdUser, "Portal");
             }

@@ -679,10 +679,10 @@ public class Configurations_AddService : BasePage
                 }
                 
 
-                string trace_pts = string.Format(AcTrack.Rm_GetString("ServiceChanged", "PT") + " " +trace_pt);
-                string trace_engs = string.Format(AcTrack.Rm_GetString("ServiceChanged", "EN") + " " +trace_eng);
-                string trace_frs = string.Format(AcTrack.Rm_GetString("ServiceChanged", "FR") + " " +trace_fr);
-                string trace_ess = string.Format(AcTrack.Rm_GetString("ServiceChanged", "ES") + " " +trace_es);
+                string trace_pts = AcTrack.Rm_GetString("ServiceChanged", "PT") + " " +trace_pt;
+                string trace_engs = AcTrack.Rm_GetString("ServiceChanged", "EN") + " " +trace_eng;
+                string trace_frs = AcTrack.Rm_GetString("ServiceChanged", "FR") + " " +trace_fr;
+                string trace_ess = AcTrack.Rm_GetString("ServiceChanged", "ES") + " " +trace_es;
 
                 AcTrack.addSystemAudit("4a6e396f-1d89-4f5d-b315-097aa408b857", trace_pts + " " + trace_engs + " " + trace_frs + " " + trace_ess, AcTrack.Users.IdUser, "Portal");
 
@@ -718,14 +718,14 @@ public class Configurations_AddService : BasePage
                     strOld_es += AcTrack.Rm_GetString("RepeatX", "ES") + "; ";
                 }
                 
-                string trace_pts = string.Format(AcTrack.Rm_GetString("ServiceCreated", "PT") + " " + sName + "; " + ASPxComboBoxType.SelectedItem.Text  + "; " + sDuration + "; " + sDate
-                        + "; " + days + "; " + ASPxSpinEditNumberDays.Text + "; " + ASPxTimeEdit1.Text + "; " + ASPxTimeEdit2.Text + "; " + strOld_pt);
-                string trace_engs = string.Format(AcTrack.Rm_GetString("ServiceCreated", "EN") + " " + sName + "; " + ASPxComboBoxType.SelectedItem.Text + "; " + sDuration + "; " + sDate
-                    + "; " + days + "; " + ASPxSpinEditNumberDays.Text + "; " + ASPxTimeEdit1.Text + "; " + ASPxTimeEdit2.Text + "; " + strOld_eng);
-                string trace_frs = string.Format(AcTrack.Rm_GetString("ServiceCreated", "FR") + " " + sName + "; " + ASPxComboBoxType.SelectedItem.Text + "; " + sDuration + "; " + sDate
-                    + "; " + days + "; " + ASPxSpinEditNumberDays.Text + "; " + ASPxTimeEdit1.Text + "; " + ASPxTimeEdit2.Text + "; " + strOld_fr);
-                string trace_ess = string.Format(AcTrack.Rm_GetString("ServiceCreated", "ES") + " " + sName + "; " + ASPxComboBoxType.SelectedItem.Text + "; " + sDuration + "; " + sDate
-                    + "; " + days + "; " + ASPxSpinEditNumberDays.Text + "; " + ASPxTimeEdit1.Text + "; " + ASPxTimeEdit2.Text + "; " + strOld_es);
+                string trace_pts = AcTrack.Rm_GetString("ServiceCreated", "PT") + " " + sName + "; " + ASPxComboBoxType.SelectedItem.Text  + "; " + sDuration + "; " + sDate
+                        + "; " + days + "; " + ASPxSpinEditNumberDays.Text + "; " + ASPxTimeEdit1.Text + "; " + ASPxTimeEdit2.Text + "; " + strOld_pt;
+                string trace_engs = AcTrack.Rm_GetString("ServiceCreated", "EN") + " " + sName + "; " + ASPxComboBoxType.SelectedItem.Text + "; " + sDuration + "; " + sDate
+                    + "; " + days + "; " + ASPxSpinEditNumberDays.Text + "; " + ASPxTimeEdit1.Text + "; " + ASPxTimeEdit2.Text + "; " + strOld_eng;
+                string trace_frs = AcTrack.Rm_GetString("ServiceCreated", "FR") + " " + sName + "; " + ASPxComboBoxType.SelectedItem.Text + "; " + sDuration + "; " + sDate
+                    + "; " + days + "; " + ASPxSpinEditNumberDays.Text + "; " + ASPxTimeEdit1.Text + "; " + ASPxTimeEdit2.Text + "; " + strOld_fr;
+                string trace_ess = AcTrack.Rm_GetString("ServiceCreated", "ES") + " " + sName + "; " + ASPxComboBoxType.SelectedItem.Text + "; " + sDuration + "; " + sDate
+                    + "; " + days + "; " + ASPxSpinEditNumberDays.Text + "; " + ASPxTimeEdit1.Text + "; " + ASPxTimeEdit2.Text + "; " + strOld_es;
                 AcTrack.addSystemAudit("4a6e396f-1d89-4f5d-b315-097aa408b855", trace_pts + " " + trace_engs + " " + trace_frs + " " + trace_ess, AcTrack.Users.IdUser, "Portal");
              ShowAlertBox(Resx.ServiceAddedSuccessfully, "Success");
             }

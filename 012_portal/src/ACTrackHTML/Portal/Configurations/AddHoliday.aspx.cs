@@ -162,20 +162,20 @@ public class Configurations_AddHoliday : BasePage
             {
                 if (ASPxCheckBoxFilter.Checked)
                 {
-                    string textPT = string.Format(AcTrack.Rm_GetString("NewHoliday", "PT") + " " + ASPxTextBoxName.Text + " ; " + ASPxDate.Text + " ; " + ASPxTextBoxDescription.Text + " ; " + AcTrack.Rm_GetString("Fixed", "PT"));
-                    string textEN = string.Format(AcTrack.Rm_GetString("NewHoliday", "EN") + " " + ASPxTextBoxName.Text + " ; " + ASPxDate.Text + " ; " + ASPxTextBoxDescription.Text + " ; " + AcTrack.Rm_GetString("Fixed", "EN"));
-                    string textFR = string.Format(AcTrack.Rm_GetString("NewHoliday", "FR") + " " + ASPxTextBoxName.Text + " ; " + ASPxDate.Text + " ; " + ASPxTextBoxDescription.Text + " ; " + AcTrack.Rm_GetString("Fixed", "FR"));
-                    string textES = string.Format(AcTrack.Rm_GetString("NewHoliday", "ES") + " " + ASPxTextBoxName.Text + " ; " + ASPxDate.Text + " ; " + ASPxTextBoxDescription.Text + " ; " + AcTrack.Rm_GetString("Fixed", "ES"));
+                    string textPT = AcTrack.Rm_GetString("NewHoliday", "PT") + " " + ASPxTextBoxName.Text + " ; " + ASPxDate.Text + " ; " + ASPxTextBoxDescription.Text + " ; " + AcTrack.Rm_GetString("Fixed", "PT");
+                    string textEN = AcTrack.Rm_GetString("NewHoliday", "EN") + " " + ASPxTextBoxName.Text + " ; " + ASPxDate.Text + " ; " + ASPxTextBoxDescription.Text + " ; " + AcTrack.Rm_GetString("Fixed", "EN");
+                    string textFR = AcTrack.Rm_GetString("NewHoliday", "FR") + " " + ASPxTextBoxName.Text + " ; " + ASPxDate.Text + " ; " + ASPxTextBoxDescription.Text + " ; " + AcTrack.Rm_GetString("Fixed", "FR");
+                    string textES = AcTrack.Rm_GetString("NewHoliday", "ES") + " " + ASPxTextBoxName.Text + " ; " + ASPxDate.Text + " ; " + ASPxTextBoxDescription.Text + " ; " + AcTrack.Rm_GetString("Fixed", "ES");
 
                     AcTrack.addSystemAudit("4a6e396f-1d89-4f5d-b315-097aa408b855", textPT + " " + textEN + " " + textFR + " " + textES, AcTrack.Users.IdUser, "Portal");
                 }
                 else
                 {
 
-                    string textPT = string.Format(AcTrack.Rm_GetString("NewHoliday", "PT") + " " + ASPxTextBoxName.Text + " ; " + ASPxDate.Text + " ; " + ASPxTextBoxDescription.Text);
-                    string textEN = string.Format(AcTrack.Rm_GetString("NewHoliday", "EN") + " " + ASPxTextBoxName.Text + " ; " + ASPxDate.Text + " ; " + ASPxTextBoxDescription.Text);
-                    string textFR = string.Format(AcTrack.Rm_GetString("NewHoliday", "FR") + " " + ASPxTextBoxName.Text + " ; " + ASPxDate.Text + " ; " + ASPxTextBoxDescription.Text);
-                    string textES = string.Format(AcTrack.Rm_GetString("NewHoliday", "ES") + " " + ASPxTextBoxName.Text + " ; " + ASPxDate.Text + " ; " + ASPxTextBoxDescription.Text);
+                    string textPT = AcTrack.Rm_GetString("NewHoliday", "PT") + " " + ASPxTextBoxName.Text + " ; " + ASPxDate.Text + " ; " + ASPxTextBoxDescription.Text;
+                    string textEN = AcTrack.Rm_GetString("NewHoliday", "EN") + " " + ASPxTextBoxName.Text + " ; " + ASPxDate.Text + " ; " + ASPxTextBoxDescription.Text;
+                    string textFR = AcTrack.Rm_GetString("NewHoliday", "FR") + " " + ASPxTextBoxName.Text + " ; " + ASPxDate.Text + " ; " + ASPxTextBoxDescription.Text;
+                    string textES = AcTrack.Rm_GetString("NewHoliday", "ES") + " " + ASPxTextBoxName.Text + " ; " + ASPxDate.Text + " ; " + ASPxTextBoxDescription.Text;
 
 
                     AcTrack.addSystemAudit("4a6e396f-1d89-4f5d-b315-097aa408b855", textPT + " " + textEN + " " + textFR + " " + textES, AcTrack.Users.IdUser, "Portal");
@@ -206,28 +206,28 @@ public class Configurations_AddHoliday : BasePage
                 if (dtHoliday.Rows[0]["name"].ToString() != name) { textPT += string.Format(AcTrack.Rm_GetString("ChangedField", ptRm), AcTrack.Rm_GetString("Name", ptRm), dtHoliday.Rows[0]["name"].ToString(), name); }
                 if (dtHoliday.Rows[0]["description"].ToString() != Description) { textPT += string.Format(AcTrack.Rm_GetString("ChangedField", ptRm), AcTrack.Rm_GetString("Description", ptRm), dtHoliday.Rows[0]["description"].ToString(), Description); }
                 if ((Convert.ToBoolean(dtHoliday.Rows[0]["fixed"]) != ASPxCheckBoxFilter.Checked)) { textPT += string.Format(AcTrack.Rm_GetString("ChangedField", ptRm), AcTrack.Rm_GetString("Fixed", ptRm), dtHoliday.Rows[0]["fixed"].ToString(), ASPxCheckBoxFilter.Checked.ToString()); }
-                textPT = string.Format(AcTrack.Rm_GetString("ChangeHoliday", ptRm) + " " + textPT);
+                textPT = AcTrack.Rm_GetString("ChangeHoliday", ptRm) + " " + textPT;
                 string textEN = "";
                 var enRm = "EN";
                 if (OldDate != ASPxDate.Date) { textEN += string.Format(AcTrack.Rm_GetString("ChangedField", enRm), AcTrack.Rm_GetString("Date", enRm), OldDate, ASPxDate.Date); }
                 if (dtHoliday.Rows[0]["name"].ToString() != name) { textEN += string.Format(AcTrack.Rm_GetString("ChangedField", enRm), AcTrack.Rm_GetString("Name", enRm), dtHoliday.Rows[0]["name"].ToString(), name); }
                 if (dtHoliday.Rows[0]["description"].ToString() != Description) { textEN += string.Format(AcTrack.Rm_GetString("ChangedField", enRm), AcTrack.Rm_GetString("Description", enRm), dtHoliday.Rows[0]["description"].ToString(), Description); }
                 if ((Convert.ToBoolean(dtHoliday.Rows[0]["fixed"]) != ASPxCheckBoxFilter.Checked)) { textEN += string.Format(AcTrack.Rm_GetString("ChangedField", enRm), AcTrack.Rm_GetString("Fixed", enRm), dtHoliday.Rows[0]["fixed"].ToString(), ASPxCheckBoxFilter.Checked.ToString()); }
-                textEN = string.Format(AcTrack.Rm_GetString("ChangeHoliday", enRm) + " " + textEN);
+                textEN = AcTrack.Rm_GetString("ChangeHoliday", enRm) + " " + textEN;
                 string textFR = "";
                 var frRm = "FR";
                 if (OldDate != ASPxDate.Date) { textFR += string.Format(AcTrack.Rm_GetString("ChangedField", frRm), AcTrack.Rm_GetString("Date", frRm), OldDate, ASPxDate.Date); }
                 if (dtHoliday.Rows[0]["name"].ToString() != name) { textFR += string.Format(AcTrack.Rm_GetString("ChangedField", frRm), AcTrack.Rm_GetString("Name", frRm), dtHoliday.Rows[0]["name"].ToString(), name); }
                 if (dtHoliday.Rows[0]["description"].ToString() != Description) { textFR += string.Format(AcTrack.Rm_GetString("ChangedField", frRm), AcTrack.Rm_GetString("Description", frRm), dtHoliday.Rows[0]["description"].ToString(), Description); }
                 if ((Convert.ToBoolean(dtHoliday.Rows[0]["fixed"]) != ASPxCheckBoxFilter.Checked)) { textFR += string.Format(AcTrack.Rm_GetString("ChangedField", frRm), AcTrack.Rm_GetString("Fixed", frRm), dtHoliday.Rows[0]["fixed"].ToString(), ASPxCheckBoxFilter.Checked.ToString()); }
-                textFR = string.Format(AcTrack.Rm_GetString("ChangeHoliday", frRm) + " " + textFR);
+                textFR = AcTrack.Rm_GetString("ChangeHoliday", frRm) + " " + textFR;
                 string textES = "";
                 var esRm = "ES";
                 if (OldDate != ASPxDate.Date) { textES += string.Format(AcTrack.Rm_GetString("ChangedField", esRm), AcTrack.Rm_GetString("Date", esRm), OldDate, ASPxDate.Date); }
                 if (dtHoliday.Rows[0]["name"].ToString() != name) { textES += string.Format(AcTrack.Rm_GetString("ChangedField", esRm), AcTrack.Rm_GetString("Name", esRm), dtHoliday.Rows[0]["name"].ToString(), name); }
                 if (dtHoliday.Rows[0]["description"].ToString() != Description) { textES += string.Format(AcTrack.Rm_GetString("ChangedField", esRm), AcTrack.Rm_GetString("Description", esRm), dtHoliday.Rows[0]["description"].ToString(), Description); }
                 if ((Convert.ToBoolean(dtHoliday.Rows[0]["fixed"]) != ASPxCheckBoxFilter.Checked)) { textES += string.Format(AcTrack.Rm_GetString("ChangedField", esRm), AcTrack.Rm_GetString("Fixed", esRm), dtHoliday.Rows[0]["fixed"].ToString(), ASPxCheckBoxFilter.Checked.ToString()); }
-                textES = string.Format(AcTrack.Rm_GetString("ChangeHoliday", esRm) + " " + textES);
+                textES = AcTrack.Rm_GetString("ChangeHoliday", esRm) + " " + textES;
 
                 AcTrack.addSystemAudit("4a6e396f-1d89-4f5d-b315-097aa408b857", textPT + " " + textEN + " " + textFR + " " + textES, AcTrack.Users.IdUser, "Portal");
 

@@ -120,10 +120,10 @@ public partial class AuxiliaryTables_AptitudeExamsDetails : BasePage
             int retV = this.AcTrack.Employees.addAptitudeExams(ASPxTextBox1.Text);
             if (retV != -1)
             {
-                string msg = string.Format(this.AcTrack.Rm_GetString("NewAptitudeExam", "PT") + " " + this.ASPxTextBox1.Text);
-                string msg2 = string.Format(this.AcTrack.Rm_GetString("NewAptitudeExam", "EN") + " " + this.ASPxTextBox1.Text);
-                string msg3 = string.Format(this.AcTrack.Rm_GetString("NewAptitudeExam", "FR") + " " + this.ASPxTextBox1.Text);
-                string msg4 = string.Format(this.AcTrack.Rm_GetString("NewAptitudeExam", "ES") + " " + this.ASPxTextBox1.Text);
+                string msg = this.AcTrack.Rm_GetString("NewAptitudeExam", "PT") + " " + this.ASPxTextBox1.Text;
+                string msg2 = this.AcTrack.Rm_GetString("NewAptitudeExam", "EN") + " " + this.ASPxTextBox1.Text;
+                string msg3 = this.AcTrack.Rm_GetString("NewAptitudeExam", "FR") + " " + this.ASPxTextBox1.Text;
+                string msg4 = this.AcTrack.Rm_GetString("NewAptitudeExam", "ES") + " " + this.ASPxTextBox1.Text;
                 this.AcTrack.addSystemAudit("4a6e396f-1d89-4f5d-b315-097aa408b855", msg + " " + msg2 + " " + msg3 + " " + msg4, this.AcTrack.Users.IdUser, "Portal");
                 this.ShowAlertBox(Resx.DataSavedSuccessfully, "Success", "");
                 this.ASPxTextBox1.Text = ""; //limpa o campo de texto
@@ -144,28 +144,28 @@ public partial class AuxiliaryTables_AptitudeExamsDetails : BasePage
                 {
                     Data += String.Format(this.AcTrack.Rm_GetString("ChangedField", lang), this.AcTrack.Rm_GetString("Name", lang), dtAptitudeExamsDetails.Rows[0]["name"].ToString(), this.ASPxTextBox1.Text);
                 }
-                string msg = string.Format(this.AcTrack.Rm_GetString("ChangeAptitudeExam", "PT") + " " + Data);
+                string msg = this.AcTrack.Rm_GetString("ChangeAptitudeExam", "PT") + " " + Data;
                 string Data2 = "";
                 lang = "EN";
                 if (dtAptitudeExamsDetails.Rows[0]["name"].ToString() != this.ASPxTextBox1.Text)
                 {
                     Data2 += String.Format(this.AcTrack.Rm_GetString("ChangedField", lang), this.AcTrack.Rm_GetString("Name", lang), dtAptitudeExamsDetails.Rows[0]["name"].ToString(), this.ASPxTextBox1.Text);
                 }
-                string msg2 = string.Format(this.AcTrack.Rm_GetString("ChangeAptitudeExam", "EN") + " " + Data2);
+                string msg2 = this.AcTrack.Rm_GetString("ChangeAptitudeExam", "EN") + " " + Data2;
                 string Data3 = "";
                 lang = "FR";
                 if (dtAptitudeExamsDetails.Rows[0]["name"].ToString() != this.ASPxTextBox1.Text)
                 {
                     Data3 += String.Format(this.AcTrack.Rm_GetString("ChangedField", lang), this.AcTrack.Rm_GetString("Name", lang), dtAptitudeExamsDetails.Rows[0]["name"].ToString(), this.ASPxTextBox1.Text);
                 }
-                string msg3 = string.Format(this.AcTrack.Rm_GetString("ChangeAptitudeExam", "FR") + " " + Data3);
+                string msg3 = this.AcTrack.Rm_GetString("ChangeAptitudeExam", "FR") + " " + Data3;
                 string Data4 = "";
                 lang = "ES";
                 if (dtAptitudeExamsDetails.Rows[0]["name"].ToString() != this.ASPxTextBox1.Text)
                 {
                     Data4 += String.Format(this.AcTrack.Rm_GetString("ChangedField", lang), this.AcTrack.Rm_GetString("Name", lang), dtAptitudeExamsDetails.Rows[0]["name"].ToString(), this.ASPxTextBox1.Text);
                 }
-                string msg4 = string.Format(this.AcTrack.Rm_GetString("ChangeAptitudeExam", "ES") + " " + Data4);
+                string msg4 = this.AcTrack.Rm_GetString("ChangeAptitudeExam", "ES") + " " + Data4;
 
                 this.AcTrack.addSystemAudit("4a6e396f-1d89-4f5d-b315-097aa408b857", msg + " " + msg2 + " " + msg3 + " " + msg4, this.AcTrack.Users.IdUser, "Portal");
                 this.ShowAlertBox(Resx.ChangedWithASuccess, "Success", "AptitudeExams.aspx");

@@ -132,10 +132,10 @@ public partial class AuxiliaryTables_CountriesDetails : BasePage
 				AcTrack.Param.AllAuxTab.Countries = AcTrack.Param.AllAuxTab.GetAllCountries();
 
 				// audit
-				string valuePT = string.Format(AcTrack.Rm_GetString("NewCountry", "PT") + " " + ASPxTextBox1.Text);
-				string valueEN = string.Format(AcTrack.Rm_GetString("NewCountry", "EN") + " " + ASPxTextBox1.Text);
-				string valueFR = string.Format(AcTrack.Rm_GetString("NewCountry", "FR") + " " + ASPxTextBox1.Text);
-				string valueES = string.Format(AcTrack.Rm_GetString("NewCountry", "ES") + " " + ASPxTextBox1.Text);
+				string valuePT = AcTrack.Rm_GetString("NewCountry", "PT") + " " + ASPxTextBox1.Text;
+				string valueEN = AcTrack.Rm_GetString("NewCountry", "EN") + " " + ASPxTextBox1.Text;
+				string valueFR = AcTrack.Rm_GetString("NewCountry", "FR") + " " + ASPxTextBox1.Text;
+				string valueES = AcTrack.Rm_GetString("NewCountry", "ES") + " " + ASPxTextBox1.Text;
 				AcTrack.addSystemAudit("4a6e396f-1d89-4f5d-b315-097aa408b855", valuePT + " " + valueEN + " " + valueFR + " " + valueES, AcTrack.Users.IdUser, "Portal");
 				ShowAlertBox(AccessLogic.Resources.Localization.Resx.DataSavedSuccessfully, "Success", "");
 				ASPxTextBox1.Text = "";
@@ -159,28 +159,28 @@ public partial class AuxiliaryTables_CountriesDetails : BasePage
 				{
 					valuePT += string.Format(AcTrack.Rm_GetString("ChangedField", lg), AcTrack.Rm_GetString("Name", lg), dtCountriesDetails.Rows[0]["name"].ToString(), ASPxTextBox1.Text);
 				}
-				valuePT = string.Format(AcTrack.Rm_GetString("ChangeCountry", lg) + " " + valuePT);
+				valuePT = AcTrack.Rm_GetString("ChangeCountry", lg) + " " + valuePT;
 				string valueEN = "";
 				lg = "EN";
 				if (dtCountriesDetails.Rows[0]["name"].ToString() != ASPxTextBox1.Text)
 				{
 					valueEN += string.Format(AcTrack.Rm_GetString("ChangedField", lg), AcTrack.Rm_GetString("Name", lg), dtCountriesDetails.Rows[0]["name"].ToString(), ASPxTextBox1.Text);
 				}
-				valueEN = string.Format(AcTrack.Rm_GetString("ChangeCountry", lg) + " " + valueEN);
+				valueEN = AcTrack.Rm_GetString("ChangeCountry", lg) + " " + valueEN;
 				string valueFR = "";
 				lg = "FR";
 				if (dtCountriesDetails.Rows[0]["name"].ToString() != ASPxTextBox1.Text)
 				{
 					valueFR += string.Format(AcTrack.Rm_GetString("ChangedField", lg), AcTrack.Rm_GetString("Name", lg), dtCountriesDetails.Rows[0]["name"].ToString(), ASPxTextBox1.Text);
 				}
-				valueFR = string.Format(AcTrack.Rm_GetString("ChangeCountry", lg) + " " + valueFR);
+				valueFR = AcTrack.Rm_GetString("ChangeCountry", lg) + " " + valueFR;
 				string valueES = "";
 				lg = "ES";
 				if (dtCountriesDetails.Rows[0]["name"].ToString() != ASPxTextBox1.Text)
 				{
 					valueES += string.Format(AcTrack.Rm_GetString("ChangedField", lg), AcTrack.Rm_GetString("Name", lg), dtCountriesDetails.Rows[0]["name"].ToString(), ASPxTextBox1.Text);
 				}
-				valueES = string.Format(AcTrack.Rm_GetString("ChangeCountry", lg) + " " + valueES);
+				valueES = AcTrack.Rm_GetString("ChangeCountry", lg) + " " + valueES;
 				AcTrack.addSystemAudit("4a6e396f-1d89-4f5d-b315-097aa408b857", valuePT + " " + valueEN + " " + valueFR + " " + valueES, AcTrack.Users.IdUser, "Portal");
 				//fim
 				ShowAlertBox(AccessLogic.Resources.Localization.Resx.ChangedWithASuccess, "Success", "Countries.aspx");

@@ -181,7 +181,7 @@ public partial class Warnings_AddWarning : BasePage
                     updatedatapt += String.Format(AcTrack.Rm_GetString("ChangedField", lang), AcTrack.Rm_GetString("MessageBody", lang), dtWarning.Rows[0]["description"].ToString(), ASPxMemo1.Text);
                 if (dtWarning.Rows[0]["publishDate"].ToString() != ASPxDateEditDatePublish.Text)
                     updatedatapt += String.Format(AcTrack.Rm_GetString("ChangedField", lang), AcTrack.Rm_GetString("PublicationDate", lang), dtWarning.Rows[0]["publishDate"].ToString(), ASPxDateEditDatePublish.Text);
-                string msgpt = String.Format(AcTrack.Rm_GetString("WarningChanged", lang) + " " + updatedatapt);
+                string msgpt = AcTrack.Rm_GetString("WarningChanged", lang) + " " + updatedatapt;
 
 
 
@@ -193,7 +193,7 @@ public partial class Warnings_AddWarning : BasePage
                     updatedataen += String.Format(AcTrack.Rm_GetString("ChangedField", lang), AcTrack.Rm_GetString("MessageBody", lang), dtWarning.Rows[0]["description"].ToString(), ASPxMemo1.Text);
                 if (dtWarning.Rows[0]["publishDate"].ToString() != ASPxDateEditDatePublish.Text)
                     updatedataen += String.Format(AcTrack.Rm_GetString("ChangedField", lang), AcTrack.Rm_GetString("PublicationDate", lang), dtWarning.Rows[0]["publishDate"].ToString(), ASPxDateEditDatePublish.Text);
-                string msgEN = String.Format(AcTrack.Rm_GetString("WarningChanged", lang) + " " + updatedataen);
+                string msgEN = AcTrack.Rm_GetString("WarningChanged", lang) + " " + updatedataen;
 
 
 
@@ -205,7 +205,7 @@ public partial class Warnings_AddWarning : BasePage
                     updatedatafr += String.Format(AcTrack.Rm_GetString("ChangedField", lang), AcTrack.Rm_GetString("MessageBody", lang), dtWarning.Rows[0]["description"].ToString(), ASPxMemo1.Text);
                 if (dtWarning.Rows[0]["publishDate"].ToString() != ASPxDateEditDatePublish.Text)
                     updatedatafr += String.Format(AcTrack.Rm_GetString("ChangedField", lang), AcTrack.Rm_GetString("PublicationDate", lang), dtWarning.Rows[0]["publishDate"].ToString(), ASPxDateEditDatePublish.Text);
-                string msgFR = String.Format(AcTrack.Rm_GetString("WarningChanged", lang) + " " + updatedatafr);
+                string msgFR = AcTrack.Rm_GetString("WarningChanged", lang) + " " + updatedatafr;
 
 
 
@@ -217,7 +217,7 @@ public partial class Warnings_AddWarning : BasePage
                     updatedataes += String.Format(AcTrack.Rm_GetString("ChangedField", lang), AcTrack.Rm_GetString("MessageBody", lang), dtWarning.Rows[0]["description"].ToString(), ASPxMemo1.Text);
                 if (dtWarning.Rows[0]["publishDate"].ToString() != ASPxDateEditDatePublish.Text)
                     updatedataes += String.Format(AcTrack.Rm_GetString("ChangedField", lang), AcTrack.Rm_GetString("PublicationDate", lang), dtWarning.Rows[0]["publishDate"].ToString(), ASPxDateEditDatePublish.Text);
-                string msgES = String.Format(AcTrack.Rm_GetString("WarningChanged", lang) + " " + updatedataes);
+                string msgES = AcTrack.Rm_GetString("WarningChanged", lang) + " " + updatedataes;
 
 
                 AcTrack.addSystemAudit("4a6e396f-1d89-4f5d-b315-097aa408b857", msgpt + " " + msgEN + " " + msgFR + " " + msgES, AcTrack.Users.IdUser, "Portal");
@@ -242,10 +242,10 @@ public partial class Warnings_AddWarning : BasePage
                     {
                         publishDate = DateTime.Now;
                     }
-                    string msgpt = String.Format(AcTrack.Rm_GetString("WarningCreated", "PT") + " " + ASPxTextBoxTitle.Text + " ; " + ASPxMemo1.Text + " ; " + ASPxDateEditDatePublish.Date);
-                    string msgEn = String.Format(AcTrack.Rm_GetString("WarningCreated", "EN") + " " + ASPxTextBoxTitle.Text + " ; " + ASPxMemo1.Text + " ; " + ASPxDateEditDatePublish.Date);
-                    string msgfr = String.Format(AcTrack.Rm_GetString("WarningCreated", "FR") + " " + ASPxTextBoxTitle.Text + " ; " + ASPxMemo1.Text + " ; " + ASPxDateEditDatePublish.Date);
-                    string msges = String.Format(AcTrack.Rm_GetString("WarningCreated", "ES") + " " + ASPxTextBoxTitle.Text + " ; " + ASPxMemo1.Text + " ; " + ASPxDateEditDatePublish.Date);
+                    string msgpt = AcTrack.Rm_GetString("WarningCreated", "PT") + " " + ASPxTextBoxTitle.Text + " ; " + ASPxMemo1.Text + " ; " + ASPxDateEditDatePublish.Date;
+                    string msgEn = AcTrack.Rm_GetString("WarningCreated", "EN") + " " + ASPxTextBoxTitle.Text + " ; " + ASPxMemo1.Text + " ; " + ASPxDateEditDatePublish.Date;
+                    string msgfr = AcTrack.Rm_GetString("WarningCreated", "FR") + " " + ASPxTextBoxTitle.Text + " ; " + ASPxMemo1.Text + " ; " + ASPxDateEditDatePublish.Date;
+                    string msges = AcTrack.Rm_GetString("WarningCreated", "ES") + " " + ASPxTextBoxTitle.Text + " ; " + ASPxMemo1.Text + " ; " + ASPxDateEditDatePublish.Date;
                     AcTrack.addSystemAudit("4a6e396f-1d89-4f5d-b315-097aa408b855", msgpt + " " + msgEn + " " + msgfr + " " + msges, AcTrack.Users.IdUser, "Portal");
                     string id = AcTrack.Param.AllAuxTab.InsertWarningAndEmployeeDeps(ASPxTextBoxTitle.Text, ASPxMemo1.Text, publishDate.Date, DateTime.Now, dtEmp);
 
