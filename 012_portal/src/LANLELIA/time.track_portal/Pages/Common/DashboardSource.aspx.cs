@@ -908,7 +908,7 @@ namespace time.track_portal.Common
                             else { ImageMovimentType = "../images/Devices/96x96/GRFF210.png"; connectedImage = "../images/desativado.png"; }
                         }
 
-                        dataSourceDevices = dataSourceDevices + "{\"ID\": \"" + dtDevices.Rows[i]["idDevices"].ToString() + "\",\"name\": \"" + dtDevices.Rows[i]["name"].ToString().Replace("\n", "").Replace("\t", "").Replace("\r", "") + "\", \"ImageMovimentType\": \"" + ImageMovimentType + "\", \"connectedImage\": \"" + connectedImage + "\", \"date\": \"" + date + "\"}";
+                        dataSourceDevices = dataSourceDevices + "{\"ID\": \"" + dtDevices.Rows[i]["idDevices"].ToString() + "\",\"name\": \"" + HttpUtility.JavaScriptStringEncode(dtDevices.Rows[i]["name"].ToString().Replace("\n", "").Replace("\t", "").Replace("\r", "")) + "\", \"ImageMovimentType\": \"" + ImageMovimentType + "\", \"connectedImage\": \"" + connectedImage + "\", \"date\": \"" + date + "\"}";
                     }
                 }
             }
@@ -959,7 +959,7 @@ namespace time.track_portal.Common
 
                         string conclusionDate = (dt.Rows[i]["conclusionDate"].ToString() != "") ? AccessUtils.AccessUtils.DateTimeToString(Convert.ToDateTime(dt.Rows[i]["conclusionDate"])) : "";
 
-                        dataSourceComms = dataSourceComms + "{\"ID\": \"" + dt.Rows[i]["idCommandsDevices"].ToString() + "\",\"name\": \"" + dt.Rows[i]["device"].ToString().Replace("\n", "").Replace("\t", "").Replace("\r", "")
+                        dataSourceComms = dataSourceComms + "{\"ID\": \"" + dt.Rows[i]["idCommandsDevices"].ToString() + "\",\"name\": \"" + HttpUtility.JavaScriptStringEncode(dt.Rows[i]["device"].ToString().Replace("\n", "").Replace("\t", "").Replace("\r", ""))
                             + "\",\"description\": \"" + dt.Rows[i]["description"].ToString().Replace("\n", "").Replace("\t", "").Replace("\r", "")
                             + "\",\"reqDate\": \"" + AccessUtils.AccessUtils.DateTimeToString(Convert.ToDateTime(dt.Rows[i]["requestDate"]))
                             + "\",\"conclusionDate\": \"" + conclusionDate
