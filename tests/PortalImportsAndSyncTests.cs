@@ -148,6 +148,19 @@ public class PortalImportsAndSyncTests : IClassFixture<PortalSite>
     }
 
     [Fact]
+    public void VisitorSentToOneDoorOfAnInBioGetsThatDoorOnly()
+    {
+        string id = System.Guid.NewGuid().ToString();
+        site.Sql("INSERT INTO Devices (idDevices, name, serialNumber, type, isAdms, updatedAt) VALUES ('" + id + "', 'G5Doors', 'G5Doors', '304014cd-fdd7-4996-ad41-fdcd0e1455f0', 1, NOW());" +
+                 "INSERT INTO DevicesInbioConfigurations VALUES ('" + id + "', 1, 'Door 1'), ('" + id + "', 2, 'Door 10'); INSERT INTO Visitors (idVisitors, number, name) VALUES (UUID(), 18, 'Dora Door')");
+        var browser = site.Administrator("Visitors");
+        string page = browser.Text(browser.Get("Visitors/VisitorsDeviceSync.aspx"));
+        Assert.Contains("AlertSuccess(", browser.Text(browser.Post("Visitors/VisitorsDeviceSync.aspx", new Dictionary<string, string> {
+            { P + "ASPxDropDownEdit1$listBox", Pick(page, "G5Doors - Door 10") }, { P + "ASPxGridView1$sel", Pick(page, "Dora Door") }, { P + "Button1", "" } })));
+        Assert.Equal("2", site.Query("SELECT parameters FROM CommandsDevices WHERE idDevices = '" + id + "'").Rows[0][0].ToString().Split('|')[7]);
+    }
+
+    [Fact]
     public void VisitorsSyncWithoutTheModuleIsRefused()
     {
         var browser = site.Administrator();

@@ -261,7 +261,7 @@ public partial class VisitorsDeviceSync : BasePage
 
                                     foreach (ListEditItem itemD in listBoxDevices.SelectedItems)
                                     {
-                                        if (itemD.Text.Contains(devName))
+                                        if (itemD.Text == devName)
                                         {
                                             switch (y)
                                             {
