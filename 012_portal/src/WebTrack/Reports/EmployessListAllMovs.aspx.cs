@@ -296,7 +296,9 @@ public class EmployeesListAllMovs : BasePage
             }
             
             if(dtMovs.Rows.Count==0){
-                ShowAlertBox(Resources.Localization.Resx.YouMustSelectAtLeastOneEmployee, "Error", "");
+                Session["EmployeesListAllMovs"] = null;
+                ReportViewer1.Report = null;
+                GenerateReport();
                 return;
             }
             GenerateReport();
