@@ -100,13 +100,14 @@ public class PortalImportsAndSyncTests : IClassFixture<PortalSite>
         Import(browser, "IntegrationExcel.aspx", 703, "Eva Export");
         browser.Get("Employees/AddNewEmployee.aspx");
         browser.Post("Employees/AddNewEmployee.aspx", PortalClient.Fields("ASPxTextBoxNumber", "706", "ASPxTextBoxName", "Rui Record", "ASPxRadioButtonListGender", "0",
-            "ASPxPageControl1$ASPxComboBoxRoles", "0", "ButtonSave", ""));
+            "ASPxPageControl1$ASPxComboBoxRoles", "0", "ASPxPageControl1$ASPxTextBoxPin", "4321", "ButtonSave", ""));
         foreach (string path in new[] { "IntegrationExcel.aspx", "Private/IntegrationExcelLC.aspx" })
         {
             browser.Get(path);
             var sheet = Download(browser, browser.Post(path, new Dictionary<string, string> { { P + "ASPxButtonExportCurrentExcel", "" } }));
             Assert.Contains(sheet.RowsUsed(), r => r.Cell(1).GetString() == "703" && r.Cell(2).GetString() == "Eva Export");
             Assert.Contains(sheet.RowsUsed(), r => r.Cell(1).GetString() == "706" && r.Cell(2).GetString() == "Rui Record");
+            Assert.DoesNotContain(sheet.CellsUsed(), c => c.GetString() == "4321");
         }
     }
 

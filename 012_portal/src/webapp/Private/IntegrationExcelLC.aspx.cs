@@ -676,7 +676,7 @@ public partial class IntegrationExcelLC : BasePage
                 }
 
                 string filePath = _uploadFile + "Downloads\\Excel";
-                string fullPath = filePath + "\\" + Resx.Employees + "_" + DateTime.Now.ToString("yyyy-MM-dd_HHmmss") + ".xlsx";
+                string fullPath = filePath + "\\" + Resx.Employees + "_" + DateTime.Now.ToString("yyyy-MM-dd_HHmmss") + "_" + AccessUtils.AccessUtils.RandomString(8) + ".xlsx";
                 AccessUtils.AccessUtils.Log.Debug("FileName: " + fullPath);
 
                 XLWorkbook wb = new XLWorkbook();
@@ -854,7 +854,7 @@ public partial class IntegrationExcelLC : BasePage
                                         dtEmployees.Rows[r]["personalMobilePhone"].ToString(), dtEmployees.Rows[r]["personalEmail"].ToString(), dtEmployees.Rows[r]["companyPhone"].ToString(),
                                         dtEmployees.Rows[r]["companyMobilePhone"].ToString(), dtEmployees.Rows[r]["companyEmail"].ToString(), Convert.ToInt32(dtEmployees.Rows[r]["enable"]),
                                         dtEmployees.Rows[r]["deviceName"].ToString(), "", "", "",
-                                        card, dtEmployees.Rows[r]["workCity"].ToString(), qrode, dtEmployees.Rows[r]["username"].ToString(), dtEmployees.Rows[r]["password"].ToString(),
+                                        card, dtEmployees.Rows[r]["workCity"].ToString(), qrode, dtEmployees.Rows[r]["username"].ToString(), "",
                                         dtEmployees.Rows[r]["companyName"].ToString(), dtEmployees.Rows[r]["insuranceType"].ToString(), dtEmployees.Rows[r]["insuranceCompany"].ToString(),
                                         dtEmployees.Rows[r]["insurancePolicy"].ToString(), insuranceStartDate, insuranceEndDate, dtEmployees.Rows[r]["aptitudeExam"].ToString(), exameDate, expirationDate, exitDate);
                 }
