@@ -838,7 +838,7 @@ public partial class IntegrationExcel : BasePage
 
     protected void UploadFile(object sender, EventArgs e)
     {
-        string fileName = FileUploadDocument.FileName;
+        string fileName = Path.GetFileName(FileUploadDocument.FileName);
         string extension = Path.GetExtension(fileName).ToLowerInvariant();
         if (extension != ".xls" && extension != ".xlsx" && extension != ".xlsm" && extension != ".xlsb")
         {

@@ -591,7 +591,7 @@ public partial class IntegrationExcelLC : BasePage
 
     protected void UploadFile(object sender, EventArgs e)
     {
-        string fileName = FileUploadDocument.FileName;
+        string fileName = Path.GetFileName(FileUploadDocument.FileName);
         string originalFile = tempPath + "\\" + fileName;
         FileUploadDocument.SaveAs(originalFile);
 

@@ -352,7 +352,7 @@ public partial class Warnings_AddWarning : BasePage
         if (!uploadedFile.IsValid)
             return String.Empty;
 
-        string fileName = uploadedFile.FileName;
+        string fileName = Path.GetFileName(uploadedFile.FileName);
 
         string resultFilePath = warningPath + "\\" + fileName;
 
@@ -362,7 +362,7 @@ public partial class Warnings_AddWarning : BasePage
 
     protected void UploadFile(object sender, EventArgs e)
     {
-        string filename = FileUpload1.FileName;
+        string filename = Path.GetFileName(FileUpload1.FileName);
 
         string resultFilePath = warningPath + "\\" + filename;
 
