@@ -100,13 +100,14 @@ public class PortalImportsAndSyncTests : IClassFixture<PortalSite>
         Import(browser, "IntegrationExcel.aspx", 703, "Eva Export");
         browser.Get("Employees/AddNewEmployee.aspx");
         browser.Post("Employees/AddNewEmployee.aspx", PortalClient.Fields("ASPxTextBoxNumber", "706", "ASPxTextBoxName", "Rui Record", "ASPxRadioButtonListGender", "0",
-            "ASPxPageControl1$ASPxComboBoxRoles", "0", "ButtonSave", ""));
+            "ASPxPageControl1$ASPxComboBoxRoles", "0", "ASPxPageControl1$ASPxTextBoxPin", "4321", "ButtonSave", ""));
         foreach (string path in new[] { "IntegrationExcel.aspx", "Private/IntegrationExcelLC.aspx" })
         {
             browser.Get(path);
             var sheet = Download(browser, browser.Post(path, new Dictionary<string, string> { { P + "ASPxButtonExportCurrentExcel", "" } }));
             Assert.Contains(sheet.RowsUsed(), r => r.Cell(1).GetString() == "703" && r.Cell(2).GetString() == "Eva Export");
             Assert.Contains(sheet.RowsUsed(), r => r.Cell(1).GetString() == "706" && r.Cell(2).GetString() == "Rui Record");
+            Assert.DoesNotContain(sheet.CellsUsed(), c => c.GetString() == "4321");
         }
     }
 
@@ -145,6 +146,19 @@ public class PortalImportsAndSyncTests : IClassFixture<PortalSite>
     {
         site.Sql("INSERT INTO Visitors (idVisitors, number, name) VALUES (UUID(), 13, 'Vera Visit')");
         Assert.Contains("DATA UPDATE USERINFO PIN=13\tName=Vera Visit", Sync(site.Administrator("Visitors"), "Visitors/VisitorsDeviceSync.aspx", "Vera Visit", false));
+    }
+
+    [Fact]
+    public void VisitorSentToOneDoorOfAnInBioGetsThatDoorOnly()
+    {
+        string id = System.Guid.NewGuid().ToString();
+        site.Sql("INSERT INTO Devices (idDevices, name, serialNumber, type, isAdms, updatedAt) VALUES ('" + id + "', 'G5Doors', 'G5Doors', '304014cd-fdd7-4996-ad41-fdcd0e1455f0', 1, NOW());" +
+                 "INSERT INTO DevicesInbioConfigurations VALUES ('" + id + "', 1, 'Door 1'), ('" + id + "', 2, 'Door 10'); INSERT INTO Visitors (idVisitors, number, name) VALUES (UUID(), 18, 'Dora Door')");
+        var browser = site.Administrator("Visitors");
+        string page = browser.Text(browser.Get("Visitors/VisitorsDeviceSync.aspx"));
+        Assert.Contains("AlertSuccess(", browser.Text(browser.Post("Visitors/VisitorsDeviceSync.aspx", new Dictionary<string, string> {
+            { P + "ASPxDropDownEdit1$listBox", Pick(page, "G5Doors - Door 10") }, { P + "ASPxGridView1$sel", Pick(page, "Dora Door") }, { P + "Button1", "" } })));
+        Assert.Equal("2", site.Query("SELECT parameters FROM CommandsDevices WHERE idDevices = '" + id + "'").Rows[0][0].ToString().Split('|')[7]);
     }
 
     [Fact]

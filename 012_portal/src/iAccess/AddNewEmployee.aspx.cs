@@ -569,10 +569,10 @@ public class AddNewEmployee : BasePage
     {
         try
         {
-            string action_PT = string.Format(AcTrack.Rm_GetString("Employee", "PT") + " " + drEmpDetail["name"].ToString());
-            string action_EN = string.Format(AcTrack.Rm_GetString("Employee", "EN") + " " + drEmpDetail["name"].ToString());
-            string action_FR = string.Format(AcTrack.Rm_GetString("Employee", "FR") + " " + drEmpDetail["name"].ToString());
-            string action_ES = string.Format(AcTrack.Rm_GetString("Employee", "ES") + " " + drEmpDetail["name"].ToString());
+            string action_PT = AcTrack.Rm_GetString("Employee", "PT") + " " + drEmpDetail["name"].ToString();
+            string action_EN = AcTrack.Rm_GetString("Employee", "EN") + " " + drEmpDetail["name"].ToString();
+            string action_FR = AcTrack.Rm_GetString("Employee", "FR") + " " + drEmpDetail["name"].ToString();
+            string action_ES = AcTrack.Rm_GetString("Employee", "ES") + " " + drEmpDetail["name"].ToString();
 
             AcTrack.addSystemAudit("4a6e396f-1d89-4f5d-b315-097aa408b856", action_PT + " " + action_EN + " " + action_FR + " " + action_ES, AcTrack.Users.IdUser, "Portal");
 
@@ -823,8 +823,8 @@ public class AddNewEmployee : BasePage
                 Session.Add("UserIDEdit", dt_utilizador.Rows[0]["idUsers"].ToString());
                 ((ASPxTextBox)ASPxTextBoxUsername).Text = dt_utilizador.Rows[0]["username"].ToString();
                 ((ASPxTextBox)ASPxTextBoxUsernameAD).Text = dt_utilizador.Rows[0]["usernameAD"].ToString();
-                ((ASPxTextBox)ASPxTextBoxPassword).Text = dt_utilizador.Rows[0]["password"].ToString();
-                ((ASPxTextBox)ASPxTextBoxRePassword).Text = dt_utilizador.Rows[0]["password"].ToString();
+                ((ASPxTextBox)ASPxTextBoxPassword).Text = string.Empty;
+                ((ASPxTextBox)ASPxTextBoxRePassword).Text = string.Empty;
                 try
                 {
                     ASPxCheckBoxAutomaticApproval.Checked = Convert.ToBoolean(dt_utilizador.Rows[0]["automaticApproval"]);
@@ -1251,6 +1251,9 @@ public class AddNewEmployee : BasePage
 
     private void UpdateUser()
     {
+        DataTable dtUserEdit = AcTrack.Users.GetUserDataByIdEmployee(idEmployee);
+        if (dtUserEdit != null && dtUserEdit.Rows.Count > 0)
+            Session["UserIDEdit"] = dtUserEdit.Rows[0]["idUsers"].ToString();
         int returnVal = AcTrack.Users.ChangeUsers(((ASPxTextBox)ASPxTextBoxName).Text, ((ASPxTextBox)ASPxTextBoxPersonalEmail).Text, ((ASPxTextBox)ASPxTextBoxUsername).Text, true, ((ASPxTextBox)ASPxTextBoxNumber).Text, idEmployee, Session["UserIDEdit"].ToString());
         if (returnVal >= 0)
         {
@@ -1652,17 +1655,12 @@ public class AddNewEmployee : BasePage
                     else
                     {
                         DataTable dt_Comp = AcTrack.Users.GetUserDataByIdEmployee(idEmployee);
-                        if (dt_Comp != null)
+                        if (dt_Comp != null && dt_Comp.Rows.Count > 0)
                         {
-                            if (dt_Comp.Rows.Count > 0)
-                            {
-                                UpdateUser();
-                            }
-                            else
-                                AddUsers();
+                            UpdateUser();
                         }
-
-                        ShowAlertBox(AccessLogic.Resources.Localization.Resx.SuccessfullyUpdatedEmployee, "Success", "ListEmployees.aspx");
+                        else
+                            ShowAlertBox(AccessLogic.Resources.Localization.Resx.SuccessfullyUpdatedEmployee, "Success", "ListEmployees.aspx");
                     }
                 }
                 else
@@ -1700,18 +1698,18 @@ public class AddNewEmployee : BasePage
             String action_FR = "";
             String action_ES = "";
             string auditPin = pin == "" ? "" : "****";
-            String data = string.Format(AcTrack.Rm_GetString("EmployeeCreated", "PT") + " " + ASPxTextBoxNumber.Text + " ; " + ((ASPxTextBox)ASPxTextBoxName).Text + " ; " + ((ASPxRadioButtonList)ASPxRadioButtonListGender).SelectedItem.Text + " ; " + dateBirth.ToString() + " ; " + ((ASPxDropDownEdit)ddNodes).Text + " ; " +
+            String data = AcTrack.Rm_GetString("EmployeeCreated", "PT") + " " + ASPxTextBoxNumber.Text + " ; " + ((ASPxTextBox)ASPxTextBoxName).Text + " ; " + ((ASPxRadioButtonList)ASPxRadioButtonListGender).SelectedItem.Text + " ; " + dateBirth.ToString() + " ; " + ((ASPxDropDownEdit)ddNodes).Text + " ; " +
                 ASPxTextBoxFiscalNumberInt.ToString() + " ; " + ASPxTextBoxIdentityTicketInt.ToString() + " ; " + dt_ticketdate.ToString() + " ; " + ASPxComboBoxIdentityTicketPlaceStr + " ; " + ASPxTextBoxIdentityTicketStr + " ; " + ASPxComboBoxPassportCountryStr + " ; " + dt_EntryDate.ToString() + " ; " + ASPxComboBoxNationalityStr + " ; " + ((ASPxMemo)ASPxMemoAddress).Text + " ; " + ((ASPxTextBox)ASPxTextBoxPostalCode).Text + " ; " + ((ASPxTextBox)ASPxTextBoxCompanyCellPhone).Text + " ; " + ASPxComboBoxCityStr + " ; " + ASPxComboBoxCountryStr + " ; " + ((ASPxTextBox)ASPxTextBoxHousePhone).Text + " ; " + ((ASPxTextBox)ASPxTextBoxMobilePhone).Text + " ; " + ((ASPxTextBox)ASPxTextBoxPersonalEmail).Text + " ; " + ((ASPxTextBox)ASPxTextBoxCompanyPhone).Text + " ; " + ((ASPxTextBox)ASPxTextBoxCompanyEmail).Text + " ; " + auditPin + " ; " + ((ASPxTextBox)ASPxTextBoxEmergencyContactName1).Text + " ; " + ((ASPxTextBox)ASPxTextBoxEmergencyContact1).Text + " ; " + ((ASPxTextBox)ASPxTextBoxEmergencyContactName2).Text + " ; " + ((ASPxTextBox)ASPxTextBoxEmergencyContact2).Text + " ; " + ((ASPxTextBox)ASPxTextBoxBloodType).Text + " ; " + ((ASPxMemo)ASPxMemoNotes).Text + " ; " +
-                ((ASPxTextBox)ASPxTextBoxSocialSecurity).Text + " ; " + ((ASPxTextBox)ASPxTextBoxDeviceName).Text + " ; " + ASPxComboBoxPrivilege.SelectedItem.Text + " ; " + action_PT, Array.Empty<object>());
-            String data_EN = string.Format(AcTrack.Rm_GetString("EmployeeCreated", "EN") + " " + ASPxTextBoxNumber.Text + " ; " + ((ASPxTextBox)ASPxTextBoxName).Text + " ; " + ((ASPxRadioButtonList)ASPxRadioButtonListGender).SelectedItem.Text + " ; " + dateBirth.ToString() + " ; " + ((ASPxDropDownEdit)ddNodes).Text + " ; " +
+                ((ASPxTextBox)ASPxTextBoxSocialSecurity).Text + " ; " + ((ASPxTextBox)ASPxTextBoxDeviceName).Text + " ; " + ASPxComboBoxPrivilege.SelectedItem.Text + " ; " + action_PT;
+            String data_EN = AcTrack.Rm_GetString("EmployeeCreated", "EN") + " " + ASPxTextBoxNumber.Text + " ; " + ((ASPxTextBox)ASPxTextBoxName).Text + " ; " + ((ASPxRadioButtonList)ASPxRadioButtonListGender).SelectedItem.Text + " ; " + dateBirth.ToString() + " ; " + ((ASPxDropDownEdit)ddNodes).Text + " ; " +
                 ASPxTextBoxFiscalNumberInt.ToString() + " ; " + ASPxTextBoxIdentityTicketInt.ToString() + " ; " + dt_ticketdate.ToString() + " ; " + ASPxComboBoxIdentityTicketPlaceStr + " ; " + ASPxTextBoxIdentityTicketStr + " ; " + ASPxComboBoxPassportCountryStr + " ; " + dt_EntryDate.ToString() + " ; " + ASPxComboBoxNationalityStr + " ; " + ((ASPxMemo)ASPxMemoAddress).Text + " ; " + ((ASPxTextBox)ASPxTextBoxPostalCode).Text + " ; " + ((ASPxTextBox)ASPxTextBoxCompanyCellPhone).Text + " ; " + ASPxComboBoxCityStr + " ; " + ASPxComboBoxCountryStr + " ; " + ((ASPxTextBox)ASPxTextBoxHousePhone).Text + " ; " + ((ASPxTextBox)ASPxTextBoxMobilePhone).Text + " ; " + ((ASPxTextBox)ASPxTextBoxPersonalEmail).Text + " ; " + ((ASPxTextBox)ASPxTextBoxCompanyPhone).Text + " ; " + ((ASPxTextBox)ASPxTextBoxCompanyEmail).Text + " ; " + auditPin + " ; " + ((ASPxTextBox)ASPxTextBoxEmergencyContactName1).Text + " ; " + ((ASPxTextBox)ASPxTextBoxEmergencyContact1).Text + " ; " + ((ASPxTextBox)ASPxTextBoxEmergencyContactName2).Text + " ; " + ((ASPxTextBox)ASPxTextBoxEmergencyContact2).Text + " ; " + ((ASPxTextBox)ASPxTextBoxBloodType).Text + " ; " + ((ASPxMemo)ASPxMemoNotes).Text + " ; " +
-                ((ASPxTextBox)ASPxTextBoxSocialSecurity).Text + " ; " + ((ASPxTextBox)ASPxTextBoxDeviceName).Text + " ; " + ASPxComboBoxPrivilege.SelectedItem.Text + " ; " + action_EN, Array.Empty<object>());
-            String data_FR = string.Format(AcTrack.Rm_GetString("EmployeeCreated", "FR") + " " + ASPxTextBoxNumber.Text + " ; " + ((ASPxTextBox)ASPxTextBoxName).Text + " ; " + ((ASPxRadioButtonList)ASPxRadioButtonListGender).SelectedItem.Text + " ; " + dateBirth.ToString() + " ; " + ((ASPxDropDownEdit)ddNodes).Text + " ; " +
+                ((ASPxTextBox)ASPxTextBoxSocialSecurity).Text + " ; " + ((ASPxTextBox)ASPxTextBoxDeviceName).Text + " ; " + ASPxComboBoxPrivilege.SelectedItem.Text + " ; " + action_EN;
+            String data_FR = AcTrack.Rm_GetString("EmployeeCreated", "FR") + " " + ASPxTextBoxNumber.Text + " ; " + ((ASPxTextBox)ASPxTextBoxName).Text + " ; " + ((ASPxRadioButtonList)ASPxRadioButtonListGender).SelectedItem.Text + " ; " + dateBirth.ToString() + " ; " + ((ASPxDropDownEdit)ddNodes).Text + " ; " +
                 ASPxTextBoxFiscalNumberInt.ToString() + " ; " + ASPxTextBoxIdentityTicketInt.ToString() + " ; " + dt_ticketdate.ToString() + " ; " + ASPxComboBoxIdentityTicketPlaceStr + " ; " + ASPxTextBoxIdentityTicketStr + " ; " + ASPxComboBoxPassportCountryStr + " ; " + dt_EntryDate.ToString() + " ; " + ASPxComboBoxNationalityStr + " ; " + ((ASPxMemo)ASPxMemoAddress).Text + " ; " + ((ASPxTextBox)ASPxTextBoxPostalCode).Text + " ; " + ((ASPxTextBox)ASPxTextBoxCompanyCellPhone).Text + " ; " + ASPxComboBoxCityStr + " ; " + ASPxComboBoxCountryStr + " ; " + ((ASPxTextBox)ASPxTextBoxHousePhone).Text + " ; " + ((ASPxTextBox)ASPxTextBoxMobilePhone).Text + " ; " + ((ASPxTextBox)ASPxTextBoxPersonalEmail).Text + " ; " + ((ASPxTextBox)ASPxTextBoxCompanyPhone).Text + " ; " + ((ASPxTextBox)ASPxTextBoxCompanyEmail).Text + " ; " + auditPin + " ; " + ((ASPxTextBox)ASPxTextBoxEmergencyContactName1).Text + " ; " + ((ASPxTextBox)ASPxTextBoxEmergencyContact1).Text + " ; " + ((ASPxTextBox)ASPxTextBoxEmergencyContactName2).Text + " ; " + ((ASPxTextBox)ASPxTextBoxEmergencyContact2).Text + " ; " + ((ASPxTextBox)ASPxTextBoxBloodType).Text + " ; " + ((ASPxMemo)ASPxMemoNotes).Text + " ; " +
-                ((ASPxTextBox)ASPxTextBoxSocialSecurity).Text + " ; " + ((ASPxTextBox)ASPxTextBoxDeviceName).Text + " ; " + ASPxComboBoxPrivilege.SelectedItem.Text + " ; " + action_FR, Array.Empty<object>());
-            String data_ES = string.Format(AcTrack.Rm_GetString("EmployeeCreated", "ES") + " " + ASPxTextBoxNumber.Text + " ; " + ((ASPxTextBox)ASPxTextBoxName).Text + " ; " + ((ASPxRadioButtonList)ASPxRadioButtonListGender).SelectedItem.Text + " ; " + dateBirth.ToString() + " ; " + ((ASPxDropDownEdit)ddNodes).Text + " ; " +
+                ((ASPxTextBox)ASPxTextBoxSocialSecurity).Text + " ; " + ((ASPxTextBox)ASPxTextBoxDeviceName).Text + " ; " + ASPxComboBoxPrivilege.SelectedItem.Text + " ; " + action_FR;
+            String data_ES = AcTrack.Rm_GetString("EmployeeCreated", "ES") + " " + ASPxTextBoxNumber.Text + " ; " + ((ASPxTextBox)ASPxTextBoxName).Text + " ; " + ((ASPxRadioButtonList)ASPxRadioButtonListGender).SelectedItem.Text + " ; " + dateBirth.ToString() + " ; " + ((ASPxDropDownEdit)ddNodes).Text + " ; " +
                 ASPxTextBoxFiscalNumberInt.ToString() + " ; " + ASPxTextBoxIdentityTicketInt.ToString() + " ; " + dt_ticketdate.ToString() + " ; " + ASPxComboBoxIdentityTicketPlaceStr + " ; " + ASPxTextBoxIdentityTicketStr + " ; " + ASPxComboBoxPassportCountryStr + " ; " + dt_EntryDate.ToString() + " ; " + ASPxComboBoxNationalityStr + " ; " + ((ASPxMemo)ASPxMemoAddress).Text + " ; " + ((ASPxTextBox)ASPxTextBoxPostalCode).Text + " ; " + ((ASPxTextBox)ASPxTextBoxCompanyCellPhone).Text + " ; " + ASPxComboBoxCityStr + " ; " + ASPxComboBoxCountryStr + " ; " + ((ASPxTextBox)ASPxTextBoxHousePhone).Text + " ; " + ((ASPxTextBox)ASPxTextBoxMobilePhone).Text + " ; " + ((ASPxTextBox)ASPxTextBoxPersonalEmail).Text + " ; " + ((ASPxTextBox)ASPxTextBoxCompanyPhone).Text + " ; " + ((ASPxTextBox)ASPxTextBoxCompanyEmail).Text + " ; " + auditPin + " ; " + ((ASPxTextBox)ASPxTextBoxEmergencyContactName1).Text + " ; " + ((ASPxTextBox)ASPxTextBoxEmergencyContact1).Text + " ; " + ((ASPxTextBox)ASPxTextBoxEmergencyContactName2).Text + " ; " + ((ASPxTextBox)ASPxTextBoxEmergencyContact2).Text + " ; " + ((ASPxTextBox)ASPxTextBoxBloodType).Text + " ; " + ((ASPxMemo)ASPxMemoNotes).Text + " ; " +
-                ((ASPxTextBox)ASPxTextBoxSocialSecurity).Text + " ; " + ((ASPxTextBox)ASPxTextBoxDeviceName).Text + " ; " + ASPxComboBoxPrivilege.SelectedItem.Text + " ; " + action_ES, Array.Empty<object>());
+                ((ASPxTextBox)ASPxTextBoxSocialSecurity).Text + " ; " + ((ASPxTextBox)ASPxTextBoxDeviceName).Text + " ; " + ASPxComboBoxPrivilege.SelectedItem.Text + " ; " + action_ES;
             AcTrack.addSystemAudit("4a6e396f-1d89-4f5d-b315-097aa408b855", data + " " + data_EN + " " + data_FR + " " + data_ES, AcTrack.Users.IdUser, "Portal");
 
             string resultId = AcTrack.Employees.AddOrUpdateEmployee(ASPxTextBoxNumberInt, ((ASPxTextBox)ASPxTextBoxName).Text, ((ASPxRadioButtonList)ASPxRadioButtonListGender).SelectedIndex, dateBirth, idNewdepartment, ASPxTextBoxFiscalNumberInt, ASPxTextBoxIdentityTicketInt, dt_ticketdate, ASPxComboBoxIdentityTicketPlaceStr, ASPxTextBoxIdentityTicketStr, ASPxComboBoxPassportCountryStr, dt_EntryDate, ASPxComboBoxNationalityStr, ((ASPxMemo)ASPxMemoAddress).Text, ((ASPxTextBox)ASPxTextBoxPostalCode).Text, ((ASPxTextBox)ASPxTextBoxCompanyCellPhone).Text, ASPxComboBoxCityStr, ASPxComboBoxCountryStr, ((ASPxTextBox)ASPxTextBoxHousePhone).Text, ((ASPxTextBox)ASPxTextBoxMobilePhone).Text, ((ASPxTextBox)ASPxTextBoxPersonalEmail).Text, ((ASPxTextBox)ASPxTextBoxCompanyPhone).Text, ((ASPxTextBox)ASPxTextBoxCompanyEmail).Text, pin, sessionPhotoFileName, ((ASPxTextBox)ASPxTextBoxEmergencyContactName1).Text, ((ASPxTextBox)ASPxTextBoxEmergencyContact1).Text, ((ASPxTextBox)ASPxTextBoxEmergencyContactName2).Text, ((ASPxTextBox)ASPxTextBoxEmergencyContact2).Text, ((ASPxTextBox)ASPxTextBoxBloodType).Text, true, ((ASPxMemo)ASPxMemoNotes).Text, idEmployee, true, ((ASPxTextBox)ASPxTextBoxSocialSecurity).Text, ((ASPxTextBox)ASPxTextBoxDeviceName).Text, true, DateTime.Now, true, true, ((ASPxTextBox)ASPxTextBoxDeviceNumber).Text, ASPxComboBoxPrivilege.SelectedIndex, ((ASPxTextBox)ASPxTextBoxCompanyName).Text, ((ASPxTextBox)ASPxTextBoxInsuranceType).Text, ((ASPxTextBox)ASPxTextBoxInsuranceCompany).Text, ((ASPxTextBox)ASPxTextBoxInsurancePolicy).Text, ASPxDateEditInsuranceStartDate.Date, ASPxDateEditInsuranceEndDate.Date, ASPxDateEditExitDate.Date, ASPxDateEditA1.Date, ASPxCheckBoxgenerateRandomQrcode.Checked);
@@ -1865,7 +1863,7 @@ public class AddNewEmployee : BasePage
 
     protected void UploadFile(object sender, EventArgs e)
     {
-        string filename = FileUpload1.FileName;
+        string filename = Guid.NewGuid().ToString("N") + ".jpg";
         string path = DataLayer.Pictures;
         if (DataLayer.UseCloud)
         {

@@ -237,7 +237,7 @@ namespace time.track_portal.Common
                                 AccessUtils.AccessUtils.Log.Error("buildDataSourceBirthday error: " + ex.Message, ex);
                             }
 
-                            dataSourceBirthday += "{\"ID\": \"" + empID + "\", \"Name\": \"" + name + "\", \"Department\": \"" + depName + "\", \"MovimentDate\": \"" + movimentDate + "\", \"MovimentHour\": \"" + movimentHour + "\", \"Age\": \"" + age + "\", \"EmployeePhoto\": \"" + imagePathEmployee + "\"}";
+                            dataSourceBirthday += "{\"ID\": \"" + empID + "\", \"Name\": \"" + HttpUtility.JavaScriptStringEncode(name) + "\", \"Department\": \"" + HttpUtility.JavaScriptStringEncode(depName) + "\", \"MovimentDate\": \"" + movimentDate + "\", \"MovimentHour\": \"" + movimentHour + "\", \"Age\": \"" + age + "\", \"EmployeePhoto\": \"" + imagePathEmployee + "\"}";
                         }
                     }
                 }
@@ -465,7 +465,7 @@ namespace time.track_portal.Common
 
                     string zone = "";
 
-                    dataSourceMoviments = dataSourceMoviments + "{\"ID\": \"" + idMovimentPortal + "\",\"idEmployee\": \"" + idEmployee + "\",\"divMovimentType\": \"" + classDivMovimentType + "\", \"Name\": \"" + name + "\", \"Schedule\": \"" + strSchedule + "\", \"MovimentType\": \"" + movimentTypeName + "\", \"ImageMovimentType\": \"" + imageMovimentType + "\", \"MovimentDate\": \"" + movimentDate + "\", \"MovimentHour\": \"" + movimentHour + "\", \"Device\": \"" + device + "\", \"Coordinates\": \"" + newCoordinates + "\", \"CoordinatesImg\": \"" + imageCoord + "\", \"EmployeePhoto\": \"" + imagePathEmployee + "\", \"Zone\": \"" + zone + "\"}";
+                    dataSourceMoviments = dataSourceMoviments + "{\"ID\": \"" + idMovimentPortal + "\",\"idEmployee\": \"" + idEmployee + "\",\"divMovimentType\": \"" + classDivMovimentType + "\", \"Name\": \"" + HttpUtility.JavaScriptStringEncode(name) + "\", \"Schedule\": \"" + strSchedule + "\", \"MovimentType\": \"" + movimentTypeName + "\", \"ImageMovimentType\": \"" + imageMovimentType + "\", \"MovimentDate\": \"" + movimentDate + "\", \"MovimentHour\": \"" + movimentHour + "\", \"Device\": \"" + HttpUtility.JavaScriptStringEncode(device) + "\", \"Coordinates\": \"" + newCoordinates + "\", \"CoordinatesImg\": \"" + imageCoord + "\", \"EmployeePhoto\": \"" + imagePathEmployee + "\", \"Zone\": \"" + zone + "\"}";
                 }
             }
         }
@@ -908,7 +908,7 @@ namespace time.track_portal.Common
                             else { ImageMovimentType = "../images/Devices/96x96/GRFF210.png"; connectedImage = "../images/desativado.png"; }
                         }
 
-                        dataSourceDevices = dataSourceDevices + "{\"ID\": \"" + dtDevices.Rows[i]["idDevices"].ToString() + "\",\"name\": \"" + dtDevices.Rows[i]["name"].ToString().Replace("\n", "").Replace("\t", "").Replace("\r", "") + "\", \"ImageMovimentType\": \"" + ImageMovimentType + "\", \"connectedImage\": \"" + connectedImage + "\", \"date\": \"" + date + "\"}";
+                        dataSourceDevices = dataSourceDevices + "{\"ID\": \"" + dtDevices.Rows[i]["idDevices"].ToString() + "\",\"name\": \"" + HttpUtility.JavaScriptStringEncode(dtDevices.Rows[i]["name"].ToString().Replace("\n", "").Replace("\t", "").Replace("\r", "")) + "\", \"ImageMovimentType\": \"" + ImageMovimentType + "\", \"connectedImage\": \"" + connectedImage + "\", \"date\": \"" + date + "\"}";
                     }
                 }
             }
@@ -959,7 +959,7 @@ namespace time.track_portal.Common
 
                         string conclusionDate = (dt.Rows[i]["conclusionDate"].ToString() != "") ? AccessUtils.AccessUtils.DateTimeToString(Convert.ToDateTime(dt.Rows[i]["conclusionDate"])) : "";
 
-                        dataSourceComms = dataSourceComms + "{\"ID\": \"" + dt.Rows[i]["idCommandsDevices"].ToString() + "\",\"name\": \"" + dt.Rows[i]["device"].ToString().Replace("\n", "").Replace("\t", "").Replace("\r", "")
+                        dataSourceComms = dataSourceComms + "{\"ID\": \"" + dt.Rows[i]["idCommandsDevices"].ToString() + "\",\"name\": \"" + HttpUtility.JavaScriptStringEncode(dt.Rows[i]["device"].ToString().Replace("\n", "").Replace("\t", "").Replace("\r", ""))
                             + "\",\"description\": \"" + dt.Rows[i]["description"].ToString().Replace("\n", "").Replace("\t", "").Replace("\r", "")
                             + "\",\"reqDate\": \"" + AccessUtils.AccessUtils.DateTimeToString(Convert.ToDateTime(dt.Rows[i]["requestDate"]))
                             + "\",\"conclusionDate\": \"" + conclusionDate
