@@ -219,7 +219,7 @@ namespace AcEmployees
             _dtDevices.Rows.InsertAt(row, 0);
         }
 
-        private void doSomething(string idDevices)
+        private void AddDeviceHourCounts(string idDevices)
         {
             DateTime StartDate = this.ASPxDateEditStart.Date, EndDate;
 
@@ -373,7 +373,7 @@ namespace AcEmployees
                             idDevices.Add(id);
                         }
 
-                        doSomething(string.Format("'{0}'", id));
+                        AddDeviceHourCounts(string.Format("'{0}'", id));
 
                     }
 

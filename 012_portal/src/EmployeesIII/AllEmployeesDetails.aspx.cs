@@ -208,7 +208,7 @@ using DevExpress.Web.ASPxTreeList;
                 for (int i = 0; i < employeesReport.Rows.Count; i++)
                 {
                     string idEmployee = employeesReport.Rows[i]["idEmployees"].ToString();
-                    doSomething(idEmployee);
+                    AddEmployeeSchedules(idEmployee);
                 }
             }
             catch (Exception ex)
@@ -231,7 +231,7 @@ using DevExpress.Web.ASPxTreeList;
             return selectedRows[0];
         }
 
-        private void doSomething(String idEmployee)
+        private void AddEmployeeSchedules(String idEmployee)
         {
             DataRow rwEmp = GetEmployeeInfo(LoggedEmployeeEmployees, idEmployee);
             if (rwEmp != null)

@@ -249,7 +249,7 @@ public partial class DeviceAccess : BasePage
         }
     }
 
-    private void doSomething(string deviceId, int doorId)
+    private void AddDeviceMovements(string deviceId, int doorId)
     {
         DateTime startDate = ASPxDateEditStart.Date.Date;
         DateTime endDate = ASPxDateEditEnd.Date.Date.AddDays(1);
@@ -400,7 +400,7 @@ public partial class DeviceAccess : BasePage
                     deviceIds.Add(deviceId);
                 }
 
-                doSomething(deviceId, doorId);
+                AddDeviceMovements(deviceId, doorId);
             }
 
             if (dtDeviceAccess.Rows.Count == 0)

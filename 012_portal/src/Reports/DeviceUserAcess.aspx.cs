@@ -226,7 +226,7 @@ public class DeviceUserAcess : AccessUtils.BasePage
         return rows[0];
     }
 
-    private void doSomething(string idEmployee)
+    private void AddEmployeeAccesses(string idEmployee)
     {
 
         //obtem os dados do employee
@@ -394,7 +394,7 @@ public class DeviceUserAcess : AccessUtils.BasePage
             foreach (DevExpress.Web.ASPxTreeList.TreeListNode n in TreeDeps.GetSelectedNodes())
             {
 
-                if (LoggedEmployeeEmployees.Select(string.Format("idEmployees = '{0}'", (n.Key ?? string.Empty).Replace("'", "''"))).Length != 0) doSomething(n.Key);
+                if (LoggedEmployeeEmployees.Select(string.Format("idEmployees = '{0}'", (n.Key ?? string.Empty).Replace("'", "''"))).Length != 0) AddEmployeeAccesses(n.Key);
             }
 
             if (emplToShow.Rows.Count == 0)

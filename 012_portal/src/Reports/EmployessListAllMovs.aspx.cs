@@ -182,7 +182,7 @@ public class EmployeesListAllMovs : BasePage
         dtMovs.Columns.Add("movimentDirection", typeof(string));
     }
 
-    private void doSomething(string idEmployee)
+    private void AddEmployeeMovements(string idEmployee)
     {
         try{
             
@@ -291,7 +291,7 @@ public class EmployeesListAllMovs : BasePage
             foreach (TreeListNode node in TreeDeps.GetSelectedNodes()){
                 DataRow[] resultados = LoggedEmployeeEmployees.Select(string.Format("idEmployees = '{0}'", node.Key));
                 if(resultados.Length>0){
-                    doSomething(node.Key); 
+                    AddEmployeeMovements(node.Key); 
                 }
             }
             

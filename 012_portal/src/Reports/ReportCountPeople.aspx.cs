@@ -188,7 +188,7 @@ public partial class ReportCountPeople : BasePage
         _dtDevices.Rows.InsertAt(dr, 0);
     }
 
-    private void doSomething(string deviceId, string name)
+    private void AddDeviceCounts(string deviceId, string name)
     {
         for (DateTime date = ASPxDateEditStart.Date.Date; date < ASPxDateEditEnd.Date.Date.AddDays(1);
             date = date.AddDays(1))
@@ -263,13 +263,13 @@ public partial class ReportCountPeople : BasePage
                     deviceId = deviceId.Split(' ')[0];
                     if (!devicesLocationSelected.Contains(deviceId))
                     {
-                        doSomething(deviceId, item.Text);
+                        AddDeviceCounts(deviceId, item.Text);
                     }
                 }
                 else
                 {
                     devicesLocationSelected.Add(deviceId);
-                    doSomething(deviceId, item.Text);
+                    AddDeviceCounts(deviceId, item.Text);
                 }
 
             }

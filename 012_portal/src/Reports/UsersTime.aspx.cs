@@ -254,7 +254,7 @@ public class UsersTime : BasePage
     /// <summary>
     ///     Método principal de criação do relatório
     /// </summary>
-    private void doSomething(string idEmployee)
+    private void AddEmployeeTimes(string idEmployee)
     {
         // Obter as informações do utilizador selecionado para preencher a tabela do relatório
         var employee = GetEmployeeInfo(idEmployee);
@@ -433,7 +433,7 @@ public class UsersTime : BasePage
             {
                 if (LoggedEmployeeEmployees.Select(string.Format("idEmployees = '{0}'", item.Key)).Length != 0)
                 {
-                    doSomething(item.Key);
+                    AddEmployeeTimes(item.Key);
                 }
             }
 
