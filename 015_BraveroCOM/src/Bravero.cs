@@ -227,9 +227,9 @@ namespace Bravero
 
         private void ArrBlock_INITIALIZE ()
         {
-            this.arrBlock[1].ReTxEnTMO = false;
-            this.arrBlock[2].ReTxEnTMO = false;
-            this.arrBlock[3].ReTxEnTMO = false;
+            this.arrBlock[SCAN].ReTxEnTMO = false;
+            this.arrBlock[CFG].ReTxEnTMO = false;
+            this.arrBlock[RESET1].ReTxEnTMO = false;
         }
 
         private void AllBlockOfNode_Reset ()
@@ -255,7 +255,7 @@ namespace Bravero
         private byte RESET1_HotReset (string sHWAddress)
         {
             byte result = 0;
-            if (this.arrNode.bytEstatGlobal[3] != 0)
+            if (this.arrNode.bytEstatGlobal[RESET1] != 0)
             {
                 result = 10;
             }
@@ -281,8 +281,8 @@ namespace Bravero
                 }
                 while (!(index > 5));
                 Trama = Trama + Conversions.ToString((char)0) + Conversions.ToString((char)0) + Conversions.ToString((char)0) + Conversions.ToString((char)0);
-                this.GlobalStart(3);
-                this.LocalStart(3);
+                this.GlobalStart(RESET1);
+                this.LocalStart(RESET1);
                 EnviaTrama(Trama);
             }
             return result;
@@ -291,13 +291,13 @@ namespace Bravero
         private byte SCAN_Search (bool bBroadCast)
         {
             byte result = 0;
-            if (this.arrNode.bytEstatGlobal[1] != 0)
+            if (this.arrNode.bytEstatGlobal[SCAN] != 0)
             {
                 result = 10;
             }
             if (result == 0)
             {
-                this.GlobalStart(1);
+                this.GlobalStart(SCAN);
                 string sTrama = Conversions.ToString((char)1);
                 byte index = 1;
                 do
@@ -321,8 +321,8 @@ namespace Bravero
                     index = checked((byte)(index + 1));
                 }
                 while (!(index > 33));
-                this.GlobalStart(1);
-                this.LocalStart(1);
+                this.GlobalStart(SCAN);
+                this.LocalStart(SCAN);
                 EnviaTrama(sTrama);
             }
             return result;
@@ -334,8 +334,8 @@ namespace Bravero
             bool result = false;
             if (Operators.CompareString(Strings.Mid(sTrama, 1, 1), Conversions.ToString((char)2), false) == 0)
             {
-                this.LocalStop(1);
-                this.GlobalStop(1);
+                this.LocalStop(SCAN);
+                this.GlobalStop(SCAN);
                 this.Str2Info(sTrama, ref pInfo);
                 if (AnsSearchEvent != null)
                 {
@@ -349,7 +349,7 @@ namespace Bravero
         private byte CFG_Configure (string sMAC, string sConfig)
         {
             byte result = 0;
-            if (this.arrNode.bytEstatGlobal[2] != 0)
+            if (this.arrNode.bytEstatGlobal[CFG] != 0)
             {
                 result = 10;
             }
@@ -413,7 +413,7 @@ namespace Bravero
             }
             if (result == 0)
             {
-                this.GlobalStart(2);
+                this.GlobalStart(CFG);
                 string sTrama = Conversions.ToString((char)3);
                 int index = 1;
                 do
@@ -442,13 +442,13 @@ namespace Bravero
                 sTrama = sTrama + Conversions.ToString((char)0) + Conversions.ToString((char)0) + Conversions.ToString((char)0) + Conversions.ToString((char)0);
                 if (bWaitAnswer)
                 {
-                    this.GlobalStart(2);
-                    this.LocalStart(2);
+                    this.GlobalStart(CFG);
+                    this.LocalStart(CFG);
                 }
                 else
                 {
-                    this.GlobalStop(2);
-                    this.LocalStop(2);
+                    this.GlobalStop(CFG);
+                    this.LocalStop(CFG);
                 }
                 EnviaTrama(sTrama);
             }
@@ -459,7 +459,7 @@ namespace Bravero
         {
             string sRet = "";
             bool result = false;
-            if (Operators.CompareString(Strings.Mid(sTrama, 1, 1), Conversions.ToString((char)4), false) == 0 && this.LocalStop(2) && this.GlobalStop(2))
+            if (Operators.CompareString(Strings.Mid(sTrama, 1, 1), Conversions.ToString((char)4), false) == 0 && this.LocalStop(CFG) && this.GlobalStop(CFG))
             {
                 this.Str2Cfg(sTrama, ref sRet, true);
                 if (AnsConfigureEvent != null)
@@ -474,7 +474,7 @@ namespace Bravero
         private byte DESC_WriteDesc (string sMAC, string sDesc)
         {
             byte result = 0;
-            if (this.arrNode.bytEstatGlobal[4] != 0)
+            if (this.arrNode.bytEstatGlobal[DESC] != 0)
             {
                 result = 10;
             }
@@ -495,7 +495,7 @@ namespace Bravero
             }
             if (result == 0)
             {
-                this.GlobalStart(4);
+                this.GlobalStart(DESC);
                 string Trama = Conversions.ToString((char)13);
                 int index = 1;
                 do
@@ -520,8 +520,8 @@ namespace Bravero
                 }
                 while (!(index > 5));
                 Trama = Trama + Conversions.ToString((char)0) + Conversions.ToString((char)0) + Conversions.ToString((char)0) + Conversions.ToString((char)0);
-                this.GlobalStart(4);
-                this.LocalStart(4);
+                this.GlobalStart(DESC);
+                this.LocalStart(DESC);
                 EnviaTrama(Trama);
             }
             return result;
@@ -530,7 +530,7 @@ namespace Bravero
         private bool DESC_Event (string sTrama)
         {
             bool result = false;
-            if (Operators.CompareString(Strings.Mid(sTrama, 1, 1), Conversions.ToString((char)14), false) == 0 && this.LocalStop(4) && this.GlobalStop(4))
+            if (Operators.CompareString(Strings.Mid(sTrama, 1, 1), Conversions.ToString((char)14), false) == 0 && this.LocalStop(DESC) && this.GlobalStop(DESC))
             {
                 if (AnsWriteDescriptionEvent != null)
                 {
@@ -544,14 +544,14 @@ namespace Bravero
         private byte ESP_SendTrama (string sTrama)
         {
             byte result = 0;
-            if (this.arrNode.bytEstatGlobal[5] != 0)
+            if (this.arrNode.bytEstatGlobal[ESP] != 0)
             {
                 result = 10;
             }
             if (result == 0)
             {
-                this.GlobalStart(5);
-                this.LocalStart(5);
+                this.GlobalStart(ESP);
+                this.LocalStart(ESP);
                 EnviaTrama(sTrama);
             }
             return result;
@@ -560,7 +560,7 @@ namespace Bravero
         private bool ESP_Event (string sTrama)
         {
             bool result = false;
-            if (this.LocalStop(5) && this.GlobalStop(5))
+            if (this.LocalStop(ESP) && this.GlobalStop(ESP))
             {
                 if (AnsSendTramaEvent != null)
                 {
