@@ -383,7 +383,7 @@ public class AddNewEmployee : BasePage
                 }
                 else
                 {
-                    ((ASPxTextBox)ASPxTextBoxPin).Text = "";
+                    ASPxTextBoxPin.Text = "";
                     if (AcTrack.HasReachedUsersLimit(0))
                     {
                         ButtonSave.Enabled = false;
@@ -577,79 +577,79 @@ public class AddNewEmployee : BasePage
             AcTrack.addSystemAudit("4a6e396f-1d89-4f5d-b315-097aa408b856", action_PT + " " + action_EN + " " + action_FR + " " + action_ES, AcTrack.Users.IdUser, "Portal");
 
             numberEmployee = drEmpDetail["number"].ToString();
-            ((ASPxTextBox)ASPxTextBoxNumber).Text = drEmpDetail["number"].ToString();
-            ((ASPxTextBox)ASPxTextBoxName).Text = drEmpDetail["name"].ToString();
-            ((ASPxMemo)ASPxMemoNotes).Text = drEmpDetail["notes"].ToString();
+            ASPxTextBoxNumber.Text = drEmpDetail["number"].ToString();
+            ASPxTextBoxName.Text = drEmpDetail["name"].ToString();
+            ASPxMemoNotes.Text = drEmpDetail["notes"].ToString();
 
             ASPxDateEditDateBirth.Date = Convert.ToDateTime(drEmpDetail["dateBirth"]).Date;
             ASPxDateEditEntryDate.Date = Convert.ToDateTime(drEmpDetail["joinDate"]);
             ASPxDateEditExitDate.Date = Convert.ToDateTime(drEmpDetail["exitDate"]);
 
-            ((ASPxTextBox)ASPxTextBoxIdentityTicket).Text = CheckZeroValueAndCorrect(drEmpDetail["identityTicket"].ToString());
-            ((ASPxTextBox)ASPxTextBoxIdentityTicket2).Text = CheckZeroValueAndCorrect(drEmpDetail["passportNumber"].ToString());
+            ASPxTextBoxIdentityTicket.Text = CheckZeroValueAndCorrect(drEmpDetail["identityTicket"].ToString());
+            ASPxTextBoxIdentityTicket2.Text = CheckZeroValueAndCorrect(drEmpDetail["passportNumber"].ToString());
 
-            ((ASPxComboBox)ASPxComboBoxIdentityTicketPlace).Value = drEmpDetail["identityTicketCity"].ToString();
+            ASPxComboBoxIdentityTicketPlace.Value = drEmpDetail["identityTicketCity"].ToString();
 
-            ((ASPxTextBox)ASPxTextBoxFiscalNumber).Text = CheckZeroValueAndCorrect(drEmpDetail["fiscalNumber"].ToString());
-            ((ASPxMemo)ASPxMemoAddress).Text = drEmpDetail["address"].ToString();
-            ((ASPxTextBox)ASPxTextBoxPostalCode).Text = drEmpDetail["postalCode"].ToString();
-            ((ASPxTextBox)ASPxTextBoxHousePhone).Text = drEmpDetail["personalHousePhone"].ToString();
-            ((ASPxTextBox)ASPxTextBoxPersonalEmail).Text = drEmpDetail["personalEmail"].ToString();
+            ASPxTextBoxFiscalNumber.Text = CheckZeroValueAndCorrect(drEmpDetail["fiscalNumber"].ToString());
+            ASPxMemoAddress.Text = drEmpDetail["address"].ToString();
+            ASPxTextBoxPostalCode.Text = drEmpDetail["postalCode"].ToString();
+            ASPxTextBoxHousePhone.Text = drEmpDetail["personalHousePhone"].ToString();
+            ASPxTextBoxPersonalEmail.Text = drEmpDetail["personalEmail"].ToString();
 
-            ((ASPxRadioButtonList)ASPxRadioButtonListGender).SelectedIndex = Convert.ToInt32(drEmpDetail["gender"]);
+            ASPxRadioButtonListGender.SelectedIndex = Convert.ToInt32(drEmpDetail["gender"]);
 
             ASPxLabelAgeShow.Text = CalculateYearsToDate(Convert.ToDateTime(drEmpDetail["dateBirth"]), false).ToString();
             ASPxLabelServiceShow.Text = CalculateYearsToDate(Convert.ToDateTime(drEmpDetail["joinDate"]), true).ToString();
 
             ASPxDateEditIdentityTicketDate.Date = Convert.ToDateTime(drEmpDetail["identityTicketDate"]);
 
-            ((ASPxComboBox)ASPxComboBoxNationality).Value = drEmpDetail["nationality"].ToString();
-            ((ASPxComboBox)ASPxComboBoxPassportCountry).Value = drEmpDetail["passportCountry"].ToString();
-            ((ASPxComboBox)ASPxComboBoxCountry).Value = drEmpDetail["country"].ToString();
+            ASPxComboBoxNationality.Value = drEmpDetail["nationality"].ToString();
+            ASPxComboBoxPassportCountry.Value = drEmpDetail["passportCountry"].ToString();
+            ASPxComboBoxCountry.Value = drEmpDetail["country"].ToString();
 
-            ((ASPxTextBox)ASPxTextBoxSocialSecurity).Text = drEmpDetail["socialSecurity"].ToString();
-            ((ASPxTextBox)ASPxTextBoxPin).Text = drEmpDetail["password"].ToString();
+            ASPxTextBoxSocialSecurity.Text = drEmpDetail["socialSecurity"].ToString();
+            ASPxTextBoxPin.Text = drEmpDetail["password"].ToString();
             pin = drEmpDetail["password"].ToString();
 
-            ((ASPxTextBox)ASPxTextBoxDeviceName).Text = drEmpDetail["deviceName"].ToString();
+            ASPxTextBoxDeviceName.Text = drEmpDetail["deviceName"].ToString();
 
-            if (((ASPxTextBox)ASPxTextBoxDeviceName).Text == string.Empty)
+            if (ASPxTextBoxDeviceName.Text == string.Empty)
             {
                 string name = drEmpDetail["name"].ToString();
                 string[] allNames = name.Split(' ');
                 if (allNames.Length > 1)
-                    ((ASPxTextBox)ASPxTextBoxDeviceName).Text = allNames[0] + " " + allNames[allNames.Length - 1];
+                    ASPxTextBoxDeviceName.Text = allNames[0] + " " + allNames[allNames.Length - 1];
                 else
-                    ((ASPxTextBox)ASPxTextBoxDeviceName).Text = name;
+                    ASPxTextBoxDeviceName.Text = name;
 
             }
 
-            ((ASPxTextBox)ASPxTextBoxDeviceNumber).Text = drEmpDetail["deviceNumber"].ToString();
+            ASPxTextBoxDeviceNumber.Text = drEmpDetail["deviceNumber"].ToString();
 
 
-            ((ASPxComboBox)ASPxComboBoxCity).Value = drEmpDetail["city"].ToString();
-            ((ASPxTextBox)ASPxTextBoxMobilePhone).Text = drEmpDetail["personalMobilePhone"].ToString();
+            ASPxComboBoxCity.Value = drEmpDetail["city"].ToString();
+            ASPxTextBoxMobilePhone.Text = drEmpDetail["personalMobilePhone"].ToString();
 
-            ((ASPxTextBox)ASPxTextBoxCompanyCellPhone).Text = drEmpDetail["companyMobilePhone"].ToString();
-            ((ASPxTextBox)ASPxTextBoxCompanyPhone).Text = drEmpDetail["companyPhone"].ToString();
-            ((ASPxTextBox)ASPxTextBoxCompanyEmail).Text = drEmpDetail["companyEmail"].ToString();
+            ASPxTextBoxCompanyCellPhone.Text = drEmpDetail["companyMobilePhone"].ToString();
+            ASPxTextBoxCompanyPhone.Text = drEmpDetail["companyPhone"].ToString();
+            ASPxTextBoxCompanyEmail.Text = drEmpDetail["companyEmail"].ToString();
 
-            ((ASPxTextBox)ASPxTextBoxEmergencyContactName1).Text = drEmpDetail["emergencyName1"].ToString();
-            ((ASPxTextBox)ASPxTextBoxEmergencyContact1).Text = drEmpDetail["emergencyPhone1"].ToString();
-            ((ASPxTextBox)ASPxTextBoxEmergencyContactName2).Text = drEmpDetail["emergencyName2"].ToString();
-            ((ASPxTextBox)ASPxTextBoxEmergencyContact2).Text = drEmpDetail["emergencyPhone2"].ToString();
+            ASPxTextBoxEmergencyContactName1.Text = drEmpDetail["emergencyName1"].ToString();
+            ASPxTextBoxEmergencyContact1.Text = drEmpDetail["emergencyPhone1"].ToString();
+            ASPxTextBoxEmergencyContactName2.Text = drEmpDetail["emergencyName2"].ToString();
+            ASPxTextBoxEmergencyContact2.Text = drEmpDetail["emergencyPhone2"].ToString();
 
-            ((ASPxTextBox)ASPxTextBoxBloodType).Text = drEmpDetail["bloodType"].ToString();
+            ASPxTextBoxBloodType.Text = drEmpDetail["bloodType"].ToString();
 
 
             idDepartmentMine = drEmpDetail["idDepartment"].ToString();
 
             ASPxComboBoxPrivilege.SelectedIndex = Convert.ToInt32(drEmpDetail["devicePrivilege"]);
 
-            ((ASPxTextBox)ASPxTextBoxCompanyName).Text = drEmpDetail["companyName"].ToString();
-            ((ASPxTextBox)ASPxTextBoxInsuranceType).Text = drEmpDetail["insuranceType"].ToString();
-            ((ASPxTextBox)ASPxTextBoxInsuranceCompany).Text = drEmpDetail["insuranceCompany"].ToString();
-            ((ASPxTextBox)ASPxTextBoxInsurancePolicy).Text = drEmpDetail["insurancePolicy"].ToString();
+            ASPxTextBoxCompanyName.Text = drEmpDetail["companyName"].ToString();
+            ASPxTextBoxInsuranceType.Text = drEmpDetail["insuranceType"].ToString();
+            ASPxTextBoxInsuranceCompany.Text = drEmpDetail["insuranceCompany"].ToString();
+            ASPxTextBoxInsurancePolicy.Text = drEmpDetail["insurancePolicy"].ToString();
 
             ASPxDateEditInsuranceStartDate.Date = Convert.ToDateTime(drEmpDetail["insuranceStartDate"]);
             ASPxDateEditInsuranceEndDate.Date = Convert.ToDateTime(drEmpDetail["insuranceEndDate"]);
@@ -660,14 +660,14 @@ public class AddNewEmployee : BasePage
 
             DataRow[] myDep = AcTrack.Users.Departments.DtUserDeparments.Select(string.Format("idDepartment = '{0}'", drEmpDetail["idDepartment"].ToString()));
             if (myDep.Length > 0)
-                ((ASPxDropDownEdit)ddNodes).Text = myDep[0]["name"].ToString();
+                ddNodes.Text = myDep[0]["name"].ToString();
             else
-                ((ASPxDropDownEdit)ddNodes).Text = "";
+                ddNodes.Text = "";
 
 
-            if (mine && ((ASPxDropDownEdit)ddNodes).Text == "")
+            if (mine && ddNodes.Text == "")
             {
-                ((ASPxDropDownEdit)ddNodes).Text = drEmpDetail["depName"].ToString();
+                ddNodes.Text = drEmpDetail["depName"].ToString();
             }
 
             try
@@ -755,7 +755,7 @@ public class AddNewEmployee : BasePage
                     idRfidCard = dtRFID_Card.Rows[0]["idRFIDCards"].ToString();
                     if (dtRFID_Card.Rows[0]["number"].ToString() != "-1")
                     {
-                        ((ASPxTextBox)ASPxTextBoxCardNumber).Text = dtRFID_Card.Rows[0]["number"].ToString();
+                        ASPxTextBoxCardNumber.Text = dtRFID_Card.Rows[0]["number"].ToString();
                         ASPxCheckBoxActive.Checked = Convert.ToBoolean(dtRFID_Card.Rows[0]["active"]);
                     }
                 }
@@ -770,13 +770,13 @@ public class AddNewEmployee : BasePage
             if (dtQRCode != null && dtQRCode.Rows.Count > 0)
             {
                 qrCodeImage = Bytes2Bitmap((byte[])dtQRCode.Rows[0]["imageBytes"]);
-                ((ASPxTextBox)ASPxTextBoxQRCode).Text = dtQRCode.Rows[0]["imageName"].ToString();
-                qrCodeOriginal = ((ASPxTextBox)ASPxTextBoxQRCode).Text;
+                ASPxTextBoxQRCode.Text = dtQRCode.Rows[0]["imageName"].ToString();
+                qrCodeOriginal = ASPxTextBoxQRCode.Text;
             }
             else
             {
                 qrCodeImage = null;
-                ((ASPxTextBox)ASPxTextBoxQRCode).Text = "";
+                ASPxTextBoxQRCode.Text = "";
                 qrCodeOriginal = "";
             }
 
@@ -802,7 +802,7 @@ public class AddNewEmployee : BasePage
                     else
                         itemGroup.Selected = false;
                 }
-                ((ASPxDropDownEdit)ASPxDropDownEditGroups).Text = associateGroup;
+                ASPxDropDownEditGroups.Text = associateGroup;
             }
 
         }
@@ -821,10 +821,10 @@ public class AddNewEmployee : BasePage
             if (dt_utilizador.Rows.Count != 0)
             {
                 Session.Add("UserIDEdit", dt_utilizador.Rows[0]["idUsers"].ToString());
-                ((ASPxTextBox)ASPxTextBoxUsername).Text = dt_utilizador.Rows[0]["username"].ToString();
-                ((ASPxTextBox)ASPxTextBoxUsernameAD).Text = dt_utilizador.Rows[0]["usernameAD"].ToString();
-                ((ASPxTextBox)ASPxTextBoxPassword).Text = string.Empty;
-                ((ASPxTextBox)ASPxTextBoxRePassword).Text = string.Empty;
+                ASPxTextBoxUsername.Text = dt_utilizador.Rows[0]["username"].ToString();
+                ASPxTextBoxUsernameAD.Text = dt_utilizador.Rows[0]["usernameAD"].ToString();
+                ASPxTextBoxPassword.Text = string.Empty;
+                ASPxTextBoxRePassword.Text = string.Empty;
                 try
                 {
                     ASPxCheckBoxAutomaticApproval.Checked = Convert.ToBoolean(dt_utilizador.Rows[0]["automaticApproval"]);
@@ -851,7 +851,7 @@ public class AddNewEmployee : BasePage
                     ASPxCheckBoxAdminApproval.Checked = false;
                 }
 
-                ((ASPxTextBox)ASPxTextBoxPassword).Text = "pass";
+                ASPxTextBoxPassword.Text = "pass";
                 if (dt_utilizador.Rows[0]["password"].ToString().CompareTo(string.Empty) == 0)
                     Session.Add("PasswordEdit", "_1");
                 else
@@ -906,9 +906,9 @@ public class AddNewEmployee : BasePage
             }
             else
             {
-                ((ASPxTextBox)ASPxTextBoxUsername).Text = string.Empty;
-                ((ASPxTextBox)ASPxTextBoxPassword).Text = string.Empty;
-                ((ASPxTextBox)ASPxTextBoxRePassword).Text = string.Empty;
+                ASPxTextBoxUsername.Text = string.Empty;
+                ASPxTextBoxPassword.Text = string.Empty;
+                ASPxTextBoxRePassword.Text = string.Empty;
 
                 HasUser = 0;
 
@@ -1217,7 +1217,7 @@ public class AddNewEmployee : BasePage
 
     private void AddUsers()
     {
-        string _idUsersU = AcTrack.Users.AddUsers(((ASPxTextBox)ASPxTextBoxName).Text, ((ASPxTextBox)ASPxTextBoxPersonalEmail).Text, ((ASPxTextBox)ASPxTextBoxUsername).Text, ((ASPxTextBox)ASPxTextBoxPassword).Text, true, ((ASPxTextBox)ASPxTextBoxMobilePhone).Text, idEmployee);
+        string _idUsersU = AcTrack.Users.AddUsers(ASPxTextBoxName.Text, ASPxTextBoxPersonalEmail.Text, ASPxTextBoxUsername.Text, ASPxTextBoxPassword.Text, true, ASPxTextBoxMobilePhone.Text, idEmployee);
 
         if (_idUsersU != "0" && _idUsersU != "-1")
         {
@@ -1254,7 +1254,7 @@ public class AddNewEmployee : BasePage
         DataTable dtUserEdit = AcTrack.Users.GetUserDataByIdEmployee(idEmployee);
         if (dtUserEdit != null && dtUserEdit.Rows.Count > 0)
             Session["UserIDEdit"] = dtUserEdit.Rows[0]["idUsers"].ToString();
-        int returnVal = AcTrack.Users.ChangeUsers(((ASPxTextBox)ASPxTextBoxName).Text, ((ASPxTextBox)ASPxTextBoxPersonalEmail).Text, ((ASPxTextBox)ASPxTextBoxUsername).Text, true, ((ASPxTextBox)ASPxTextBoxNumber).Text, idEmployee, Session["UserIDEdit"].ToString());
+        int returnVal = AcTrack.Users.ChangeUsers(ASPxTextBoxName.Text, ASPxTextBoxPersonalEmail.Text, ASPxTextBoxUsername.Text, true, ASPxTextBoxNumber.Text, idEmployee, Session["UserIDEdit"].ToString());
         if (returnVal >= 0)
         {
             if (AcTrack.Users.DelUserRoles(Session["UserIDEdit"].ToString()) + AcTrack.Roles.AddUserRoles(Session["UserIDEdit"].ToString(), ((ListEditItem)ASPxComboBoxRoles.SelectedItem).Value.ToString()) >= 0)
@@ -1276,15 +1276,15 @@ public class AddNewEmployee : BasePage
                         AcTrack.Users.addUsersDevices(Session["UserIDEdit"].ToString(), item.Value.ToString());
                     }
 
-                    if (Session["PasswordEdit"].ToString().CompareTo(((ASPxTextBox)ASPxTextBoxPassword).Text) != 0 && ((ASPxTextBox)ASPxTextBoxPassword).Text.CompareTo(string.Empty) != 0 && ((ASPxTextBox)ASPxTextBoxRePassword).Text.CompareTo(string.Empty) != 0)
+                    if (Session["PasswordEdit"].ToString().CompareTo(ASPxTextBoxPassword.Text) != 0 && ASPxTextBoxPassword.Text.CompareTo(string.Empty) != 0 && ASPxTextBoxRePassword.Text.CompareTo(string.Empty) != 0)
                     {
-                        if (((ASPxTextBox)ASPxTextBoxPassword).Text.CompareTo(((ASPxTextBox)ASPxTextBoxRePassword).Text) != 0)
+                        if (ASPxTextBoxPassword.Text.CompareTo(ASPxTextBoxRePassword.Text) != 0)
                         {
                             ShowAlertBox(AccessLogic.Resources.Localization.Resx.ThePasswordsDoNotMatch, "Warning", "");
                         }
                         else
                         {
-                            int retPass = AcTrack.Users.ChangeUsersPass(Session["UserIDEdit"].ToString(), ((ASPxTextBox)ASPxTextBoxPassword).Text);
+                            int retPass = AcTrack.Users.ChangeUsersPass(Session["UserIDEdit"].ToString(), ASPxTextBoxPassword.Text);
                             if (retPass >= 0)
                             {
                                 ShowAlertBox(AccessLogic.Resources.Localization.Resx.SuccessfullyUpdatedEmployee, "Success", "ListEmployees.aspx");
@@ -1304,18 +1304,18 @@ public class AddNewEmployee : BasePage
 
     protected void TreeDeps_NodeClick(object source, DevExpress.Web.TreeViewNodeEventArgs e)
     {
-        ((ASPxDropDownEdit)ddNodes).Text = e.Node.Text;
+        ddNodes.Text = e.Node.Text;
     }
 
     protected void ButtonApagar_Click(object sender, EventArgs e)
     {
-        if (((ASPxRadioButtonList)ASPxRadioButtonListGender).SelectedIndex == 0)
+        if (ASPxRadioButtonListGender.SelectedIndex == 0)
         {
             ASPxImagePhoto.ImageUrl = "../images/defaultMen.gif";
             sessionPhotoFileName = string.Empty;
         }
         else
-            if (((ASPxRadioButtonList)ASPxRadioButtonListGender).SelectedIndex == 1)
+            if (ASPxRadioButtonListGender.SelectedIndex == 1)
         {
             ASPxImagePhoto.ImageUrl = "../MakeThumbnail.aspx?photoName=defaultWomen.gif";
             sessionPhotoFileName = string.Empty;
@@ -1342,13 +1342,13 @@ public class AddNewEmployee : BasePage
 
     protected void ButtonSave_Click(object sender, EventArgs e)
     {
-        if (((ASPxTextBox)ASPxTextBoxNumber).Text == "")
+        if (ASPxTextBoxNumber.Text == "")
         {
             ShowAlertBox(AccessLogic.Resources.Localization.Resx.YouHaveToFillInTheNumberField, "Warning", "");
             return;
         }
 
-        if (((ASPxTextBox)ASPxTextBoxName).Text == "")
+        if (ASPxTextBoxName.Text == "")
         {
             ShowAlertBox(AccessLogic.Resources.Localization.Resx.YouHaveToFillInTheNameField, "Warning", "");
             return;
@@ -1356,7 +1356,7 @@ public class AddNewEmployee : BasePage
 
 
         int ASPxTextBoxNumberInt = -1;
-        string ASPxTextBoxIdentityTicketStr = ((ASPxTextBox)ASPxTextBoxIdentityTicket2).Text;
+        string ASPxTextBoxIdentityTicketStr = ASPxTextBoxIdentityTicket2.Text;
         string ASPxTextBoxFiscalNumberInt = "-1";
         string ASPxTextBoxIdentityTicketInt = "-1";
         string ASPxComboBoxIdentityTicketPlaceStr = "34e64f4f-07a3-4723-a660-27a1eef32f0d";
@@ -1371,7 +1371,7 @@ public class AddNewEmployee : BasePage
 
         try
         {
-            ASPxTextBoxNumberInt = Convert.ToInt32(((ASPxTextBox)ASPxTextBoxNumber).Text);
+            ASPxTextBoxNumberInt = Convert.ToInt32(ASPxTextBoxNumber.Text);
         }
         catch (Exception)
         {
@@ -1381,7 +1381,7 @@ public class AddNewEmployee : BasePage
 
         if (sessionPhotoFileName == string.Empty)
         {
-            if (((ASPxRadioButtonList)ASPxRadioButtonListGender).SelectedIndex == 1)
+            if (ASPxRadioButtonListGender.SelectedIndex == 1)
             {
                 sessionPhotoFileName = "defaultWomen.gif";
             }
@@ -1394,7 +1394,7 @@ public class AddNewEmployee : BasePage
         {
             try
             {
-                dateBirth = Convert.ToDateTime(((ASPxDateEdit)ASPxDateEditDateBirth).Text).Date;
+                dateBirth = Convert.ToDateTime(ASPxDateEditDateBirth.Text).Date;
             }
             catch (Exception)
             {
@@ -1404,18 +1404,18 @@ public class AddNewEmployee : BasePage
         {
             try
             {
-                dt_EntryDate = Convert.ToDateTime(((ASPxDateEdit)ASPxDateEditEntryDate).Text);
+                dt_EntryDate = Convert.ToDateTime(ASPxDateEditEntryDate.Text);
             }
             catch (Exception)
             {
             }
         }
 
-        ASPxTextBoxIdentityTicketInt = ((ASPxTextBox)ASPxTextBoxIdentityTicket).Text;
+        ASPxTextBoxIdentityTicketInt = ASPxTextBoxIdentityTicket.Text;
         {
             try
             {
-                dt_ticketdate = Convert.ToDateTime(((ASPxDateEdit)ASPxDateEditIdentityTicketDate).Text);
+                dt_ticketdate = Convert.ToDateTime(ASPxDateEditIdentityTicketDate.Text);
             }
             catch (Exception)
             {
@@ -1426,18 +1426,7 @@ public class AddNewEmployee : BasePage
         {
             try
             {
-                ASPxComboBoxIdentityTicketPlaceStr = ((ListEditItem)((ASPxComboBox)ASPxComboBoxIdentityTicketPlace).SelectedItem).Value.ToString();
-
-            }
-            catch (Exception)
-            {
-            }
-        }
-
-        {
-            try
-            {
-                ASPxComboBoxCityStr = ((ListEditItem)((ASPxComboBox)ASPxComboBoxCity).SelectedItem).Value.ToString();
+                ASPxComboBoxIdentityTicketPlaceStr = ((ListEditItem)ASPxComboBoxIdentityTicketPlace.SelectedItem).Value.ToString();
 
             }
             catch (Exception)
@@ -1448,7 +1437,8 @@ public class AddNewEmployee : BasePage
         {
             try
             {
-                ASPxTextBoxFiscalNumberInt = ((ASPxTextBox)ASPxTextBoxFiscalNumber).Text;
+                ASPxComboBoxCityStr = ((ListEditItem)ASPxComboBoxCity.SelectedItem).Value.ToString();
+
             }
             catch (Exception)
             {
@@ -1458,7 +1448,7 @@ public class AddNewEmployee : BasePage
         {
             try
             {
-                ASPxComboBoxCountryStr = ((ListEditItem)((ASPxComboBox)ASPxComboBoxCountry).SelectedItem).Value.ToString();
+                ASPxTextBoxFiscalNumberInt = ASPxTextBoxFiscalNumber.Text;
             }
             catch (Exception)
             {
@@ -1468,7 +1458,7 @@ public class AddNewEmployee : BasePage
         {
             try
             {
-                ASPxComboBoxPassportCountryStr = ((ListEditItem)((ASPxComboBox)ASPxComboBoxPassportCountry).SelectedItem).Value.ToString();
+                ASPxComboBoxCountryStr = ((ListEditItem)ASPxComboBoxCountry.SelectedItem).Value.ToString();
             }
             catch (Exception)
             {
@@ -1478,7 +1468,7 @@ public class AddNewEmployee : BasePage
         {
             try
             {
-                ASPxComboBoxNationalityStr = ((ListEditItem)((ASPxComboBox)ASPxComboBoxNationality).SelectedItem).Value.ToString();
+                ASPxComboBoxPassportCountryStr = ((ListEditItem)ASPxComboBoxPassportCountry.SelectedItem).Value.ToString();
             }
             catch (Exception)
             {
@@ -1488,7 +1478,17 @@ public class AddNewEmployee : BasePage
         {
             try
             {
-                pass = Convert.ToUInt32(((ASPxTextBox)ASPxTextBoxCardNumber).Text);
+                ASPxComboBoxNationalityStr = ((ListEditItem)ASPxComboBoxNationality.SelectedItem).Value.ToString();
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        {
+            try
+            {
+                pass = Convert.ToUInt32(ASPxTextBoxCardNumber.Text);
             }
             catch (Exception)
             {
@@ -1498,12 +1498,12 @@ public class AddNewEmployee : BasePage
         int dec = 0;
         if (HasUser == 1)
         {
-            if (((ASPxTextBox)ASPxTextBoxPassword).Text.CompareTo(string.Empty) != 0 && ((ASPxTextBox)ASPxTextBoxRePassword).Text.CompareTo(string.Empty) != 0)
+            if (ASPxTextBoxPassword.Text.CompareTo(string.Empty) != 0 && ASPxTextBoxRePassword.Text.CompareTo(string.Empty) != 0)
             {
-                if (((ASPxTextBox)ASPxTextBoxPassword).Text.CompareTo(((ASPxTextBox)ASPxTextBoxRePassword).Text) != 0)
+                if (ASPxTextBoxPassword.Text.CompareTo(ASPxTextBoxRePassword.Text) != 0)
                 {
-                    ((ASPxTextBox)ASPxTextBoxPassword).Text = string.Empty;
-                    ((ASPxTextBox)ASPxTextBoxRePassword).Text = string.Empty;
+                    ASPxTextBoxPassword.Text = string.Empty;
+                    ASPxTextBoxRePassword.Text = string.Empty;
 
                     ShowAlertBox(AccessLogic.Resources.Localization.Resx.ThePasswordsDoNotMatch, "Warning", "");
 
@@ -1514,10 +1514,10 @@ public class AddNewEmployee : BasePage
                 {
                     //strong pass restriction
                     Regex reg = new Regex(AcTrack.Param.PortalPasswordRegex);
-                    if (!reg.IsMatch(((ASPxTextBox)ASPxTextBoxPassword).Text))
+                    if (!reg.IsMatch(ASPxTextBoxPassword.Text))
                     {
-                        ((ASPxTextBox)ASPxTextBoxPassword).Text = string.Empty;
-                        ((ASPxTextBox)ASPxTextBoxRePassword).Text = string.Empty;
+                        ASPxTextBoxPassword.Text = string.Empty;
+                        ASPxTextBoxRePassword.Text = string.Empty;
 
                         ShowAlertBox(Resx.ThePasswordDoesNotMeetTheMinimumSecurityRequirements, "Warning", "");
 
@@ -1530,12 +1530,12 @@ public class AddNewEmployee : BasePage
         }
         else // Não é atualização
         {
-            if (((ASPxTextBox)ASPxTextBoxPassword).Text.CompareTo(string.Empty) != 0 && ((ASPxTextBox)ASPxTextBoxRePassword).Text.CompareTo(string.Empty) != 0 && ((ASPxTextBox)ASPxTextBoxUsername).Text.CompareTo(string.Empty) != 0) //Torna obrigatório colocar dados para ser criado um utilizador novo
+            if (ASPxTextBoxPassword.Text.CompareTo(string.Empty) != 0 && ASPxTextBoxRePassword.Text.CompareTo(string.Empty) != 0 && ASPxTextBoxUsername.Text.CompareTo(string.Empty) != 0) //Torna obrigatório colocar dados para ser criado um utilizador novo
             {
-                if (((ASPxTextBox)ASPxTextBoxPassword).Text.CompareTo(((ASPxTextBox)ASPxTextBoxRePassword).Text) != 0)
+                if (ASPxTextBoxPassword.Text.CompareTo(ASPxTextBoxRePassword.Text) != 0)
                 {
-                    ((ASPxTextBox)ASPxTextBoxPassword).Text = string.Empty;
-                    ((ASPxTextBox)ASPxTextBoxRePassword).Text = string.Empty;
+                    ASPxTextBoxPassword.Text = string.Empty;
+                    ASPxTextBoxRePassword.Text = string.Empty;
 
                     ShowAlertBox(AccessLogic.Resources.Localization.Resx.ThePasswordsDoNotMatch, "Warning", "");
 
@@ -1545,10 +1545,10 @@ public class AddNewEmployee : BasePage
                 {
                     //strong pass restriction
                     Regex reg = new Regex(AcTrack.Param.PortalPasswordRegex);
-                    if (!reg.IsMatch(((ASPxTextBox)ASPxTextBoxPassword).Text))
+                    if (!reg.IsMatch(ASPxTextBoxPassword.Text))
                     {
-                        ((ASPxTextBox)ASPxTextBoxPassword).Text = string.Empty;
-                        ((ASPxTextBox)ASPxTextBoxRePassword).Text = string.Empty;
+                        ASPxTextBoxPassword.Text = string.Empty;
+                        ASPxTextBoxRePassword.Text = string.Empty;
 
                         ShowAlertBox(Resx.ThePasswordDoesNotMeetTheMinimumSecurityRequirements, "Warning", "");
 
@@ -1571,25 +1571,25 @@ public class AddNewEmployee : BasePage
         }
 
 
-        string pin = ((ASPxTextBox)ASPxTextBoxPin).Text;
+        string pin = ASPxTextBoxPin.Text;
         if (pin == "" && this.pin != "")
         {
             pin = this.pin;
         }
 
-        if (((ASPxTextBox)ASPxTextBoxDeviceName).Text == string.Empty)
+        if (ASPxTextBoxDeviceName.Text == string.Empty)
         {
-            string name = ((ASPxTextBox)ASPxTextBoxName).Text;
+            string name = ASPxTextBoxName.Text;
             string[] allNames = name.Split(' ');
             if (allNames.Length > 1)
-                ((ASPxTextBox)ASPxTextBoxDeviceName).Text = allNames[0] + " " + allNames[allNames.Length - 1];
+                ASPxTextBoxDeviceName.Text = allNames[0] + " " + allNames[allNames.Length - 1];
             else
-                ((ASPxTextBox)ASPxTextBoxDeviceName).Text = name;
+                ASPxTextBoxDeviceName.Text = name;
         }
 
         if (idEmployee != null && idEmployee != "-1" && idEmployee != "0" && idEmployee != "2f890c23-f934-4b95-ad6d-8a7cbda52b22")
         {
-            string resultId = AcTrack.Employees.AddOrUpdateEmployee(ASPxTextBoxNumberInt, ((ASPxTextBox)ASPxTextBoxName).Text, ((ASPxRadioButtonList)ASPxRadioButtonListGender).SelectedIndex, dateBirth, idNewdepartment, ASPxTextBoxFiscalNumberInt, ASPxTextBoxIdentityTicketInt, dt_ticketdate, ASPxComboBoxIdentityTicketPlaceStr, ASPxTextBoxIdentityTicketStr, ASPxComboBoxPassportCountryStr, dt_EntryDate, ASPxComboBoxNationalityStr, ((ASPxMemo)ASPxMemoAddress).Text, ((ASPxTextBox)ASPxTextBoxPostalCode).Text, ((ASPxTextBox)ASPxTextBoxCompanyCellPhone).Text, ASPxComboBoxCityStr, ASPxComboBoxCountryStr, ((ASPxTextBox)ASPxTextBoxHousePhone).Text, ((ASPxTextBox)ASPxTextBoxMobilePhone).Text, ((ASPxTextBox)ASPxTextBoxPersonalEmail).Text, ((ASPxTextBox)ASPxTextBoxCompanyPhone).Text, ((ASPxTextBox)ASPxTextBoxCompanyEmail).Text, pin, sessionPhotoFileName, ((ASPxTextBox)ASPxTextBoxEmergencyContactName1).Text, ((ASPxTextBox)ASPxTextBoxEmergencyContact1).Text, ((ASPxTextBox)ASPxTextBoxEmergencyContactName2).Text, ((ASPxTextBox)ASPxTextBoxEmergencyContact2).Text, ((ASPxTextBox)ASPxTextBoxBloodType).Text, true, ((ASPxMemo)ASPxMemoNotes).Text, idEmployee, false, ((ASPxTextBox)ASPxTextBoxSocialSecurity).Text, ((ASPxTextBox)ASPxTextBoxDeviceName).Text, true, DateTime.Now, true, true, ((ASPxTextBox)ASPxTextBoxDeviceNumber).Text, ASPxComboBoxPrivilege.SelectedIndex, ((ASPxTextBox)ASPxTextBoxCompanyName).Text, ((ASPxTextBox)ASPxTextBoxInsuranceType).Text, ((ASPxTextBox)ASPxTextBoxInsuranceCompany).Text, ((ASPxTextBox)ASPxTextBoxInsurancePolicy).Text, ASPxDateEditInsuranceStartDate.Date, ASPxDateEditInsuranceEndDate.Date, ASPxDateEditExitDate.Date, ASPxDateEditA1.Date, ASPxCheckBoxgenerateRandomQrcode.Checked);
+            string resultId = AcTrack.Employees.AddOrUpdateEmployee(ASPxTextBoxNumberInt, ASPxTextBoxName.Text, ASPxRadioButtonListGender.SelectedIndex, dateBirth, idNewdepartment, ASPxTextBoxFiscalNumberInt, ASPxTextBoxIdentityTicketInt, dt_ticketdate, ASPxComboBoxIdentityTicketPlaceStr, ASPxTextBoxIdentityTicketStr, ASPxComboBoxPassportCountryStr, dt_EntryDate, ASPxComboBoxNationalityStr, ASPxMemoAddress.Text, ASPxTextBoxPostalCode.Text, ASPxTextBoxCompanyCellPhone.Text, ASPxComboBoxCityStr, ASPxComboBoxCountryStr, ASPxTextBoxHousePhone.Text, ASPxTextBoxMobilePhone.Text, ASPxTextBoxPersonalEmail.Text, ASPxTextBoxCompanyPhone.Text, ASPxTextBoxCompanyEmail.Text, pin, sessionPhotoFileName, ASPxTextBoxEmergencyContactName1.Text, ASPxTextBoxEmergencyContact1.Text, ASPxTextBoxEmergencyContactName2.Text, ASPxTextBoxEmergencyContact2.Text, ASPxTextBoxBloodType.Text, true, ASPxMemoNotes.Text, idEmployee, false, ASPxTextBoxSocialSecurity.Text, ASPxTextBoxDeviceName.Text, true, DateTime.Now, true, true, ASPxTextBoxDeviceNumber.Text, ASPxComboBoxPrivilege.SelectedIndex, ASPxTextBoxCompanyName.Text, ASPxTextBoxInsuranceType.Text, ASPxTextBoxInsuranceCompany.Text, ASPxTextBoxInsurancePolicy.Text, ASPxDateEditInsuranceStartDate.Date, ASPxDateEditInsuranceEndDate.Date, ASPxDateEditExitDate.Date, ASPxDateEditA1.Date, ASPxCheckBoxgenerateRandomQrcode.Checked);
             if (resultId != "-1" && resultId != "-2" && resultId != "-3" && resultId != "-4" && resultId != "-5" && resultId != "-6" && resultId != "-7" && resultId != "-8" && resultId != "-9")
             {
                 if (sessionPhotoChanged && sessionPhotoFileName != string.Empty)
@@ -1621,17 +1621,17 @@ public class AddNewEmployee : BasePage
                 {
                     SaveEmployeeGroup();
 
-                    if (((ASPxTextBox)ASPxTextBoxQRCode).Text != qrCodeOriginal)
+                    if (ASPxTextBoxQRCode.Text != qrCodeOriginal)
                     {
                         // verifica se foi adicionada uma nova imagem
                         if (qrCodeImage == null)
                         {
                             QRCodeGenerator qrGenerator = new QRCodeGenerator();
-                            QRCodeData qrCodeData = qrGenerator.CreateQrCode(((ASPxTextBox)ASPxTextBoxQRCode).Text, QRCodeGenerator.ECCLevel.Q);
+                            QRCodeData qrCodeData = qrGenerator.CreateQrCode(ASPxTextBoxQRCode.Text, QRCodeGenerator.ECCLevel.Q);
                             QRCode qrCode = new QRCode(qrCodeData);
                             qrCodeImage = qrCode.GetGraphic(8);
                         }
-                        AcTrack.Employees.AddEmployeesQRCode(idEmployee, ((ASPxTextBox)ASPxTextBoxQRCode).Text, Bitmap2Bytes(qrCodeImage));
+                        AcTrack.Employees.AddEmployeesQRCode(idEmployee, ASPxTextBoxQRCode.Text, Bitmap2Bytes(qrCodeImage));
                     }
 
                     if (pass != 0)
@@ -1698,21 +1698,21 @@ public class AddNewEmployee : BasePage
             String action_FR = "";
             String action_ES = "";
             string auditPin = pin == "" ? "" : "****";
-            String data = AcTrack.Rm_GetString("EmployeeCreated", "PT") + " " + ASPxTextBoxNumber.Text + " ; " + ((ASPxTextBox)ASPxTextBoxName).Text + " ; " + ((ASPxRadioButtonList)ASPxRadioButtonListGender).SelectedItem.Text + " ; " + dateBirth.ToString() + " ; " + ((ASPxDropDownEdit)ddNodes).Text + " ; " +
-                ASPxTextBoxFiscalNumberInt.ToString() + " ; " + ASPxTextBoxIdentityTicketInt.ToString() + " ; " + dt_ticketdate.ToString() + " ; " + ASPxComboBoxIdentityTicketPlaceStr + " ; " + ASPxTextBoxIdentityTicketStr + " ; " + ASPxComboBoxPassportCountryStr + " ; " + dt_EntryDate.ToString() + " ; " + ASPxComboBoxNationalityStr + " ; " + ((ASPxMemo)ASPxMemoAddress).Text + " ; " + ((ASPxTextBox)ASPxTextBoxPostalCode).Text + " ; " + ((ASPxTextBox)ASPxTextBoxCompanyCellPhone).Text + " ; " + ASPxComboBoxCityStr + " ; " + ASPxComboBoxCountryStr + " ; " + ((ASPxTextBox)ASPxTextBoxHousePhone).Text + " ; " + ((ASPxTextBox)ASPxTextBoxMobilePhone).Text + " ; " + ((ASPxTextBox)ASPxTextBoxPersonalEmail).Text + " ; " + ((ASPxTextBox)ASPxTextBoxCompanyPhone).Text + " ; " + ((ASPxTextBox)ASPxTextBoxCompanyEmail).Text + " ; " + auditPin + " ; " + ((ASPxTextBox)ASPxTextBoxEmergencyContactName1).Text + " ; " + ((ASPxTextBox)ASPxTextBoxEmergencyContact1).Text + " ; " + ((ASPxTextBox)ASPxTextBoxEmergencyContactName2).Text + " ; " + ((ASPxTextBox)ASPxTextBoxEmergencyContact2).Text + " ; " + ((ASPxTextBox)ASPxTextBoxBloodType).Text + " ; " + ((ASPxMemo)ASPxMemoNotes).Text + " ; " +
-                ((ASPxTextBox)ASPxTextBoxSocialSecurity).Text + " ; " + ((ASPxTextBox)ASPxTextBoxDeviceName).Text + " ; " + ASPxComboBoxPrivilege.SelectedItem.Text + " ; " + action_PT;
-            String data_EN = AcTrack.Rm_GetString("EmployeeCreated", "EN") + " " + ASPxTextBoxNumber.Text + " ; " + ((ASPxTextBox)ASPxTextBoxName).Text + " ; " + ((ASPxRadioButtonList)ASPxRadioButtonListGender).SelectedItem.Text + " ; " + dateBirth.ToString() + " ; " + ((ASPxDropDownEdit)ddNodes).Text + " ; " +
-                ASPxTextBoxFiscalNumberInt.ToString() + " ; " + ASPxTextBoxIdentityTicketInt.ToString() + " ; " + dt_ticketdate.ToString() + " ; " + ASPxComboBoxIdentityTicketPlaceStr + " ; " + ASPxTextBoxIdentityTicketStr + " ; " + ASPxComboBoxPassportCountryStr + " ; " + dt_EntryDate.ToString() + " ; " + ASPxComboBoxNationalityStr + " ; " + ((ASPxMemo)ASPxMemoAddress).Text + " ; " + ((ASPxTextBox)ASPxTextBoxPostalCode).Text + " ; " + ((ASPxTextBox)ASPxTextBoxCompanyCellPhone).Text + " ; " + ASPxComboBoxCityStr + " ; " + ASPxComboBoxCountryStr + " ; " + ((ASPxTextBox)ASPxTextBoxHousePhone).Text + " ; " + ((ASPxTextBox)ASPxTextBoxMobilePhone).Text + " ; " + ((ASPxTextBox)ASPxTextBoxPersonalEmail).Text + " ; " + ((ASPxTextBox)ASPxTextBoxCompanyPhone).Text + " ; " + ((ASPxTextBox)ASPxTextBoxCompanyEmail).Text + " ; " + auditPin + " ; " + ((ASPxTextBox)ASPxTextBoxEmergencyContactName1).Text + " ; " + ((ASPxTextBox)ASPxTextBoxEmergencyContact1).Text + " ; " + ((ASPxTextBox)ASPxTextBoxEmergencyContactName2).Text + " ; " + ((ASPxTextBox)ASPxTextBoxEmergencyContact2).Text + " ; " + ((ASPxTextBox)ASPxTextBoxBloodType).Text + " ; " + ((ASPxMemo)ASPxMemoNotes).Text + " ; " +
-                ((ASPxTextBox)ASPxTextBoxSocialSecurity).Text + " ; " + ((ASPxTextBox)ASPxTextBoxDeviceName).Text + " ; " + ASPxComboBoxPrivilege.SelectedItem.Text + " ; " + action_EN;
-            String data_FR = AcTrack.Rm_GetString("EmployeeCreated", "FR") + " " + ASPxTextBoxNumber.Text + " ; " + ((ASPxTextBox)ASPxTextBoxName).Text + " ; " + ((ASPxRadioButtonList)ASPxRadioButtonListGender).SelectedItem.Text + " ; " + dateBirth.ToString() + " ; " + ((ASPxDropDownEdit)ddNodes).Text + " ; " +
-                ASPxTextBoxFiscalNumberInt.ToString() + " ; " + ASPxTextBoxIdentityTicketInt.ToString() + " ; " + dt_ticketdate.ToString() + " ; " + ASPxComboBoxIdentityTicketPlaceStr + " ; " + ASPxTextBoxIdentityTicketStr + " ; " + ASPxComboBoxPassportCountryStr + " ; " + dt_EntryDate.ToString() + " ; " + ASPxComboBoxNationalityStr + " ; " + ((ASPxMemo)ASPxMemoAddress).Text + " ; " + ((ASPxTextBox)ASPxTextBoxPostalCode).Text + " ; " + ((ASPxTextBox)ASPxTextBoxCompanyCellPhone).Text + " ; " + ASPxComboBoxCityStr + " ; " + ASPxComboBoxCountryStr + " ; " + ((ASPxTextBox)ASPxTextBoxHousePhone).Text + " ; " + ((ASPxTextBox)ASPxTextBoxMobilePhone).Text + " ; " + ((ASPxTextBox)ASPxTextBoxPersonalEmail).Text + " ; " + ((ASPxTextBox)ASPxTextBoxCompanyPhone).Text + " ; " + ((ASPxTextBox)ASPxTextBoxCompanyEmail).Text + " ; " + auditPin + " ; " + ((ASPxTextBox)ASPxTextBoxEmergencyContactName1).Text + " ; " + ((ASPxTextBox)ASPxTextBoxEmergencyContact1).Text + " ; " + ((ASPxTextBox)ASPxTextBoxEmergencyContactName2).Text + " ; " + ((ASPxTextBox)ASPxTextBoxEmergencyContact2).Text + " ; " + ((ASPxTextBox)ASPxTextBoxBloodType).Text + " ; " + ((ASPxMemo)ASPxMemoNotes).Text + " ; " +
-                ((ASPxTextBox)ASPxTextBoxSocialSecurity).Text + " ; " + ((ASPxTextBox)ASPxTextBoxDeviceName).Text + " ; " + ASPxComboBoxPrivilege.SelectedItem.Text + " ; " + action_FR;
-            String data_ES = AcTrack.Rm_GetString("EmployeeCreated", "ES") + " " + ASPxTextBoxNumber.Text + " ; " + ((ASPxTextBox)ASPxTextBoxName).Text + " ; " + ((ASPxRadioButtonList)ASPxRadioButtonListGender).SelectedItem.Text + " ; " + dateBirth.ToString() + " ; " + ((ASPxDropDownEdit)ddNodes).Text + " ; " +
-                ASPxTextBoxFiscalNumberInt.ToString() + " ; " + ASPxTextBoxIdentityTicketInt.ToString() + " ; " + dt_ticketdate.ToString() + " ; " + ASPxComboBoxIdentityTicketPlaceStr + " ; " + ASPxTextBoxIdentityTicketStr + " ; " + ASPxComboBoxPassportCountryStr + " ; " + dt_EntryDate.ToString() + " ; " + ASPxComboBoxNationalityStr + " ; " + ((ASPxMemo)ASPxMemoAddress).Text + " ; " + ((ASPxTextBox)ASPxTextBoxPostalCode).Text + " ; " + ((ASPxTextBox)ASPxTextBoxCompanyCellPhone).Text + " ; " + ASPxComboBoxCityStr + " ; " + ASPxComboBoxCountryStr + " ; " + ((ASPxTextBox)ASPxTextBoxHousePhone).Text + " ; " + ((ASPxTextBox)ASPxTextBoxMobilePhone).Text + " ; " + ((ASPxTextBox)ASPxTextBoxPersonalEmail).Text + " ; " + ((ASPxTextBox)ASPxTextBoxCompanyPhone).Text + " ; " + ((ASPxTextBox)ASPxTextBoxCompanyEmail).Text + " ; " + auditPin + " ; " + ((ASPxTextBox)ASPxTextBoxEmergencyContactName1).Text + " ; " + ((ASPxTextBox)ASPxTextBoxEmergencyContact1).Text + " ; " + ((ASPxTextBox)ASPxTextBoxEmergencyContactName2).Text + " ; " + ((ASPxTextBox)ASPxTextBoxEmergencyContact2).Text + " ; " + ((ASPxTextBox)ASPxTextBoxBloodType).Text + " ; " + ((ASPxMemo)ASPxMemoNotes).Text + " ; " +
-                ((ASPxTextBox)ASPxTextBoxSocialSecurity).Text + " ; " + ((ASPxTextBox)ASPxTextBoxDeviceName).Text + " ; " + ASPxComboBoxPrivilege.SelectedItem.Text + " ; " + action_ES;
+            String data = AcTrack.Rm_GetString("EmployeeCreated", "PT") + " " + ASPxTextBoxNumber.Text + " ; " + ASPxTextBoxName.Text + " ; " + ASPxRadioButtonListGender.SelectedItem.Text + " ; " + dateBirth.ToString() + " ; " + ddNodes.Text + " ; " +
+                ASPxTextBoxFiscalNumberInt.ToString() + " ; " + ASPxTextBoxIdentityTicketInt.ToString() + " ; " + dt_ticketdate.ToString() + " ; " + ASPxComboBoxIdentityTicketPlaceStr + " ; " + ASPxTextBoxIdentityTicketStr + " ; " + ASPxComboBoxPassportCountryStr + " ; " + dt_EntryDate.ToString() + " ; " + ASPxComboBoxNationalityStr + " ; " + ASPxMemoAddress.Text + " ; " + ASPxTextBoxPostalCode.Text + " ; " + ASPxTextBoxCompanyCellPhone.Text + " ; " + ASPxComboBoxCityStr + " ; " + ASPxComboBoxCountryStr + " ; " + ASPxTextBoxHousePhone.Text + " ; " + ASPxTextBoxMobilePhone.Text + " ; " + ASPxTextBoxPersonalEmail.Text + " ; " + ASPxTextBoxCompanyPhone.Text + " ; " + ASPxTextBoxCompanyEmail.Text + " ; " + auditPin + " ; " + ASPxTextBoxEmergencyContactName1.Text + " ; " + ASPxTextBoxEmergencyContact1.Text + " ; " + ASPxTextBoxEmergencyContactName2.Text + " ; " + ASPxTextBoxEmergencyContact2.Text + " ; " + ASPxTextBoxBloodType.Text + " ; " + ASPxMemoNotes.Text + " ; " +
+                ASPxTextBoxSocialSecurity.Text + " ; " + ASPxTextBoxDeviceName.Text + " ; " + ASPxComboBoxPrivilege.SelectedItem.Text + " ; " + action_PT;
+            String data_EN = AcTrack.Rm_GetString("EmployeeCreated", "EN") + " " + ASPxTextBoxNumber.Text + " ; " + ASPxTextBoxName.Text + " ; " + ASPxRadioButtonListGender.SelectedItem.Text + " ; " + dateBirth.ToString() + " ; " + ddNodes.Text + " ; " +
+                ASPxTextBoxFiscalNumberInt.ToString() + " ; " + ASPxTextBoxIdentityTicketInt.ToString() + " ; " + dt_ticketdate.ToString() + " ; " + ASPxComboBoxIdentityTicketPlaceStr + " ; " + ASPxTextBoxIdentityTicketStr + " ; " + ASPxComboBoxPassportCountryStr + " ; " + dt_EntryDate.ToString() + " ; " + ASPxComboBoxNationalityStr + " ; " + ASPxMemoAddress.Text + " ; " + ASPxTextBoxPostalCode.Text + " ; " + ASPxTextBoxCompanyCellPhone.Text + " ; " + ASPxComboBoxCityStr + " ; " + ASPxComboBoxCountryStr + " ; " + ASPxTextBoxHousePhone.Text + " ; " + ASPxTextBoxMobilePhone.Text + " ; " + ASPxTextBoxPersonalEmail.Text + " ; " + ASPxTextBoxCompanyPhone.Text + " ; " + ASPxTextBoxCompanyEmail.Text + " ; " + auditPin + " ; " + ASPxTextBoxEmergencyContactName1.Text + " ; " + ASPxTextBoxEmergencyContact1.Text + " ; " + ASPxTextBoxEmergencyContactName2.Text + " ; " + ASPxTextBoxEmergencyContact2.Text + " ; " + ASPxTextBoxBloodType.Text + " ; " + ASPxMemoNotes.Text + " ; " +
+                ASPxTextBoxSocialSecurity.Text + " ; " + ASPxTextBoxDeviceName.Text + " ; " + ASPxComboBoxPrivilege.SelectedItem.Text + " ; " + action_EN;
+            String data_FR = AcTrack.Rm_GetString("EmployeeCreated", "FR") + " " + ASPxTextBoxNumber.Text + " ; " + ASPxTextBoxName.Text + " ; " + ASPxRadioButtonListGender.SelectedItem.Text + " ; " + dateBirth.ToString() + " ; " + ddNodes.Text + " ; " +
+                ASPxTextBoxFiscalNumberInt.ToString() + " ; " + ASPxTextBoxIdentityTicketInt.ToString() + " ; " + dt_ticketdate.ToString() + " ; " + ASPxComboBoxIdentityTicketPlaceStr + " ; " + ASPxTextBoxIdentityTicketStr + " ; " + ASPxComboBoxPassportCountryStr + " ; " + dt_EntryDate.ToString() + " ; " + ASPxComboBoxNationalityStr + " ; " + ASPxMemoAddress.Text + " ; " + ASPxTextBoxPostalCode.Text + " ; " + ASPxTextBoxCompanyCellPhone.Text + " ; " + ASPxComboBoxCityStr + " ; " + ASPxComboBoxCountryStr + " ; " + ASPxTextBoxHousePhone.Text + " ; " + ASPxTextBoxMobilePhone.Text + " ; " + ASPxTextBoxPersonalEmail.Text + " ; " + ASPxTextBoxCompanyPhone.Text + " ; " + ASPxTextBoxCompanyEmail.Text + " ; " + auditPin + " ; " + ASPxTextBoxEmergencyContactName1.Text + " ; " + ASPxTextBoxEmergencyContact1.Text + " ; " + ASPxTextBoxEmergencyContactName2.Text + " ; " + ASPxTextBoxEmergencyContact2.Text + " ; " + ASPxTextBoxBloodType.Text + " ; " + ASPxMemoNotes.Text + " ; " +
+                ASPxTextBoxSocialSecurity.Text + " ; " + ASPxTextBoxDeviceName.Text + " ; " + ASPxComboBoxPrivilege.SelectedItem.Text + " ; " + action_FR;
+            String data_ES = AcTrack.Rm_GetString("EmployeeCreated", "ES") + " " + ASPxTextBoxNumber.Text + " ; " + ASPxTextBoxName.Text + " ; " + ASPxRadioButtonListGender.SelectedItem.Text + " ; " + dateBirth.ToString() + " ; " + ddNodes.Text + " ; " +
+                ASPxTextBoxFiscalNumberInt.ToString() + " ; " + ASPxTextBoxIdentityTicketInt.ToString() + " ; " + dt_ticketdate.ToString() + " ; " + ASPxComboBoxIdentityTicketPlaceStr + " ; " + ASPxTextBoxIdentityTicketStr + " ; " + ASPxComboBoxPassportCountryStr + " ; " + dt_EntryDate.ToString() + " ; " + ASPxComboBoxNationalityStr + " ; " + ASPxMemoAddress.Text + " ; " + ASPxTextBoxPostalCode.Text + " ; " + ASPxTextBoxCompanyCellPhone.Text + " ; " + ASPxComboBoxCityStr + " ; " + ASPxComboBoxCountryStr + " ; " + ASPxTextBoxHousePhone.Text + " ; " + ASPxTextBoxMobilePhone.Text + " ; " + ASPxTextBoxPersonalEmail.Text + " ; " + ASPxTextBoxCompanyPhone.Text + " ; " + ASPxTextBoxCompanyEmail.Text + " ; " + auditPin + " ; " + ASPxTextBoxEmergencyContactName1.Text + " ; " + ASPxTextBoxEmergencyContact1.Text + " ; " + ASPxTextBoxEmergencyContactName2.Text + " ; " + ASPxTextBoxEmergencyContact2.Text + " ; " + ASPxTextBoxBloodType.Text + " ; " + ASPxMemoNotes.Text + " ; " +
+                ASPxTextBoxSocialSecurity.Text + " ; " + ASPxTextBoxDeviceName.Text + " ; " + ASPxComboBoxPrivilege.SelectedItem.Text + " ; " + action_ES;
             AcTrack.addSystemAudit("4a6e396f-1d89-4f5d-b315-097aa408b855", data + " " + data_EN + " " + data_FR + " " + data_ES, AcTrack.Users.IdUser, "Portal");
 
-            string resultId = AcTrack.Employees.AddOrUpdateEmployee(ASPxTextBoxNumberInt, ((ASPxTextBox)ASPxTextBoxName).Text, ((ASPxRadioButtonList)ASPxRadioButtonListGender).SelectedIndex, dateBirth, idNewdepartment, ASPxTextBoxFiscalNumberInt, ASPxTextBoxIdentityTicketInt, dt_ticketdate, ASPxComboBoxIdentityTicketPlaceStr, ASPxTextBoxIdentityTicketStr, ASPxComboBoxPassportCountryStr, dt_EntryDate, ASPxComboBoxNationalityStr, ((ASPxMemo)ASPxMemoAddress).Text, ((ASPxTextBox)ASPxTextBoxPostalCode).Text, ((ASPxTextBox)ASPxTextBoxCompanyCellPhone).Text, ASPxComboBoxCityStr, ASPxComboBoxCountryStr, ((ASPxTextBox)ASPxTextBoxHousePhone).Text, ((ASPxTextBox)ASPxTextBoxMobilePhone).Text, ((ASPxTextBox)ASPxTextBoxPersonalEmail).Text, ((ASPxTextBox)ASPxTextBoxCompanyPhone).Text, ((ASPxTextBox)ASPxTextBoxCompanyEmail).Text, pin, sessionPhotoFileName, ((ASPxTextBox)ASPxTextBoxEmergencyContactName1).Text, ((ASPxTextBox)ASPxTextBoxEmergencyContact1).Text, ((ASPxTextBox)ASPxTextBoxEmergencyContactName2).Text, ((ASPxTextBox)ASPxTextBoxEmergencyContact2).Text, ((ASPxTextBox)ASPxTextBoxBloodType).Text, true, ((ASPxMemo)ASPxMemoNotes).Text, idEmployee, true, ((ASPxTextBox)ASPxTextBoxSocialSecurity).Text, ((ASPxTextBox)ASPxTextBoxDeviceName).Text, true, DateTime.Now, true, true, ((ASPxTextBox)ASPxTextBoxDeviceNumber).Text, ASPxComboBoxPrivilege.SelectedIndex, ((ASPxTextBox)ASPxTextBoxCompanyName).Text, ((ASPxTextBox)ASPxTextBoxInsuranceType).Text, ((ASPxTextBox)ASPxTextBoxInsuranceCompany).Text, ((ASPxTextBox)ASPxTextBoxInsurancePolicy).Text, ASPxDateEditInsuranceStartDate.Date, ASPxDateEditInsuranceEndDate.Date, ASPxDateEditExitDate.Date, ASPxDateEditA1.Date, ASPxCheckBoxgenerateRandomQrcode.Checked);
+            string resultId = AcTrack.Employees.AddOrUpdateEmployee(ASPxTextBoxNumberInt, ASPxTextBoxName.Text, ASPxRadioButtonListGender.SelectedIndex, dateBirth, idNewdepartment, ASPxTextBoxFiscalNumberInt, ASPxTextBoxIdentityTicketInt, dt_ticketdate, ASPxComboBoxIdentityTicketPlaceStr, ASPxTextBoxIdentityTicketStr, ASPxComboBoxPassportCountryStr, dt_EntryDate, ASPxComboBoxNationalityStr, ASPxMemoAddress.Text, ASPxTextBoxPostalCode.Text, ASPxTextBoxCompanyCellPhone.Text, ASPxComboBoxCityStr, ASPxComboBoxCountryStr, ASPxTextBoxHousePhone.Text, ASPxTextBoxMobilePhone.Text, ASPxTextBoxPersonalEmail.Text, ASPxTextBoxCompanyPhone.Text, ASPxTextBoxCompanyEmail.Text, pin, sessionPhotoFileName, ASPxTextBoxEmergencyContactName1.Text, ASPxTextBoxEmergencyContact1.Text, ASPxTextBoxEmergencyContactName2.Text, ASPxTextBoxEmergencyContact2.Text, ASPxTextBoxBloodType.Text, true, ASPxMemoNotes.Text, idEmployee, true, ASPxTextBoxSocialSecurity.Text, ASPxTextBoxDeviceName.Text, true, DateTime.Now, true, true, ASPxTextBoxDeviceNumber.Text, ASPxComboBoxPrivilege.SelectedIndex, ASPxTextBoxCompanyName.Text, ASPxTextBoxInsuranceType.Text, ASPxTextBoxInsuranceCompany.Text, ASPxTextBoxInsurancePolicy.Text, ASPxDateEditInsuranceStartDate.Date, ASPxDateEditInsuranceEndDate.Date, ASPxDateEditExitDate.Date, ASPxDateEditA1.Date, ASPxCheckBoxgenerateRandomQrcode.Checked);
             if (resultId != "-1" && resultId != "-2" && resultId != "-3" && resultId != "-4" && resultId != "-5" && resultId != "-6" && resultId != "-7" && resultId != "-8" && resultId != "-9")
             {
                 idEmployee = resultId;
@@ -1742,17 +1742,17 @@ public class AddNewEmployee : BasePage
                     }
                 }
 
-                if (qrCodeOriginal != ((ASPxTextBox)ASPxTextBoxQRCode).Text)
+                if (qrCodeOriginal != ASPxTextBoxQRCode.Text)
                 {
                     // verifica se foi adicionada uma nova imagem
                     if (qrCodeImage == null)
                     {
                         QRCodeGenerator qrGenerator = new QRCodeGenerator();
-                        QRCodeData qrCodeData = qrGenerator.CreateQrCode(((ASPxTextBox)ASPxTextBoxQRCode).Text, QRCodeGenerator.ECCLevel.Q);
+                        QRCodeData qrCodeData = qrGenerator.CreateQrCode(ASPxTextBoxQRCode.Text, QRCodeGenerator.ECCLevel.Q);
                         QRCode qrCode = new QRCode(qrCodeData);
                         qrCodeImage = qrCode.GetGraphic(8);
                     }
-                    AcTrack.Employees.AddEmployeesQRCode(idEmployee, ((ASPxTextBox)ASPxTextBoxQRCode).Text, Bitmap2Bytes(qrCodeImage));
+                    AcTrack.Employees.AddEmployeesQRCode(idEmployee, ASPxTextBoxQRCode.Text, Bitmap2Bytes(qrCodeImage));
                 }
 
                 if (pass != 0)
@@ -1770,7 +1770,7 @@ public class AddNewEmployee : BasePage
                 //Cria username caso não tenha sido adicionado
                 if (dec == 1)
                 {
-                    string _idUsersU = AcTrack.Users.AddUsers(((ASPxTextBox)ASPxTextBoxName).Text, ((ASPxTextBox)ASPxTextBoxPersonalEmail).Text, ((ASPxTextBox)ASPxTextBoxUsername).Text, ((ASPxTextBox)ASPxTextBoxPassword).Text, true, ((ASPxTextBox)ASPxTextBoxMobilePhone).Text, idEmployee);
+                    string _idUsersU = AcTrack.Users.AddUsers(ASPxTextBoxName.Text, ASPxTextBoxPersonalEmail.Text, ASPxTextBoxUsername.Text, ASPxTextBoxPassword.Text, true, ASPxTextBoxMobilePhone.Text, idEmployee);
                     if (_idUsersU != "0" && _idUsersU != "-1")
                     {
                         if (AcTrack.Roles.AddUserRoles(_idUsersU, ((ListEditItem)ASPxComboBoxRoles.SelectedItem).Value.ToString()) == 0)
@@ -1895,10 +1895,10 @@ public class AddNewEmployee : BasePage
         {
             //delete all personaldata
 
-            String action_PT = string.Format(AcTrack.Rm_GetString("EmployeePermanetlyDeleted", "PT"), ((ASPxTextBox)ASPxTextBoxName).Text);
-            String action_EN = string.Format(AcTrack.Rm_GetString("EmployeePermanetlyDeleted", "EN"), ((ASPxTextBox)ASPxTextBoxName).Text);
-            String action_FR = string.Format(AcTrack.Rm_GetString("EmployeePermanetlyDeleted", "FR"), ((ASPxTextBox)ASPxTextBoxName).Text);
-            String action_ES = string.Format(AcTrack.Rm_GetString("EmployeePermanetlyDeleted", "ES"), ((ASPxTextBox)ASPxTextBoxName).Text);
+            String action_PT = string.Format(AcTrack.Rm_GetString("EmployeePermanetlyDeleted", "PT"), ASPxTextBoxName.Text);
+            String action_EN = string.Format(AcTrack.Rm_GetString("EmployeePermanetlyDeleted", "EN"), ASPxTextBoxName.Text);
+            String action_FR = string.Format(AcTrack.Rm_GetString("EmployeePermanetlyDeleted", "FR"), ASPxTextBoxName.Text);
+            String action_ES = string.Format(AcTrack.Rm_GetString("EmployeePermanetlyDeleted", "ES"), ASPxTextBoxName.Text);
 
             AcTrack.addSystemAudit("4a6e396f-1d89-4f5d-b315-097aa408b858", action_PT + " " + action_EN + " " + action_FR + " " + action_ES, AcTrack.Users.IdUser, "Portal");
 
@@ -2007,15 +2007,15 @@ public class AddNewEmployee : BasePage
     {
         try
         {
-            if (((ASPxTextBox)ASPxTextBoxQRCode).Text == "")
+            if (ASPxTextBoxQRCode.Text == "")
             {
                 byte[] randomBytes = new byte[4];
                 using (System.Security.Cryptography.RandomNumberGenerator rng = System.Security.Cryptography.RandomNumberGenerator.Create())
                     rng.GetBytes(randomBytes);
-                ((ASPxTextBox)ASPxTextBoxQRCode).Text = (100000000 + (int)(BitConverter.ToUInt32(randomBytes, 0) % 899999999u)).ToString();
+                ASPxTextBoxQRCode.Text = (100000000 + (int)(BitConverter.ToUInt32(randomBytes, 0) % 899999999u)).ToString();
             }
 
-            DataTable dt = AcTrack.Employees.GetEmployeesQRCodeByText(((ASPxTextBox)ASPxTextBoxQRCode).Text);
+            DataTable dt = AcTrack.Employees.GetEmployeesQRCodeByText(ASPxTextBoxQRCode.Text);
             if (dt != null && dt.Rows.Count > 0)
             {
                 bool validUser = true;
@@ -2038,7 +2038,7 @@ public class AddNewEmployee : BasePage
                 if (validUser)
                 {
                     ShowAlertBox(Resx.ThereIsAlreadyAnEmployeeWithTheQrcodeEntered, "Error", "");
-                    ((ASPxTextBox)ASPxTextBoxQRCode).Text = "";
+                    ASPxTextBoxQRCode.Text = "";
                     qrCodeImage = null;
 
                     return;
@@ -2046,7 +2046,7 @@ public class AddNewEmployee : BasePage
             }
 
             QRCodeGenerator qrGenerator = new QRCodeGenerator();
-            QRCodeData qrCodeData = qrGenerator.CreateQrCode(((ASPxTextBox)ASPxTextBoxQRCode).Text, QRCodeGenerator.ECCLevel.Q);
+            QRCodeData qrCodeData = qrGenerator.CreateQrCode(ASPxTextBoxQRCode.Text, QRCodeGenerator.ECCLevel.Q);
             QRCode qrCode = new QRCode(qrCodeData);
             qrCodeImage = qrCode.GetGraphic(8);
 
@@ -2068,7 +2068,7 @@ public class AddNewEmployee : BasePage
                 return;
             }
 
-            AcTrack.Employees.addEmployeeAptitudeExams(idEmployee, ASPxComboBoxExam.SelectedItem.Value.ToString(), ASPxDateEditExp.Date, ASPxDateEditExamDate.Date, ((ASPxMemo)ASPxMemoDescr).Text);
+            AcTrack.Employees.addEmployeeAptitudeExams(idEmployee, ASPxComboBoxExam.SelectedItem.Value.ToString(), ASPxDateEditExp.Date, ASPxDateEditExamDate.Date, ASPxMemoDescr.Text);
 
             ShowAlertBox(string.Format(Resx.AddedSuccessfulyPersonalized, "Ficha de aptidão"), "Success", "");
 
@@ -2113,7 +2113,7 @@ public class AddNewEmployee : BasePage
             }
 
             string idAptitudeExamEmployee = listIDs[0].ToString();
-            AcTrack.Employees.updateEmployeeExams(idAptitudeExamEmployee, idEmployee, ASPxComboBoxExam.SelectedItem.Value.ToString(), ASPxDateEditExp.Date, ASPxDateEditExamDate.Date, ((ASPxMemo)ASPxMemoDescr).Text);
+            AcTrack.Employees.updateEmployeeExams(idAptitudeExamEmployee, idEmployee, ASPxComboBoxExam.SelectedItem.Value.ToString(), ASPxDateEditExp.Date, ASPxDateEditExamDate.Date, ASPxMemoDescr.Text);
 
             ShowAlertBox(string.Format(Resx.UpdatedSuccessfullyPersonalized, "Ficha de aptidão"), "Success", "");
 
@@ -2186,14 +2186,14 @@ public class AddNewEmployee : BasePage
         try
         {
 
-            string tmp = Int64.Parse(((ASPxTextBox)ASPxTextBoxCardNumber).Text).ToString("X");
+            string tmp = Int64.Parse(ASPxTextBoxCardNumber.Text).ToString("X");
 
             if (tmp.Length > 6)
             {
                 tmp = tmp.Substring(tmp.Length - 6);
             }
 
-            ((ASPxTextBox)ASPxTextBoxCardNumber).Text = Int32.Parse(tmp, System.Globalization.NumberStyles.HexNumber).ToString();
+            ASPxTextBoxCardNumber.Text = Int32.Parse(tmp, System.Globalization.NumberStyles.HexNumber).ToString();
 
         }
         catch (Exception)
