@@ -245,7 +245,7 @@ public class DeviceUserAcess : AccessUtils.BasePage
             dtbegin = ASPxDateEditStart.Date.Date;
             dtend = ASPxDateEditEnd.Date.AddDays(1).AddSeconds(-1);
 
-            dtaux = ((AccessLogic.AccessEntities.Moviments)AcTrack.EmployeeMoviments).GetDeviceUserMovements(idEmployee, dtbegin, dtend, true);
+            dtaux = AcTrack.EmployeeMoviments.GetDeviceUserMovements(idEmployee, dtbegin, dtend, true);
             if ((dtaux != null) && (dtaux.Rows.Count > 0))
             {
                 //adiciona os dados a tabela para emitir
