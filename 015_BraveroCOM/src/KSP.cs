@@ -213,10 +213,10 @@ namespace Bravero
 			this.m_cListClientTCP = new ListClientTCP[251];
 			this.cCtrlEnvTrama = new CtrlTrama[1501];
 			this.cCtrlRebTrama = new CtrlTrama[1501];
-			this.m_iKSP_RetryNum = 3;
-			this.m_iKSP_RetryTOut = 40;
-			this.m_iKSP_RebTOut = 70;
-			this.m_iKSP_TCPTOut = 40;
+			this.m_iKSP_RetryNum = KSP_RETRY_NUM;
+			this.m_iKSP_RetryTOut = KSP_RETRY_TOUT;
+			this.m_iKSP_RebTOut = KSP_REB_TOUT;
+			this.m_iKSP_TCPTOut = KSP_TCP_TOUT;
 			this.m_oUDPSocket = new UDPClient();
 			this.m_oTCPServer = new ServerTCP();
 			this.ResetNodeList();
