@@ -109,31 +109,31 @@ public partial class Configurations_Configuration : BasePage
         {
             try
             {
-            Bitmap picture = Bytes2Bitmap(AcTrack.Employees.GetEmployeePicture(AcTrack.Param.CompanyLogo, DataLayer.Pictures));
-            photoFileName = AcTrack.Param.CompanyLogo;
-            if (picture != null)
-            {
-                string pictureName = RandomString(4) + photoFileName;
-                string image = DataLayer.Pictures;
-                sessionPhotoPath = "../images/" + pictureName;
-
-                if (DataLayer.UseCloud)
+                Bitmap picture = Bytes2Bitmap(AcTrack.Employees.GetEmployeePicture(AcTrack.Param.CompanyLogo, DataLayer.Pictures));
+                photoFileName = AcTrack.Param.CompanyLogo;
+                if (picture != null)
                 {
-                    image += DataLayer.ClientId + "\\";
+                    string pictureName = RandomString(4) + photoFileName;
+                    string image = DataLayer.Pictures;
+                    sessionPhotoPath = "../images/" + pictureName;
 
-                    if (!Directory.Exists(image))
+                    if (DataLayer.UseCloud)
                     {
-                        Directory.CreateDirectory(image);
+                        image += DataLayer.ClientId + "\\";
+
+                        if (!Directory.Exists(image))
+                        {
+                            Directory.CreateDirectory(image);
+                        }
+
+                        sessionPhotoPath = "../images/" + DataLayer.ClientId + "/" + pictureName;
                     }
 
-                    sessionPhotoPath = "../images/" + DataLayer.ClientId + "/" + pictureName;
+                    image += pictureName;
+
+                    picture.Save(image);
+                    ASPxImagePhoto.ImageUrl = sessionPhotoPath;
                 }
-
-                image += pictureName;
-
-                picture.Save(image);
-                ASPxImagePhoto.ImageUrl = sessionPhotoPath;
-            }
             }
             catch (Exception ex)
             {
