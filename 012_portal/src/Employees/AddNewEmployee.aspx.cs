@@ -1918,7 +1918,7 @@ public class AddNewEmployee : BasePage
         {
             if (AcTrack.FingerPrints.DelAllEmployeeFingerPrint(idEmployee) >= 0)
             {
-                ShowAlertBox(string.Format(Resx.FingerprintsSuccessfullyDeleted, Array.Empty<object>()), "Success", "");
+                ShowAlertBox(Resx.FingerprintsSuccessfullyDeleted, "Success", "");
 
                 String action_PT = string.Format(AcTrack.Rm_GetString("EmployeeDeleteDigital", "PT"), AcTrack.Users.Login);
                 String action_EN = string.Format(AcTrack.Rm_GetString("EmployeeDeleteDigital", "EN"), AcTrack.Users.Login);
@@ -1928,7 +1928,7 @@ public class AddNewEmployee : BasePage
                 AcTrack.addSystemAudit("4a6e396f-1d89-4f5d-b315-097aa408b858", action_PT + " " + action_EN + " " + action_FR + " " + action_ES, AcTrack.Users.IdUser, "Portal");
             }
             else
-                ShowAlertBox(string.Format(Resx.ErrorDeletingFingerprints, Array.Empty<object>()), "Error", "");
+                ShowAlertBox(Resx.ErrorDeletingFingerprints, "Error", "");
         }
     }
 
@@ -1938,7 +1938,7 @@ public class AddNewEmployee : BasePage
         {
             if (AcTrack.Employees.DeleteEmployeeFaceAll(idEmployee) >= 0)
             {
-                ShowAlertBox(string.Format(Resx.FacesSuccessfullyDeleted, Array.Empty<object>()), "Success", "");
+                ShowAlertBox(Resx.FacesSuccessfullyDeleted, "Success", "");
 
                 String action_PT = string.Format(AcTrack.Rm_GetString("EmployeeDeleteFaces", "PT"), AcTrack.Users.Login);
                 String action_EN = string.Format(AcTrack.Rm_GetString("EmployeeDeleteFaces", "EN"), AcTrack.Users.Login);
@@ -1948,7 +1948,7 @@ public class AddNewEmployee : BasePage
                 AcTrack.addSystemAudit("4a6e396f-1d89-4f5d-b315-097aa408b858", action_PT + " " + action_EN + " " + action_FR + " " + action_ES, AcTrack.Users.IdUser, "Portal");
             }
             else
-                ShowAlertBox(string.Format(Resx.ErrorDeletingFaces, Array.Empty<object>()), "Error", "");
+                ShowAlertBox(Resx.ErrorDeletingFaces, "Error", "");
         }
     }
 
@@ -2064,7 +2064,7 @@ public class AddNewEmployee : BasePage
         {
             if (ASPxComboBoxExam.SelectedItem == null)
             {
-                ShowAlertBox(string.Format(AccessLogic.Resources.Localization.Resx.RequiredFields + ": Ficha de aptidão", Array.Empty<object>()), "Warning", "");
+                ShowAlertBox(AccessLogic.Resources.Localization.Resx.RequiredFields + ": Ficha de aptidão", "Warning", "");
                 return;
             }
 
@@ -2108,7 +2108,7 @@ public class AddNewEmployee : BasePage
 
             if (ASPxComboBoxExam.SelectedItem == null)
             {
-                ShowAlertBox(string.Format(AccessLogic.Resources.Localization.Resx.RequiredFields + ": Ficha de aptidão", Array.Empty<object>()), "Warning", "");
+                ShowAlertBox(AccessLogic.Resources.Localization.Resx.RequiredFields + ": Ficha de aptidão", "Warning", "");
                 return;
             }
 
