@@ -240,16 +240,16 @@ namespace MonitorConfiguration
 
         private void simpleButtonOk_Click(object sender, EventArgs e)
         {
-            string masterConnection = string.Format("Data Source={0};User ID={1};Password={2}",
-                this.textEditServer.Text,
-                this.textEditLogin.Text,
-                this.textEditPassword.Text);
+            string masterConnection = new SqlConnectionStringBuilder {
+                DataSource = this.textEditServer.Text,
+                UserID = this.textEditLogin.Text,
+                Password = this.textEditPassword.Text }.ConnectionString;
 
-            var sqlConnectionString = string.Format("Data Source={0};Initial Catalog={1};User ID={2};Password={3}",
-                this.textEditServer.Text,
-                this.textEditDatabase.Text,
-                this.textEditLogin.Text,
-                this.textEditPassword.Text);
+            var sqlConnectionString = new SqlConnectionStringBuilder {
+                DataSource = this.textEditServer.Text,
+                InitialCatalog = this.textEditDatabase.Text,
+                UserID = this.textEditLogin.Text,
+                Password = this.textEditPassword.Text }.ConnectionString;
 
             if (!TestSqlConnection(masterConnection))
             {
