@@ -109,6 +109,10 @@ public class PushServerTests : IClassFixture<PushServerFixture>
         Assert.Equal("OK", f.Send("POST /iclock/devicecmd?SN=ABC0002", "ID=" + id + "&Return=0&CMD=REBOOT\n"));
         Assert.Equal(1, Count("SELECT idCommandsDevices FROM CommandsDevices WHERE done = 1 AND deviceAnswer = @p0", "ID=" + id + "&Return=0&CMD=REBOOT"));
         Assert.Equal("OK", f.Send("GET /iclock/getrequest?SN=ABC0002"));
+        // deleting the operation log, which ADMS has no command for, is closed as unsupported and sends nothing
+        f.Data.CreateCommand("d0000000-0000-0000-0000-000000000002", "b7c30de8-bbfc-473a-8aef-c72b5fdc827a", "", "", "Operation log");
+        Assert.Equal("OK", f.Send("GET /iclock/getrequest?SN=ABC0002"));
+        Assert.Equal(1, Count("SELECT idCommandsDevices FROM CommandsDevices WHERE done = 1 AND idCommandsDevicesType = 'b7c30de8-bbfc-473a-8aef-c72b5fdc827a'"));
     }
 
     [Fact]

@@ -40,7 +40,7 @@ namespace PushServer
             }
             else if (idCommandsDevicesType == "b7c30de8-bbfc-473a-8aef-c72b5fdc827a") // DELETE_OPERATION_LOG
             {
-                lstDeviceCommands.Add("DATA DELETE user Privilege=14");
+                dictionaryDeviceDatabase[serialNumber].UpdateCommand(idCommandsDevices, 1, "Terminal em ADMS, função não suportada", "");
             }
             else if (idCommandsDevicesType == "2e29a153-d60f-4904-a477-ed4ddee32390") // DELETE_ACCESS_RECORD
             {
