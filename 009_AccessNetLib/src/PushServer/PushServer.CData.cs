@@ -673,7 +673,7 @@ namespace PushServer
 
             string email = pEmail;
             AccessUtils.AccessUtils.Log.Debug("fleet.track integration Email: " + email);
-            string URL_Login = String.Format(URL_CloudFleet + "api/login?email={0}&password={1}", email, encodedPassword);
+            string URL_Login = String.Format(URL_CloudFleet + "api/login?email={0}&password={1}", HttpUtility.UrlEncode(email), encodedPassword);
             var content = new StringContent(JsonConvert.SerializeObject(new { email, password = encodedPassword }));
             HttpResponseMessage response = await client.PostAsync(URL_Login, content).ConfigureAwait(false);
             if (response.IsSuccessStatusCode)
