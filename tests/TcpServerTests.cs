@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -29,6 +30,11 @@ public class TcpServerTests
                 NetworkStream stream = client.GetStream();
                 Assert.Equal("got hello", Exchange(stream, "hello"));
                 Assert.Equal("got again", Exchange(stream, "again"));
+                // two messages in one read: each is answered on its own
+                byte[] both = Frame("one").Concat(Frame("two")).ToArray();
+                stream.Write(both, 0, both.Length);
+                Assert.Equal("got one", Answer(stream));
+                Assert.Equal("got two", Answer(stream));
             }
         }
         finally
@@ -47,13 +53,24 @@ public class TcpServerTests
         }
     }
 
-    static string Exchange(NetworkStream stream, string message)
+    static byte[] Frame(string message)
     {
         byte[] payload = Encoding.UTF8.GetBytes(message);
         byte[] frame = new byte[4 + payload.Length];
         BitConverter.GetBytes(payload.Length).CopyTo(frame, 0);
         payload.CopyTo(frame, 4);
+        return frame;
+    }
+
+    static string Exchange(NetworkStream stream, string message)
+    {
+        byte[] frame = Frame(message);
         stream.Write(frame, 0, frame.Length);
+        return Answer(stream);
+    }
+
+    static string Answer(NetworkStream stream)
+    {
         byte[] answer = new byte[BitConverter.ToInt32(Read(stream, 4), 0)];
         return Encoding.UTF8.GetString(Read(stream, answer.Length));
     }

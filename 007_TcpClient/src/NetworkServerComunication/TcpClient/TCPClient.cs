@@ -261,47 +261,57 @@ namespace NetworkServerComunication
             }
                 if (numBytesRead > 0)
                 {  
-                    writer.WriteLine(DateTime.Now + " - ReadCallback() - TransferSize: " + state.TransferSize);
-                    writer.Flush();
-                    if (state.TransferSize == 0)
+                    int used;
+                    do
                     {
-                        state.ms = new System.IO.MemoryStream();
-
-                        //Get the transfer size
-                        byte[] Size = new byte[4];
-                        Array.Copy(state.Buffer, 0, Size, 0, 4);
-                        state.TransferSize = BitConverter.ToUInt32(Size, 0);
-                       
-                        //Get the data
-                        byte[] Data = new byte[state.Buffer.Length - 4];
-                        Array.Copy(state.Buffer, 4, Data, 0, state.Buffer.Length - 4);
-                        state.Buffer = Data;
-                        numBytesRead = Math.Max(numBytesRead - 4, 0);
-                        
                         writer.WriteLine(DateTime.Now + " - ReadCallback() - TransferSize: " + state.TransferSize);
-                        writer.WriteLine(DateTime.Now + " - ReadCallback() - StateBufferLen: " + state.Buffer.Length + "  StateBuffer: " + state.Buffer);
+                        writer.Flush();
+                        if (state.TransferSize == 0)
+                        {
+                            state.ms = new System.IO.MemoryStream();
+
+                            //Get the transfer size
+                            byte[] Size = new byte[4];
+                            Array.Copy(state.Buffer, 0, Size, 0, 4);
+                            state.TransferSize = BitConverter.ToUInt32(Size, 0);
+                       
+                            //Get the data
+                            byte[] Data = new byte[state.Buffer.Length - 4];
+                            Array.Copy(state.Buffer, 4, Data, 0, state.Buffer.Length - 4);
+                            state.Buffer = Data;
+                            numBytesRead = Math.Max(numBytesRead - 4, 0);
+                        
+                            writer.WriteLine(DateTime.Now + " - ReadCallback() - TransferSize: " + state.TransferSize);
+                            writer.WriteLine(DateTime.Now + " - ReadCallback() - StateBufferLen: " + state.Buffer.Length + "  StateBuffer: " + state.Buffer);
+                            writer.Flush();
+
+
+                        }
+
+                        // only this message's bytes: the rest of the read starts the next message
+                        used = (int)Math.Min(numBytesRead, state.TransferSize - state.ms.Length);
+                        if (used > state.Buffer.Length)
+                            state.ms.Write(state.Buffer, 0, state.Buffer.Length);
+                        else
+                            state.ms.Write(state.Buffer, 0, used);
+
+                        writer.WriteLine(DateTime.Now + " - ReadCallback() - MemoryStream: " + state.ms.Length);
                         writer.Flush();
 
+                        if (state.ms.Length >= state.TransferSize)
+                        {
+                            if (OnDataReceived != null) OnDataReceived(this, state.ms.ToArray(), state);
+                            state.ms.Close();
+                            state.TransferSize = 0;
 
-                    }
-
-                    if (numBytesRead > state.Buffer.Length)
-                        state.ms.Write(state.Buffer, 0, state.Buffer.Length);
-                    else
-                        state.ms.Write(state.Buffer, 0, numBytesRead);
-
-                    writer.WriteLine(DateTime.Now + " - ReadCallback() - MemoryStream: " + state.ms.Length);
-                    writer.Flush();
-
-                    if (state.ms.Length >= state.TransferSize)
-                    {
-                        if (OnDataReceived != null) OnDataReceived(this, state.ms.ToArray(), state);
-                        state.ms.Close();
-                        state.TransferSize = 0;
-
-                        writer.WriteLine(DateTime.Now + " - ReadCallback() - Send Event OnDataReceived. ");
-                        writer.Flush();
-                    }
+                            writer.WriteLine(DateTime.Now + " - ReadCallback() - Send Event OnDataReceived. ");
+                            writer.Flush();
+                        }
+                        numBytesRead -= used;
+                        byte[] rest = new byte[numBytesRead];
+                        Array.Copy(state.Buffer, used, rest, 0, numBytesRead);
+                        state.Buffer = rest;
+                    } while (numBytesRead >= 4);
                     state.Buffer = new byte[1024];
 
 
