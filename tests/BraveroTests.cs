@@ -309,6 +309,11 @@ public class BraveroTests : IDisposable
         Assert.True(FP.FPRX_FDAStreamLL2InsDataHL(Latin1.GetString(reply), ref ins, ref data));
         Assert.Equal("FF", ins);
         Assert.Equal("00;009912340000ABCD", data);
+        // FIM set master: after the parameter word 00000001 come the ten data bytes that the length counts
+        Assert.True(FP.FPTX1_BuildStream("FIM24", "00000001" + "0102030405060708090A", ref frame));
+        byte[] fim = Latin1.GetBytes(frame);
+        Assert.Equal(new byte[] { 0, 0, 0, 10 }, fim.Skip(13).Take(4).ToArray());
+        Assert.Equal(new byte[] { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10 }, fim.Skip(25).Take(10).ToArray());
     }
 
     [Fact]

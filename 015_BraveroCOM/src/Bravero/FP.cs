@@ -643,13 +643,13 @@ namespace Bravero
 						string text84 = "";
 						string text85 = text84;
 						text84 = text85 + "00000024" + Strings.Mid(DataHL, 1, 8) + "00000000";
-						int num10 = checked((int)Math.Round(Conversion.Val(Strings.Len(DataHL) - 0) / 2.0));
+						int num10 = checked((int)Math.Round(Conversion.Val(Strings.Len(DataHL) - 8) / 2.0));
 						string text86 = Conversion.Hex(num10);
 						while (Strings.Len(text86) < 8)
 						{
 							text86 = "0" + text86;
 						}
-						text84 = text84 + text86 + "00000000" + Strings.Mid(DataHL, 1, 20);
+						text84 = text84 + text86 + "00000000" + Strings.Mid(DataHL, 9);
 						FPTX_FIMStreamML2StreamLL(text84, ref StreamLL);
 						flag = true;
 					}
