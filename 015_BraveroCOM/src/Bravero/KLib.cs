@@ -6,7 +6,7 @@ namespace Bravero
 {
     internal static class KLib
     {
-        public static void strExtract(string strIn, byte MaxLength, string strExtracted, string strRemaining)
+        public static void strExtract(string strIn, byte MaxLength, ref string strExtracted, ref string strRemaining)
         {
             if (Strings.Len(strIn) <= MaxLength)
             {
