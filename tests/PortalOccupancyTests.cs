@@ -157,9 +157,20 @@ public class PortalOccupancyTests : IClassFixture<PortalSite>
     public void HourlyCountOfADeviceIsReported()
     {
         ZoneWithCounter("Hall D", "Gate D", 10, 7, 0);
+        ZoneWithCounter("Hall G", "Gate G", 10, 7, 0);
+        site.Sql("UPDATE Devices SET type = '57da021f-b2a9-4104-93c2-f4a38d73524b' WHERE name = 'Gate G';" +
+            "INSERT INTO DevicesInbioConfigurations SELECT idDevices, 1, 'Left' FROM Devices WHERE name = 'Gate G';" +
+            "INSERT INTO DevicesInbioConfigurations SELECT idDevices, 2, 'Right' FROM Devices WHERE name = 'Gate G'");
         var browser = site.Administrator();
         string page = browser.Text(browser.Get("Reports/ReportCountPeople.aspx"));
         AssertReport(browser, "Reports/ReportCountPeople.aspx", new Dictionary<string, string> { { P + "ASPxDropDownEdit1$listBox", Choice(page, P + "ASPxDropDownEdit1$listBox", "Gate D") } }, "Gate D");
+        // two doors of one controller: its counter, which counts no door, is reported once
+        browser.Get("Reports/ReportCountPeople.aspx");
+        string report = browser.Text(browser.Post("Reports/ReportCountPeople.aspx", new Dictionary<string, string> { { P + "ASPxButtonReport", "" },
+            { P + "ASPxDropDownEdit1$listBox", Choice(page, P + "ASPxDropDownEdit1$listBox", "Gate G - Left") } },
+            new KeyValuePair<string, string>(P + "ASPxDropDownEdit1$listBox", Choice(page, P + "ASPxDropDownEdit1$listBox", "Gate G - Right"))));
+        Assert.Contains("<td>Gate G - Left</td>", report);
+        Assert.DoesNotContain("Gate G - Right</td>", report);
     }
 
     [Fact]

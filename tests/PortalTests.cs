@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
@@ -162,9 +163,9 @@ public class PortalClient
         return Keep(http.GetAsync(site.Url + path).Result);
     }
 
-    public HttpResponseMessage Post(string path, Dictionary<string, string> fields)
+    public HttpResponseMessage Post(string path, Dictionary<string, string> fields, params KeyValuePair<string, string>[] more)
     {
-        return Keep(http.PostAsync(site.Url + path, new FormUrlEncodedContent(WithHidden(fields))).Result);
+        return Keep(http.PostAsync(site.Url + path, new FormUrlEncodedContent(WithHidden(fields).Concat(more))).Result);
     }
 
     // The fields of controls in the master's content (ctl00$ContentPlaceHolder1$<id>): ids and values.

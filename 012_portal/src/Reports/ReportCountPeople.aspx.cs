@@ -263,6 +263,7 @@ public partial class ReportCountPeople : BasePage
                     deviceId = deviceId.Split(' ')[0];
                     if (!devicesLocationSelected.Contains(deviceId))
                     {
+                        devicesLocationSelected.Add(deviceId);
                         AddDeviceCounts(deviceId, item.Text);
                     }
                 }
