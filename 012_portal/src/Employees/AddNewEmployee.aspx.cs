@@ -1329,10 +1329,7 @@ public class AddNewEmployee : BasePage
 
     protected void ButtonAddProfileImage_Click(object sender, EventArgs e)
     {
-        string fileName = GetImage();
-        if (fileName == null)
-            return;
-        LoadImage(fileName);
+        UploadFile(sender, e);
     }
 
     protected void ASPxCallbackPanel1_Callback(object sender, CallbackEventArgsBase e)

@@ -760,15 +760,7 @@ public partial class VisitorsDetails : BasePage
 
     protected void ButtonAddProfileImage_Click(object sender, EventArgs e)
     {
-        string fileName = GetImage();
-        if (fileName == null)
-        {
-            return;
-        }
-        else
-        {
-            LoadImage(fileName);
-        }
+        UploadFile(sender, e);
     }
     
     #endregion
